@@ -1,0 +1,246 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Selronex.Toolkit.Addins.Feuu.DataObjects;
+using Selronex.Toolkit.Wizard.Ui;
+
+namespace Selronex.Toolkit.Addins.Feuu
+{
+    public partial class WizardMiddlePageSelectSupportSoftware
+    {
+        private IContainer components;
+        private GroupBox groupBoxSelectSoftwareImage;
+        private Label labelSelectSoftware;
+        private Label labelHardware;
+        private CheckBox checkBoxCurrentRelease;
+        private ComboBox comboBoxSoftwareHardware;
+        private BindingSource SoftwareBindingSource1;
+        private BindingSource GenerationBindingSource;
+        private DataGridView dataGridViewSoftware;
+        private DataGridViewTextBoxColumn iDDataGridViewTextBoxColumn;
+        private DataGridViewTextBoxColumn nameDataGridViewTextBoxColumn;
+        private DataGridViewTextBoxColumn descriptionDataGridViewTextBoxColumn;
+        private DataGridViewTextBoxColumn execDNumberIDDataGridViewTextBoxColumn;
+        private DataGridViewTextBoxColumn execFileIDDataGridViewTextBoxColumn;
+        private DataGridViewTextBoxColumn generatedByDataGridViewTextBoxColumn;
+        private DataGridViewTextBoxColumn generatedOnDataGridViewTextBoxColumn;
+        private DataGridViewCheckBoxColumn releaseVersionDataGridViewCheckBoxColumn;
+        private DataGridViewCheckBoxColumn currentReleaseVersionDataGridViewCheckBoxColumn;
+        private DataGridViewTextBoxColumn timeStampDataGridViewTextBoxColumn;
+        private DataGridViewTextBoxColumn GetSoftwareID;
+
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            this.groupBoxSelectSoftwareImage = new GroupBox();
+            this.dataGridViewSoftware = new DataGridView();
+            this.labelSelectSoftware = new Label();
+            this.labelHardware = new Label();
+            this.checkBoxCurrentRelease = new CheckBox();
+            this.comboBoxSoftwareHardware = new ComboBox();
+            this.SoftwareBindingSource1 = new BindingSource(this.components);
+            this.GenerationBindingSource = new BindingSource(this.components);
+            this.iDDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+            this.nameDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+            this.descriptionDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+            this.execDNumberIDDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+            this.execFileIDDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+            this.generatedByDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+            this.generatedOnDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+            this.releaseVersionDataGridViewCheckBoxColumn = new DataGridViewCheckBoxColumn();
+            this.currentReleaseVersionDataGridViewCheckBoxColumn = new DataGridViewCheckBoxColumn();
+            this.timeStampDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+            this.GetSoftwareID = new DataGridViewTextBoxColumn();
+            this.groupBoxSelectSoftwareImage.SuspendLayout();
+            ((ISupportInitialize)(this.dataGridViewSoftware)).BeginInit();
+            ((ISupportInitialize)(this.SoftwareBindingSource1)).BeginInit();
+            ((ISupportInitialize)(this.GenerationBindingSource)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // Banner
+            // 
+            this.Banner.Size = new Size(691, 81);
+            this.Banner.Subtitle = "";
+            this.Banner.Title = "";
+            // 
+            // groupBoxSelectSoftwareImage
+            // 
+            this.groupBoxSelectSoftwareImage.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.groupBoxSelectSoftwareImage.Controls.Add(this.dataGridViewSoftware);
+            this.groupBoxSelectSoftwareImage.Controls.Add(this.labelSelectSoftware);
+            this.groupBoxSelectSoftwareImage.Controls.Add(this.labelHardware);
+            this.groupBoxSelectSoftwareImage.Controls.Add(this.checkBoxCurrentRelease);
+            this.groupBoxSelectSoftwareImage.Controls.Add(this.comboBoxSoftwareHardware);
+            this.groupBoxSelectSoftwareImage.Location = new Point(3, 87);
+            this.groupBoxSelectSoftwareImage.Name = "groupBoxSelectSoftwareImage";
+            this.groupBoxSelectSoftwareImage.Size = new Size(685, 340);
+            this.groupBoxSelectSoftwareImage.TabIndex = 13;
+            this.groupBoxSelectSoftwareImage.TabStop = false;
+            this.groupBoxSelectSoftwareImage.Text = "Select Software Image";
+            // 
+            // dataGridViewSoftware
+            // 
+            this.dataGridViewSoftware.AllowUserToAddRows = false;
+            this.dataGridViewSoftware.AllowUserToDeleteRows = false;
+            this.dataGridViewSoftware.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.dataGridViewSoftware.AutoGenerateColumns = false;
+            this.dataGridViewSoftware.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridViewSoftware.Columns.AddRange(new DataGridViewColumn[] {
+                this.iDDataGridViewTextBoxColumn,
+                this.nameDataGridViewTextBoxColumn,
+                this.descriptionDataGridViewTextBoxColumn,
+                this.execDNumberIDDataGridViewTextBoxColumn,
+                this.execFileIDDataGridViewTextBoxColumn,
+                this.generatedByDataGridViewTextBoxColumn,
+                this.generatedOnDataGridViewTextBoxColumn,
+                this.releaseVersionDataGridViewCheckBoxColumn,
+                this.currentReleaseVersionDataGridViewCheckBoxColumn,
+                this.timeStampDataGridViewTextBoxColumn,
+                this.GetSoftwareID});
+            this.dataGridViewSoftware.DataSource = this.SoftwareBindingSource1;
+            this.dataGridViewSoftware.EditMode = DataGridViewEditMode.EditProgrammatically;
+            this.dataGridViewSoftware.Location = new Point(9, 69);
+            this.dataGridViewSoftware.MultiSelect = false;
+            this.dataGridViewSoftware.Name = "dataGridViewSoftware";
+            this.dataGridViewSoftware.Size = new Size(670, 224);
+            this.dataGridViewSoftware.TabIndex = 7;
+            this.dataGridViewSoftware.MouseUp += new MouseEventHandler(this.dataGridViewSoftware_MouseUp);
+            this.dataGridViewSoftware.SelectionChanged += new EventHandler(this.dataGridViewSoftware_SelectionChanged);
+            // 
+            // labelSelectSoftware
+            // 
+            this.labelSelectSoftware.AutoSize = true;
+            this.labelSelectSoftware.Location = new Point(6, 310);
+            this.labelSelectSoftware.Name = "labelSelectSoftware";
+            this.labelSelectSoftware.Size = new Size(124, 13);
+            this.labelSelectSoftware.TabIndex = 6;
+            this.labelSelectSoftware.Text = "Selected software: None";
+            // 
+            // labelHardware
+            // 
+            this.labelHardware.AutoSize = true;
+            this.labelHardware.Location = new Point(17, 16);
+            this.labelHardware.Name = "labelHardware";
+            this.labelHardware.Size = new Size(56, 13);
+            this.labelHardware.TabIndex = 5;
+            this.labelHardware.Text = "Hardware:";
+            // 
+            // checkBoxCurrentRelease
+            // 
+            this.checkBoxCurrentRelease.AutoSize = true;
+            this.checkBoxCurrentRelease.Checked = true;
+            this.checkBoxCurrentRelease.CheckState = CheckState.Checked;
+            this.checkBoxCurrentRelease.Location = new Point(79, 46);
+            this.checkBoxCurrentRelease.Name = "checkBoxCurrentRelease";
+            this.checkBoxCurrentRelease.Size = new Size(172, 17);
+            this.checkBoxCurrentRelease.TabIndex = 3;
+            this.checkBoxCurrentRelease.Text = "Current Released versions only";
+            this.checkBoxCurrentRelease.UseVisualStyleBackColor = true;
+            this.checkBoxCurrentRelease.CheckStateChanged += new EventHandler(this.checkBoxCurrentRelease_CheckStateChanged);
+            // 
+            // comboBoxSoftwareHardware
+            // 
+            this.comboBoxSoftwareHardware.DisplayMember = "Name";
+            this.comboBoxSoftwareHardware.FormattingEnabled = true;
+            this.comboBoxSoftwareHardware.Location = new Point(79, 13);
+            this.comboBoxSoftwareHardware.Name = "comboBoxSoftwareHardware";
+            this.comboBoxSoftwareHardware.Size = new Size(600, 21);
+            this.comboBoxSoftwareHardware.TabIndex = 2;
+            this.comboBoxSoftwareHardware.SelectedIndexChanged += new EventHandler(this.comboBoxSoftwareHardware_SelectedIndexChanged);
+            // 
+            // SoftwareBindingSource1
+            // 
+            this.SoftwareBindingSource1.DataSource = typeof(ExecutiveEmbeddedSoftware);
+            // 
+            // GenerationBindingSource
+            // 
+            this.GenerationBindingSource.DataSource = typeof(Generation);
+            // 
+            // iDDataGridViewTextBoxColumn
+            // 
+            this.iDDataGridViewTextBoxColumn.DataPropertyName = "ID";
+            this.iDDataGridViewTextBoxColumn.HeaderText = "ID";
+            this.iDDataGridViewTextBoxColumn.Name = "iDDataGridViewTextBoxColumn";
+            // 
+            // nameDataGridViewTextBoxColumn
+            // 
+            this.nameDataGridViewTextBoxColumn.DataPropertyName = "Name";
+            this.nameDataGridViewTextBoxColumn.HeaderText = "Name";
+            this.nameDataGridViewTextBoxColumn.Name = "nameDataGridViewTextBoxColumn";
+            // 
+            // descriptionDataGridViewTextBoxColumn
+            // 
+            this.descriptionDataGridViewTextBoxColumn.DataPropertyName = "Description";
+            this.descriptionDataGridViewTextBoxColumn.HeaderText = "Description";
+            this.descriptionDataGridViewTextBoxColumn.Name = "descriptionDataGridViewTextBoxColumn";
+            // 
+            // execDNumberIDDataGridViewTextBoxColumn
+            // 
+            this.execDNumberIDDataGridViewTextBoxColumn.DataPropertyName = "ExecDNumberID";
+            this.execDNumberIDDataGridViewTextBoxColumn.HeaderText = "ExecDNumberID";
+            this.execDNumberIDDataGridViewTextBoxColumn.Name = "execDNumberIDDataGridViewTextBoxColumn";
+            // 
+            // execFileIDDataGridViewTextBoxColumn
+            // 
+            this.execFileIDDataGridViewTextBoxColumn.DataPropertyName = "ExecFileID";
+            this.execFileIDDataGridViewTextBoxColumn.HeaderText = "ExecFileID";
+            this.execFileIDDataGridViewTextBoxColumn.Name = "execFileIDDataGridViewTextBoxColumn";
+            // 
+            // generatedByDataGridViewTextBoxColumn
+            // 
+            this.generatedByDataGridViewTextBoxColumn.DataPropertyName = "GeneratedBy";
+            this.generatedByDataGridViewTextBoxColumn.HeaderText = "GeneratedBy";
+            this.generatedByDataGridViewTextBoxColumn.Name = "generatedByDataGridViewTextBoxColumn";
+            // 
+            // generatedOnDataGridViewTextBoxColumn
+            // 
+            this.generatedOnDataGridViewTextBoxColumn.DataPropertyName = "GeneratedOn";
+            this.generatedOnDataGridViewTextBoxColumn.HeaderText = "GeneratedOn";
+            this.generatedOnDataGridViewTextBoxColumn.Name = "generatedOnDataGridViewTextBoxColumn";
+            // 
+            // releaseVersionDataGridViewCheckBoxColumn
+            // 
+            this.releaseVersionDataGridViewCheckBoxColumn.DataPropertyName = "ReleaseVersion";
+            this.releaseVersionDataGridViewCheckBoxColumn.HeaderText = "ReleaseVersion";
+            this.releaseVersionDataGridViewCheckBoxColumn.Name = "releaseVersionDataGridViewCheckBoxColumn";
+            // 
+            // currentReleaseVersionDataGridViewCheckBoxColumn
+            // 
+            this.currentReleaseVersionDataGridViewCheckBoxColumn.DataPropertyName = "CurrentReleaseVersion";
+            this.currentReleaseVersionDataGridViewCheckBoxColumn.HeaderText = "CurrentReleaseVersion";
+            this.currentReleaseVersionDataGridViewCheckBoxColumn.Name = "currentReleaseVersionDataGridViewCheckBoxColumn";
+            // 
+            // timeStampDataGridViewTextBoxColumn
+            // 
+            this.timeStampDataGridViewTextBoxColumn.DataPropertyName = "TimeStamp";
+            this.timeStampDataGridViewTextBoxColumn.HeaderText = "TimeStamp";
+            this.timeStampDataGridViewTextBoxColumn.Name = "timeStampDataGridViewTextBoxColumn";
+            // 
+            // GetSoftwareID
+            // 
+            this.GetSoftwareID.DataPropertyName = "GetSoftwareGuid";
+            this.GetSoftwareID.HeaderText = "Software ID";
+            this.GetSoftwareID.Name = "GetSoftwareID";
+            this.GetSoftwareID.Visible = false;
+            // 
+            // WizardMiddlePageSelectSupportSoftware
+            // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.Controls.Add(this.groupBoxSelectSoftwareImage);
+            this.Name = "WizardMiddlePageSelectSoftware";
+            this.Size = new Size(691, 430);
+            this.WizardBack += new EventHandler<WizardPageEventArgs>(this.WizardMiddlePageSelectSoftware_WizardBack);
+            this.SetActive += new CancelEventHandler(this.WizardMiddlePageSelectSoftware_SetActive);
+            this.WizardNext += new EventHandler<WizardPageEventArgs>(this.WizardMiddlePageSelectSoftware_WizardNext);
+            this.Controls.SetChildIndex(this.Banner, 0);
+            this.Controls.SetChildIndex(this.groupBoxSelectSoftwareImage, 0);
+            this.groupBoxSelectSoftwareImage.ResumeLayout(false);
+            this.groupBoxSelectSoftwareImage.PerformLayout();
+            ((ISupportInitialize)(this.dataGridViewSoftware)).EndInit();
+            ((ISupportInitialize)(this.SoftwareBindingSource1)).EndInit();
+            ((ISupportInitialize)(this.GenerationBindingSource)).EndInit();
+            this.ResumeLayout(false);
+        }
+    }
+}

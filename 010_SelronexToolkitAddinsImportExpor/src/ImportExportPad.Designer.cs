@@ -1,0 +1,57 @@
+#pragma warning disable 1591
+
+using System.ComponentModel;
+using System.Windows.Forms;
+using Selronex.Toolkit.Common;
+using Selronex.Toolkit.Modules.Core;
+using ICSharpCode.Core;
+
+namespace Selronex.Toolkit.Addins.ImportExport
+{
+    partial class ImportExportPad
+    {
+        private IContainer components = null;
+        private ImportExportPanel ImportExportPanel;
+
+        public PadPosition DefaultPadPosition
+        {
+            get
+            {
+                return new PadPosition(12, 713);
+            }
+        }
+
+        public string PadTitle
+        {
+            get
+            {
+                return SystemConfigProvider.GetBaseResource("Data Transfer");
+            }
+        }
+
+        public bool ShowSizeButton
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        public bool ShowCloseButton
+        {
+            get { return true; }
+        }
+
+        public bool SafeToClose { get; set; }
+
+        public int MinimisedHeight
+        {
+            get { return 80; }
+        }
+
+        public int MinimisedWidth
+        {
+            get { return 80; }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Selronex.Toolkit.DataAccess.Converter;
+
+namespace Selronex.Toolkit.DataLogger.DataObjects
+{
+    /// <summary>
+    /// Generation data bean
+    /// </summary>
+    public class Generation : IDataFiller
+    {
+        #region Properties
+        /// <summary>
+        /// Gets or sets the ID for the Generation.
+        /// </summary>
+        /// <value>The ID .</value>
+        public int ID { get; set; }
+        #endregion
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+
+namespace Selronex.Toolkit.Graphing
+{
+    // ---------------------------------------------------------------------- 
+    // class DataPoint
+    // ---------------------------------------------------------------------- 
+    public class DataPoint
+    {
+        #region Private Members
+
+        private double x;
+        private double y;
+
+        #endregion
+
+        #region Public Properties
+
+        public double X
+        {
+            get { return x; }
+        }
+        public double Y
+        {
+            get { return y; }
+            set { y = value; }
+        }
+        public DateTime XAsOATime
+        {
+            get;
+            private set;
+        }
+
+        #endregion
+    }
+}

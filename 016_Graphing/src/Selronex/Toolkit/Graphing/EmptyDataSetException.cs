@@ -1,0 +1,25 @@
+using System;
+
+namespace Selronex.Toolkit.Graphing
+{
+    // ---------------------------------------------------------------------- 
+    // class EmptyDataSetException
+    // ---------------------------------------------------------------------- 
+    public class EmptyDataSetException : InvalidOperationException
+    {
+        #region Private Members
+
+        private string message;
+
+        #endregion
+
+        #region Public Properties
+
+        public override string Message
+        {
+            get { return message; }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,21 @@
+namespace Selronex.Toolkit.Plf.Comms
+{
+    using System;
+
+    public class LostCommsEventArgs : EventArgs
+    {
+        /// <summary>
+        /// The timeout.
+        /// </summary>
+        private readonly double timeOut;
+
+        /// <summary>
+        /// Gets the lost comms time out.
+        /// </summary>
+        /// <value>The time out milli secs.</value>
+        public double TimeOutMilliSecs
+        {
+            get { return this.timeOut; }
+        }
+    }
+}

@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Selronex.Toolkit.Logging;
+using Selronex.Toolkit.Plf.MessageParser;
+using Selronex.Toolkit.Plf.CommsCore;
+using Selronex.Toolkit.Plf.CommsCore.Dispatchers;
+using Stateless;
+
+namespace Selronex.Toolkit.Addins.ConfigHandler.Acquire
+{
+    /// <summary>
+    /// Reads changed configurations from one controller module using a Stateless state machine with
+    /// retry and timeout.
+    /// </summary>
+    public class ChangedConfigs
+    {
+        #region Static Members
+
+        #endregion
+
+        #region Members
+
+        private readonly AbstractCommsCore _core;
+        private readonly ushort _nodeAddress;
+        private readonly int _moduleAddress;
+        /// <summary>
+        /// Cancellation of the acquire ends it through the Cancel trigger and is reported as
+        /// Cancelled rather than Faulted.
+        /// </summary>
+        private readonly CancellationTokenSource _source;
+        private readonly ILoggingService _logging;
+        /// <summary>
+        /// Retry limit and timeout per request; after the last retry the machine moves to Failed.
+        /// </summary>
+        private readonly int _retries;
+        private readonly int _timeoutMilliseconds;
+        private readonly List<string> _errors;
+        private readonly List<ConfigurationMessage> _configurations;
+
+        private AcquireState _currentState;
+        private StateMachine<AcquireState, AcquireTrigger> _fsm;
+        /// <summary>
+        /// Set when the controller reports no further configurations, ending the request loop.
+        /// </summary>
+        private bool _noMoreConfigurations;
+        private ushort _lastEnquiryNumber;
+        /// <summary>
+        /// Caps on enquiries and configurations keep the loop finite even if the controller keeps
+        /// answering.
+        /// </summary>
+        private ushort _maxEnquiries;
+        private ushort _maxConfigurations;
+        private int _retryCount;
+        /// <summary>
+        /// Fires when a reply does not arrive in time, counting toward the retry limit.
+        /// </summary>
+        private System.Timers.Timer _timeoutTimer;
+
+        #endregion
+
+        #region Constructor
+
+
+        #endregion
+
+        #region Events
+
+        /// <summary>
+        /// Called when the acquire has finished or failed.
+        /// </summary>
+        public event EventHandler<ChangedConfigsEventArgs> Completed;
+
+        /// <summary>
+        /// Finite state machine states
+        /// </summary>
+        private enum AcquireState
+        {
+            Idle,
+            Starting,
+            Requesting,
+            Receiving,
+            Finishing,
+            Failed
+        }
+
+        /// <summary>
+        /// FSM triggers
+        /// </summary>
+        private enum AcquireTrigger
+        {
+            Start,
+            Continue,
+            Complete,
+            Cancel,
+            Fail
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Collection of Errors
+        /// </summary>
+        public IEnumerable<string> Errors => _errors;
+
+        /// <summary>
+        /// Gets the acquired configurations.
+        /// </summary>
+        /// <value>
+        /// The acquired configurations.
+        /// </value>
+        public IEnumerable<ConfigurationMessage> Configurations => _configurations;
+
+        #endregion
+    }
+    /// <summary>
+    /// Outcome of an acquire; Cancelled and Faulted are reported apart, with errors and any
+    /// configurations received.
+    /// </summary>
+    public class ChangedConfigsEventArgs : EventArgs
+    {
+        #region Member
+
+
+        private readonly bool _cancel;
+        private readonly bool _fail;
+        private readonly IEnumerable<string> _errors;
+        private readonly IEnumerable<ConfigurationMessage> _configurations;
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Indicates whether the Acquire was cancelled.
+        /// </summary>
+        public bool Cancelled => _cancel;
+
+        /// <summary>
+        /// Gets the error list that was encountered.
+        /// </summary>
+        /// <value>
+        /// The error list that was encountered.
+        /// </value>
+        public IEnumerable<string> Errors => _errors;
+
+        /// <summary>
+        /// Gets a value indicating whether the Acquire faulted.
+        /// </summary>
+        /// <value>
+        ///   <c>true</c> if faulted; otherwise, <c>false</c>.
+        /// </value>
+        public bool Faulted => _fail;
+
+        /// <summary>
+        /// Gets the received configurations from the controller.
+        /// </summary>
+        /// <value>
+        /// The received configurations from the controller.
+        /// </value>
+        public IEnumerable<ConfigurationMessage> Configurations => _configurations;
+
+        #endregion
+    }
+}

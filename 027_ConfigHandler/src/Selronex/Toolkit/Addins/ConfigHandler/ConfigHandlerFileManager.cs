@@ -1,0 +1,50 @@
+#region Using Directives
+
+using System;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Selronex.Toolkit.Modules.Core;
+using Selronex.Toolkit.Plf.MessageParser;
+using Selronex.Toolkit.Logging;
+
+#endregion Using Directives
+
+namespace Selronex.Toolkit.Addins.ConfigHandler
+{
+    /// <summary>
+    /// Static class to handle additional file locations used by ConfigHandler
+    /// Put all paths/filenames in one place
+    /// </summary>
+    public static class ConfigHandlerFileManager
+    {
+        #region Static
+
+        /// <summary>
+        /// Cached Type of this static class. It cannot be instantiated, so nothing else supplies an
+        /// instance type.
+        /// </summary>
+        private static readonly Type ClassType = typeof(ConfigHandlerFileManager);
+        /// <summary>
+        /// Folder and file names are gathered here so that every path is built from one place.
+        /// </summary>
+        private const string KcSelronex = @"Selronex";
+        private const string KcConfigSets = @"ConfigSets";
+        /// <summary>
+        /// The square brackets are part of the literal name.
+        /// </summary>
+        private const string KcLegacyPath = @"[Legacy]";
+        private const string KcSaveForm = @"ConfigHandler_FormData.txt";
+        /// <summary>
+        /// Both extensions include the leading dot, so append them directly to a base name without
+        /// adding a separator.
+        /// </summary>
+        private const string KcConfigSetExtension = ".ConfigSet";
+        private const string KcConfigSetMultiExtension = ".ConfigGroup";
+        /// <summary>
+        /// Static readonly, so it can be assigned only in a static initialiser.
+        /// </summary>
+        private static readonly ILoggingService r_logging;
+
+        #endregion Static
+    }
+}

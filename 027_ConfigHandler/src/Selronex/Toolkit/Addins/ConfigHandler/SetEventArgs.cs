@@ -1,0 +1,24 @@
+using System;
+
+namespace Selronex.Toolkit.Addins.ConfigHandler
+{
+    /// <summary>
+    /// Carries the full path of a set. UsbSetEventArgs extends it.
+    /// </summary>
+    public class SetEventArgs : EventArgs
+    {
+        #region Fields
+
+        private string fullPath;
+        #endregion
+
+        // The path to get at the set
+        public string FullPath
+        {
+            get
+            {
+                return fullPath;
+            }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+
+/// <summary>
+/// Event arguments carrying a control item
+/// </summary>
+internal sealed class ControlEventArgs : EventArgs
+{
+    /// <summary>
+    /// The control item
+    /// </summary>
+    private ControlItem control;
+
+    /// <summary>
+    /// Gets the control item
+    /// </summary>
+    public ControlItem Control
+    {
+        get
+        {
+            return this.control;
+        }
+    }
+}

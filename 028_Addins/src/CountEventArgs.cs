@@ -1,0 +1,23 @@
+using System;
+
+/// <summary>
+/// Event arguments carrying a count
+/// </summary>
+internal sealed class CountEventArgs : EventArgs
+{
+    /// <summary>
+    /// The count
+    /// </summary>
+    private int count;
+
+    /// <summary>
+    /// Gets the count
+    /// </summary>
+    internal int Count
+    {
+        get
+        {
+            return this.count;
+        }
+    }
+}

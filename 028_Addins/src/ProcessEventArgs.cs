@@ -1,0 +1,23 @@
+using System;
+
+/// <summary>
+/// Event arguments carrying a set of process controls
+/// </summary>
+internal sealed class ProcessEventArgs : EventArgs
+{
+    /// <summary>
+    /// The process controls
+    /// </summary>
+    private ProcessControls process;
+
+    /// <summary>
+    /// Gets the process controls
+    /// </summary>
+    internal ProcessControls Process
+    {
+        get
+        {
+            return this.process;
+        }
+    }
+}

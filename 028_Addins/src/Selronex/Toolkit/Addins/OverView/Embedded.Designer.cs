@@ -1,0 +1,51 @@
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.Globalization;
+using System.Resources;
+
+namespace Selronex.Toolkit.Addins.OverView
+{
+    [GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
+    [DebuggerNonUserCodeAttribute()]
+    internal sealed class Embedded
+    {
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        internal static string ErrorCaption
+        {
+            get;
+        }
+
+        internal static string WarningCaption
+        {
+            get;
+        }
+
+        internal static string InfoMessage
+        {
+            get;
+        }
+
+        internal static string ErrorMessage
+        {
+            get;
+        }
+
+        internal static string PromptMessage
+        {
+            get;
+        }
+
+        internal static string HelpText
+        {
+            get;
+        }
+
+        internal static string StatusText
+        {
+            get;
+        }
+    }
+}

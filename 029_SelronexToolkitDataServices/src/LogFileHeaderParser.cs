@@ -1,0 +1,14 @@
+namespace Selronex.Toolkit.Data.Services
+{
+    using DataLogger.DataObjects;
+    using static DataLogger.DataObjects.LogFileHeader;
+
+    /// <summary>
+    /// Reads the file header from the raw bytes of a log file.
+    /// </summary>
+    public class LogFileHeaderParser
+    {
+        private readonly byte[] fileBytes;
+        private LogHeader header;
+    }
+}

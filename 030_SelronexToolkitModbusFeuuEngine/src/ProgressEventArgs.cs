@@ -1,0 +1,53 @@
+namespace Selronex.Toolkit.Modbus.FeuuEngine
+{
+    using System;
+
+    /// <summary>
+    /// Passes arguments on to event - flash progress.
+    /// </summary>
+    public class ProgressEventArgs : EventArgs
+    {
+        /// <summary>
+        /// Nothing in this class assigns these readonly fields, so they keep their defaults of 0.
+        /// </summary>
+        private readonly int myMax;
+        private readonly int myDone;
+        private readonly int myBlockSize;
+
+        /// <summary>
+        /// Gets the maximum for progress - typically bytes.
+        /// </summary>
+        public int Max
+        {
+            get { return this.myMax; }
+        }
+
+        /// <summary>
+        /// Gets the amount completed - typically bytes.
+        /// </summary>
+        public int Done
+        {
+            get { return this.myDone; }
+        }
+
+        /// <summary>
+        /// Gets the size of each 'block' that contributes to the current position.
+        /// ie: 4 might mean each time this event is fired the progress has increased by 4 (bytes).
+        /// </summary>
+        public int BlockSize
+        {
+            get { return this.myBlockSize; }
+        }
+
+        /// <summary>
+        /// Gets a percentage complete.
+        /// </summary>
+        public double PercentageDone
+        {
+            // Returns a fraction from 0 to 1, not a percentage. For example, 512 done of 2048
+            // gives 0.25. When Max is 0, double division gives NaN (0/0) or Infinity, not an
+            // exception.
+            get { return ((double)this.myDone) / ((double)this.myMax); }
+        }
+    }
+}

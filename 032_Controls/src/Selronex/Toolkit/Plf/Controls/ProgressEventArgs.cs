@@ -1,0 +1,17 @@
+using System;
+
+namespace Selronex.Toolkit.Plf.Controls
+{
+    /// <summary>
+    /// Carries the current step of a configuration write.
+    /// </summary>
+    public class ProgressEventArgs : EventArgs
+    {
+        private readonly int step;
+
+        /// <summary>
+        /// The step reached.
+        /// </summary>
+        public int Step { get { return this.step; } }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+
+namespace Selronex.Toolkit.Plf.DeviceIdentifier
+{
+    /// <summary>
+    /// Encapsulates a pollparameter()
+    /// event sent by a <see cref="DeviceIdentifier"/>
+    /// </summary>
+    public class PollParameterEventArgs : EventArgs
+    {
+        readonly int ActivityID;
+        /// <summary>
+        /// Gets the parameter ID
+        /// </summary>
+        public int ParameterID
+        {
+            get
+            {
+                return ActivityID;
+            }
+        }
+    }
+}
