@@ -13,6 +13,27 @@ namespace Selronex.Toolkit.Addins.ImportExport
         private IContainer components = null;
         private ImportExportPanel ImportExportPanel;
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.ImportExportPanel = new ImportExportPanel();
+            this.SuspendLayout();
+            this.ImportExportPanel.Dock = DockStyle.Fill;
+            this.ImportExportPanel.Name = "ImportExportPanel";
+            this.Controls.Add(this.ImportExportPanel);
+            this.Name = "ImportExportPad";
+            this.ResumeLayout(false);
+        }
+
         public PadPosition DefaultPadPosition
         {
             get

@@ -12,5 +12,26 @@ namespace Selronex.Toolkit.Addins.ImportExport
     {
         private IContainer components = null;
         private WizardSheet WizardSheet;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.WizardSheet = new WizardSheet();
+            this.SuspendLayout();
+            this.WizardSheet.Dock = DockStyle.Fill;
+            this.WizardSheet.Name = "WizardSheet";
+            this.Controls.Add(this.WizardSheet);
+            this.Name = "ImportExportPanel";
+            this.ResumeLayout(false);
+        }
     }
 }

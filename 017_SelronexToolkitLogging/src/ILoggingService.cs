@@ -1,7 +1,7 @@
 namespace Selronex.Toolkit.Logging
 {
     using System;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using NLog;
 
     /// <summary>

@@ -13,6 +13,13 @@ namespace Selronex.Toolkit.Addins.ImportExport.ImportExportBuilder
         private Exception exception;
         private bool isException;
 
+        public ProgressEventArgs(string message, Exception exception = null)
+        {
+            this.message = message;
+            this.exception = exception;
+            this.isException = exception != null;
+        }
+
         /// <summary>
         /// Gets the progress message.
         /// </summary>

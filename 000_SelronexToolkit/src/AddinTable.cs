@@ -1,0 +1,37 @@
+namespace Selronex.Toolkit
+{
+    using System;
+
+    /// <summary>
+    /// The add-in registrations: each pad or command with its menu label and show condition,
+    /// and the commands run at start-up.
+    /// </summary>
+    public static class AddinTable
+    {
+        public static readonly Registration[] ViewMenu =
+        {
+            new Registration("Data Transfer", typeof(Addins.ImportExport.ImportExportPad), typeof(Addins.ImportExport.ImportExportShowCondition)),
+        };
+
+        public static readonly Type[] StartUpCommands =
+        {
+        };
+
+        /// <summary>One menu item: a label, the pad or command behind it, and the condition that shows it (none: always).</summary>
+        public sealed class Registration
+        {
+            public Registration(string label, Type target, Type condition = null)
+            {
+                this.Label = label;
+                this.Target = target;
+                this.Condition = condition;
+            }
+
+            public string Label { get; }
+
+            public Type Target { get; }
+
+            public Type Condition { get; }
+        }
+    }
+}

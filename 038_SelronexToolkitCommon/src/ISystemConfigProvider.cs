@@ -1,0 +1,13 @@
+namespace Selronex.Toolkit.Common
+{
+    /// <summary>
+    /// The machine's settings: folders, end points and modes.
+    /// </summary>
+    public interface ISystemConfigProvider
+    {
+        /// <summary>Gets the value of a setting, or null when it is not set.</summary>
+        string this[SystemConfigProvider.SystemSetting setting] { get; }
+
+        bool IsDeveloperMode { get; }
+    }
+}

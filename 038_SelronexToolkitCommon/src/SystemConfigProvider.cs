@@ -1,0 +1,73 @@
+namespace Selronex.Toolkit.Common
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Resources;
+
+    /// <summary>
+    /// The settings of this machine, read from a plain "Name=value" file; environment variables
+    /// in values are expanded.
+    /// </summary>
+    public class SystemConfigProvider : ISystemConfigProvider
+    {
+        /// <summary>The settings file that ships beside the program.</summary>
+        public const string DefaultFileName = "Selronex.Toolkit.settings";
+
+        private static readonly ResourceManager BaseResources =
+            new ResourceManager("Selronex.Toolkit.Common.BaseResources", typeof(SystemConfigProvider).Assembly);
+
+        private static ISystemConfigProvider instance;
+
+        private readonly Dictionary<string, string> values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+        public SystemConfigProvider(string settingsFile)
+        {
+            foreach (string line in File.ReadAllLines(settingsFile))
+            {
+                int at = line.IndexOf('=');
+                if (at > 0 && !line.TrimStart().StartsWith("#", StringComparison.Ordinal))
+                {
+                    this.values[line.Substring(0, at).Trim()] = Environment.ExpandEnvironmentVariables(line.Substring(at + 1).Trim());
+                }
+            }
+        }
+
+        /// <summary>The named settings.</summary>
+        public enum SystemSetting
+        {
+            LoggingFolder,
+            ExmlRepoFolder,
+        }
+
+        /// <summary>Gets or sets the program's settings; by default those of the file beside the program.</summary>
+        public static ISystemConfigProvider Instance
+        {
+            get
+            {
+                return instance ?? (instance = new SystemConfigProvider(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DefaultFileName)));
+            }
+
+            set
+            {
+                instance = value;
+            }
+        }
+
+        public bool IsDeveloperMode => this.Get("DeveloperMode") == "true";
+
+        public string this[SystemSetting setting] => this.Get(setting.ToString());
+
+        /// <summary>Gets a string of the program's base resources; the name itself when there is none.</summary>
+        public static string GetBaseResource(string name)
+        {
+            return BaseResources.GetString(name) ?? name;
+        }
+
+        /// <summary>Gets a setting by name, or null.</summary>
+        public string Get(string name)
+        {
+            return this.values.TryGetValue(name, out string value) ? value : null;
+        }
+    }
+}
