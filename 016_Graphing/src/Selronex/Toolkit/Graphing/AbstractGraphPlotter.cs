@@ -24,6 +24,54 @@ namespace Selronex.Toolkit.Graphing
 
         #endregion
 
+        #region Constructors
+
+        protected AbstractGraphPlotter()
+        {
+            labelFont = new Font("Arial", 8);
+            backColor = Color.White;
+            foreColorPen = new Pen(Color.Black);
+            foreColorBrush = new SolidBrush(Color.Black);
+        }
+
+        #endregion
+
+        #region Public Methods
+
+        // Draws the whole graph into the given area: title on top, Y axes on
+        // the left, legend on the right, X axis labels under the data area.
+        public void Draw(Graphics g, RectangleF full)
+        {
+            AutoScaleAll();
+
+            float lineHeight = labelFont.GetHeight(g);
+            RectangleF data = RectangleF.FromLTRB
+            (
+                full.Left + GetYAxisWidth(g),
+                full.Top + 2 * lineHeight,
+                full.Right - GetLegendWidth(g),
+                full.Bottom - 2 * lineHeight - 4
+            );
+
+            using (Brush backBrush = new SolidBrush(backColor))
+                g.FillRectangle(backBrush, full);
+
+            string graphTitle = GetGraphTitle();
+            if (!string.IsNullOrEmpty(graphTitle))
+            {
+                using (Font titleFont = new Font("Arial", (float)(labelFont.Size * 1.5), FontStyle.Bold))
+                    g.DrawString(graphTitle, titleFont, foreColorBrush,
+                        new PointF(data.X + data.Width / 2, full.Top + lineHeight), CentreString);
+            }
+            g.DrawRectangle(foreColorPen, data.X, data.Y, data.Width, data.Height);
+
+            DrawYAxes(g, full, data);
+            DrawDataTraces(g, data);
+            DrawLegends(g, full, data);
+        }
+
+        #endregion
+
         #region Public Properties
 
         public Color BackColor
@@ -108,12 +156,12 @@ namespace Selronex.Toolkit.Graphing
             titleSize.Height *= (float)1.5;
             titleSize.Width *= (float)1.5;
 
-            float legendWidth = titleSize.Width;
+            float legendWidth = full.X + full.Width - data.Right;
 
             float legendHeight = full.Height;
 
             float left = full.X + full.Width - legendWidth;
-            float top = full.Y + ((legendHeight - 0) / 2);
+            float top = full.Y + ((legendHeight - titleSize.Height * (traces.Count + 1)) / 2);
 
             if (top < titleSize.Height)
                 top = titleSize.Height;
@@ -134,9 +182,30 @@ namespace Selronex.Toolkit.Graphing
                     FontStyle.Bold),
                 foreColorBrush,
                 new PointF((float)(left + (legendWidth / 2)),
-                            (float)(top + (legendHeight / 2))),
+                            (float)(top + (titleSize.Height / 2))),
                 stringFormat
             );
+
+            // One row per trace under the title: a sample of its drawing and its name.
+            float iconWidth = (float)(2 * labelFont.Size);
+            stringFormat.Alignment = StringAlignment.Near;
+            for (int i = 0; i < traces.Count; i++)
+            {
+                DataTrace trace = traces[i];
+                float rowCentre = top + titleSize.Height * (i + 1.5f);
+                using (Pen pen = trace.Pen)
+                using (Brush brush = trace.Brush)
+                {
+                    if (trace.TraceStyle == PlotStyle.Bars)
+                        g.FillRectangle(brush, data.Right + 4, rowCentre - 4, iconWidth - 4, 8);
+                    if (trace.TraceStyle == PlotStyle.Points)
+                        g.DrawEllipse(pen, data.Right + iconWidth / 2, rowCentre - 3, 6, 6);
+                    else
+                        g.DrawLine(pen, data.Right + 4, rowCentre, data.Right + iconWidth, rowCentre);
+                }
+                g.DrawString(trace.Name, labelFont, foreColorBrush,
+                    new PointF(data.Right + iconWidth + 4, rowCentre), stringFormat);
+            }
         }
 
         #endregion

@@ -14,6 +14,22 @@ namespace Selronex.Toolkit.Graphing
 
         #endregion
 
+        #region Constructors
+
+        public DataPoint(double x, double y)
+        {
+            this.x = x;
+            this.y = y;
+        }
+
+        public DataPoint(DateTime x, double y)
+            : this(x.ToOADate(), y)
+        {
+            XAsOATime = x;
+        }
+
+        #endregion
+
         #region Public Properties
 
         public double X

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 
 namespace Selronex.Toolkit.Graphing
 {
@@ -26,6 +27,30 @@ namespace Selronex.Toolkit.Graphing
         private const float defaultColourValue = 3;
 
         private const float defaultBrushColourValue = 3;
+
+        #endregion
+
+        #region Constructors
+
+        public DataTrace(string name)
+        {
+            this.name = name;
+            points = new SortedList<double, DataPoint>();
+            width = defaultWidth;
+        }
+
+        #endregion
+
+        #region Public Methods
+
+        // A point at an X already held replaces that point's Y.
+        public void Add(DataPoint point)
+        {
+            if (points.ContainsKey(point.X))
+                points[point.X].Y = point.Y;
+            else
+                points.Add(point.X, point);
+        }
 
         #endregion
 
@@ -58,7 +83,7 @@ namespace Selronex.Toolkit.Graphing
         }
         public Pen Pen
         {
-            get { throw new NotSupportedException(); }
+            get { return new Pen(color, width) { DashStyle = (DashStyle)lineStyle }; }
         }
         public float Width
         {
@@ -67,7 +92,7 @@ namespace Selronex.Toolkit.Graphing
         }
         public Brush Brush
         {
-            get { throw new NotSupportedException(); }
+            get { return new SolidBrush(Color.FromArgb((int)(255 / defaultBrushColourValue), color)); }
         }
         public bool TreatXAsOATime
         {

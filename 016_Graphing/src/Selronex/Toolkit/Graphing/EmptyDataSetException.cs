@@ -13,6 +13,15 @@ namespace Selronex.Toolkit.Graphing
 
         #endregion
 
+        #region Constructors
+
+        public EmptyDataSetException(string message)
+        {
+            this.message = message;
+        }
+
+        #endregion
+
         #region Public Properties
 
         public override string Message
