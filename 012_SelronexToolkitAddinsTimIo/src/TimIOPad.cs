@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 
 using ICSharpCode.Core;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Modules.Core;
@@ -73,5 +73,38 @@ namespace Selronex.Toolkit.Addins.TimIo
         /// <inheritdoc/>
         public int MinimisedWidth => 412;
         #endregion
+
+        /// <summary>
+        /// Registers the TIM status and image strings that the tabs read through the resource service.
+        /// </summary>
+        public void RegisterResources()
+        {
+            resourceService.RegisterStrings("Selronex.Toolkit.Addins.TimIo.TimIoStrings", typeof(TimIOPad).Assembly);
+        }
+
+        /// <inheritdoc/>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                components?.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            tabPerDevice = new TabPerDevice();
+            SuspendLayout();
+            tabPerDevice.ControlType = typeof(TimIoTab);
+            tabPerDevice.Dock = DockStyle.Fill;
+            tabPerDevice.Name = "tabPerDevice";
+            Controls.Add(tabPerDevice);
+            Name = "TimIOPad";
+            Size = new System.Drawing.Size(MinimisedWidth, MinimisedHeight);
+            ResumeLayout(false);
+        }
     }
 }

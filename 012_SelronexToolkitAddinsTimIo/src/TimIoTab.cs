@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using Selronex.Toolkit.Plf.MessageParser;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
 using ICSharpCode.Core;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using Selronex.Toolkit.Common;
 using Selronex.Toolkit.Logging;
@@ -103,6 +106,166 @@ namespace Selronex.Toolkit.Addins.TimIo
             Stopped = 8
         }
 
+        /// <summary>
+        /// Gets the font the tab uses in place of the factory default.
+        /// </summary>
+        private static Font ReplacementFactoryDefaultFont => new Font(FontFamily.GenericSansSerif, 8.25F);
+
+        /// <summary>
+        /// Gets the string of a resource key.
+        /// </summary>
+        private string GetString(string key)
+        {
+            return resourceService.GetString(key);
+        }
+
+        /// <inheritdoc/>
+        public bool IsDeviceValid(AbstractCommsCore core, Device dev)
+        {
+            return core != null && dev != null && dev.Status == DeviceStatus.Identified;
+        }
+
+        /// <inheritdoc/>
+        public void AttachDevice(AbstractCommsCore core, Device dev)
+        {
+            DeviceDeleting();
+            commsCore = core;
+            techDevice = dev;
+            cyclecounter = 0;
+            lastrefreshtime = DateTime.MinValue;
+            parameterMap = new DeviceParameterMap(core, dev, loggingService);
+            imodstate = ReadState.Start;
+            imidin = CaptureState.Armed;
+            SetTagImageandMessage1(statusLabel, (int)imodstate, " " + dev.Name);
+            refreshTimer.Start();
+        }
+
+        /// <inheritdoc/>
+        public void DeviceDeleting()
+        {
+            refreshTimer.Stop();
+            parameterMap?.Dispose();
+            parameterMap = null;
+            imodstate = ReadState.Idle;
+            imidin = CaptureState.Stopped;
+        }
+
+        /// <summary>
+        /// Shows the values the device sent, at most once every <see cref="MAXIMUMPAGEREFRESHINTERVALINMILLISECONDS"/>.
+        /// </summary>
+        private void OnRefreshTimerTick(object sender, EventArgs e)
+        {
+            if (parameterMap == null || (DateTime.Now - lastrefreshtime).TotalMilliseconds < MAXIMUMPAGEREFRESHINTERVALINMILLISECONDS)
+            {
+                return;
+            }
+
+            lastrefreshtime = DateTime.Now;
+            cyclecounter++;
+            ParameterDisplay[] tiles = { parameterDisplay1, parameterDisplay2, parameterDisplay3, parameterDisplay4, parameterDisplay5, parameterDisplay6, parameterDisplay7, parameterDisplay8 };
+            ParameterReferences[] groups = parameterMap.Groups;
+            int received = 0;
+            for (int i = 0; i < tiles.Length; i++)
+            {
+                MessageField field = parameterMap.ValueOf(groups[i][0]);
+                if (field == null)
+                {
+                    continue;
+                }
+
+                received++;
+                double value = Convert.ToDouble((object)field.Value);
+                SetTagImageandMessage2(tiles[i], LeakRateImage(value), " " + field.Name, value.ToString("0.##") + " " + field.Units);
+            }
+
+            imodstate = received == 0 ? ReadState.Wait : received < tiles.Length ? ReadState.Read : ReadState.Complete;
+            imidin = received == tiles.Length ? CaptureState.Stored : CaptureState.Capturing;
+            SetTagImageandMessage1(statusLabel, (int)imodstate, " " + techDevice.Name);
+        }
+
+        /// <summary>
+        /// Gets the image of a leak rate: 0 up to the good limit, 1 up to the bad limit, 2 above it.
+        /// </summary>
+        internal static int LeakRateImage(double value)
+        {
+            return value <= GOODLEAKRATELIMIT ? 0 : value <= BADLEAKRATELIMIT ? 1 : 2;
+        }
+
+        /// <inheritdoc/>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DeviceDeleting();
+                components?.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new Container();
+            tableLayoutPanel = new TableLayoutPanel();
+            statusLabel = new Label();
+            refreshTimer = new Timer(components);
+            ParameterDisplay[] tiles = new ParameterDisplay[8];
+            for (int i = 0; i < tiles.Length; i++)
+            {
+                tiles[i] = new ParameterDisplay { Dock = DockStyle.Fill, Name = "parameterDisplay" + (i + 1) };
+            }
+
+            parameterDisplay1 = tiles[0];
+            parameterDisplay2 = tiles[1];
+            parameterDisplay3 = tiles[2];
+            parameterDisplay4 = tiles[3];
+            parameterDisplay5 = tiles[4];
+            parameterDisplay6 = tiles[5];
+            parameterDisplay7 = tiles[6];
+            parameterDisplay8 = tiles[7];
+            tableLayoutPanel.SuspendLayout();
+            SuspendLayout();
+            tableLayoutPanel.ColumnCount = 2;
+            tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+            tableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+            tableLayoutPanel.RowCount = 5;
+            for (int i = 0; i < 4; i++)
+            {
+                tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 25F));
+            }
+
+            tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 28F));
+            for (int i = 0; i < tiles.Length; i++)
+            {
+                tableLayoutPanel.Controls.Add(tiles[i], i % 2, i / 2);
+            }
+
+            tableLayoutPanel.Controls.Add(statusLabel, 0, 4);
+            tableLayoutPanel.SetColumnSpan(statusLabel, 2);
+            tableLayoutPanel.Dock = DockStyle.Fill;
+            tableLayoutPanel.Name = "tableLayoutPanel";
+
+            // One blank placeholder image for each status.
+            var statusImages = new ImageList(components) { ImageSize = new Size(16, 16) };
+            foreach (ReadState state in Enum.GetValues(typeof(ReadState)))
+            {
+                statusImages.Images.Add(new Bitmap(16, 16));
+            }
+
+            statusLabel.Dock = DockStyle.Fill;
+            statusLabel.ImageAlign = ContentAlignment.MiddleLeft;
+            statusLabel.ImageList = statusImages;
+            statusLabel.Name = "statusLabel";
+            statusLabel.TextAlign = ContentAlignment.MiddleCenter;
+            refreshTimer.Interval = 250;
+            refreshTimer.Tick += OnRefreshTimerTick;
+            Controls.Add(tableLayoutPanel);
+            Name = "TimIoTab";
+            Size = new Size(412, 404);
+            tableLayoutPanel.ResumeLayout(false);
+            ResumeLayout(false);
+        }
+
         private void SetTagImageandMessage1(Control control, int statusindex, string specificstring)
         {
             ((Label)control).ImageIndex = statusindex;
@@ -116,7 +279,7 @@ namespace Selronex.Toolkit.Addins.TimIo
     }
 }
 
-internal sealed class DeviceParameterMap
+internal sealed class DeviceParameterMap : IDisposable
 {
     private readonly AbstractCommsCore comms;
     private readonly Device techDevice;
@@ -179,5 +342,88 @@ internal sealed class DeviceParameterMap
     public ParameterReferences Resets
     {
         get { return unitAt04; }
+    }
+
+    /// <summary>
+    /// The last value the device sent for each parameter, by its id with the device's offset.
+    /// </summary>
+    private readonly Dictionary<int, MessageField> values = new Dictionary<int, MessageField>();
+
+    /// <summary>
+    /// The poll list that reads the parameters of the map.
+    /// </summary>
+    private readonly PollList pollList = new PollList();
+
+    /// <summary>
+    /// Builds the map of a TIM module's parameters, one group each (parameters 1 to 8 of the
+    /// device), and polls them.
+    /// </summary>
+    public DeviceParameterMap(AbstractCommsCore comms, Device techDevice, ILoggingService loggingService)
+    {
+        this.comms = comms;
+        this.techDevice = techDevice;
+        this.loggingService = loggingService;
+        valueAt01 = Group(1);
+        unitAt01 = Group(2);
+        valueAt02 = Group(3);
+        unitAt02 = Group(4);
+        valueAt03 = Group(5);
+        unitAt03 = Group(6);
+        valueAt04 = Group(7);
+        unitAt04 = Group(8);
+        comms.GotParameter += OnGotParameter;
+        foreach (ParameterReferences group in Groups)
+        {
+            foreach (ParameterReference reference in group)
+            {
+                pollList.Add(reference);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Gets the groups in the order of the tiles.
+    /// </summary>
+    public ParameterReferences[] Groups
+    {
+        get { return new[] { Inputs, Outputs, Gains, Offsets, Limits, Statuses, Controls, Resets }; }
+    }
+
+    /// <summary>
+    /// Gets the last value the device sent for a parameter, or null.
+    /// </summary>
+    public MessageField ValueOf(ParameterReference reference)
+    {
+        lock (values)
+        {
+            MessageField field;
+            return values.TryGetValue(reference.ParameterIdWithOffset, out field) ? field : null;
+        }
+    }
+
+    public void Dispose()
+    {
+        comms.GotParameter -= OnGotParameter;
+        pollList.Dispose();
+    }
+
+    private ParameterReferences Group(int parameterId)
+    {
+        return new ParameterReferences { new ParameterReference(comms, techDevice, parameterId) };
+    }
+
+    private void OnGotParameter(object sender, GotParameterEventArgs e)
+    {
+        if (!Groups.Any(g => g.Any(r => r.ParameterIdWithOffset == e.Message.ParameterIdWithOffset)) || e.Message.Fields.Count == 0)
+        {
+            return;
+        }
+
+        lock (values)
+        {
+            values[e.Message.ParameterIdWithOffset] = e.Message.Fields[0];
+        }
+
+        Changed?.Invoke(this, EventArgs.Empty);
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Selronex.Toolkit.Enumerations;
+using Selronex.Toolkit.Plf.MiscMonitors;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Plf.CommsCore;
 using Selronex.Toolkit.Plf.DeviceIdentifier;
@@ -26,7 +26,7 @@ internal sealed partial class DeviceSettings : IDisposable
     private ParameterReference m_ActivePressureFs;
     private ParameterReference m_ControllerTempStatus;
     private ValueSource m_TempControllerStatus;
-    private RunStates m_CurrentRunState;
+    private RunState m_CurrentRunState;
     private int m_InitialZeroDelayCounter;
     private bool m_SlowPollListLocked;
     private DateTime m_StartPollTimeStamp;

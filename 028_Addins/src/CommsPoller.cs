@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Plf.DeviceIdentifier;
 using Selronex.Toolkit.Plf.CommsCore;

@@ -11,6 +11,14 @@ internal sealed class ControlEventArgs : EventArgs
     private ControlItem control;
 
     /// <summary>
+    /// Initializes a new instance of the <see cref="ControlEventArgs"/> class.
+    /// </summary>
+    internal ControlEventArgs(ControlItem control)
+    {
+        this.control = control;
+    }
+
+    /// <summary>
     /// Gets the control item
     /// </summary>
     public ControlItem Control

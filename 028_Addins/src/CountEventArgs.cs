@@ -11,6 +11,14 @@ internal sealed class CountEventArgs : EventArgs
     private int count;
 
     /// <summary>
+    /// Initializes a new instance of the <see cref="CountEventArgs"/> class.
+    /// </summary>
+    internal CountEventArgs(int count)
+    {
+        this.count = count;
+    }
+
+    /// <summary>
     /// Gets the count
     /// </summary>
     internal int Count

@@ -11,6 +11,14 @@ internal sealed class ProcessEventArgs : EventArgs
     private ProcessControls process;
 
     /// <summary>
+    /// Initializes a new instance of the <see cref="ProcessEventArgs"/> class.
+    /// </summary>
+    internal ProcessEventArgs(ProcessControls process)
+    {
+        this.process = process;
+    }
+
+    /// <summary>
     /// Gets the process controls
     /// </summary>
     internal ProcessControls Process

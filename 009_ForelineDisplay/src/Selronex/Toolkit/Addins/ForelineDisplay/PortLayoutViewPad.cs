@@ -11,6 +11,39 @@ namespace Selronex.Toolkit.Addins.ForelineDisplay {
 		private IContainer components;
 		private TabPerCore tabPerCore1;
 
+		public PortLayoutViewPad(ILoggingService loggingService) {
+			_loggingService = loggingService;
+			DefaultPadPosition = PadPosition.Document;
+			PadTitle = "Port Layout";
+			ShowSizeButton = true;
+			ShowCloseButton = true;
+			SafeToClose = true;
+			MinimisedHeight = 20;
+			MinimisedWidth = 200;
+			InitializeComponent();
+			_initialised = true;
+			_loggingService.Debug("Port Layout pad created");
+		}
+
+		protected override void Dispose(bool disposing) {
+			if (disposing)
+				components?.Dispose();
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent() {
+			components = new Container();
+			tabPerCore1 = new TabPerCore();
+			SuspendLayout();
+			tabPerCore1.ControlType = typeof(PortLayoutTab);
+			tabPerCore1.Dock = DockStyle.Fill;
+			tabPerCore1.Name = "tabPerCore1";
+			Controls.Add(tabPerCore1);
+			Name = "PortLayoutViewPad";
+			Size = new System.Drawing.Size(640, 480);
+			ResumeLayout(false);
+		}
+
 		public PadPosition DefaultPadPosition { get; }
 		public string PadTitle { get; }
 		public bool ShowSizeButton { get; }

@@ -136,6 +136,44 @@ namespace Selronex.Toolkit.Addins.PumpControl
         private System.ComponentModel.IContainer components;
         private CommsPanel commsPanel;
 
+        public PumpControlPad(IResourceService resourceService, ILoggingService logger, IWorkbench workbench, IDeviceSelector deviceSelector, IMessageService messageService)
+        {
+            this.resourceService = resourceService;
+            this.logger = logger;
+            this.workbench = workbench;
+            this.deviceSelector = deviceSelector;
+            this.messageService = messageService;
+            DefaultPadPosition = PadPosition.Bottom;
+            PadTitle = Selronex_Toolkit_Addins_PumpControl.LocalizedTitle;
+            ShowSizeButton = true;
+            ShowCloseButton = true;
+            SafeToClose = true;
+            MinimisedHeight = 20;
+            MinimisedWidth = 200;
+            InitializeComponent();
+            initialised = true;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                components?.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            commsPanel = new CommsPanel(logger, resourceService, deviceSelector, messageService);
+            SuspendLayout();
+            commsPanel.Dock = DockStyle.Fill;
+            commsPanel.Name = "commsPanel";
+            Controls.Add(commsPanel);
+            Name = "PumpControlPad";
+            Size = new System.Drawing.Size(640, 300);
+            ResumeLayout(false);
+        }
+
         public PadPosition DefaultPadPosition { get; }
 
         public string PadTitle { get; }

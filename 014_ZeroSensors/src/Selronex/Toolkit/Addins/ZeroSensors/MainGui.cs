@@ -3,7 +3,7 @@ using Selronex.Toolkit.Plf.Controls;
 using Selronex.Toolkit.Plf.CommsCore;
 using Selronex.Toolkit.Plf.DeviceIdentifier;
 using Selronex.Toolkit.Plf.MessageParser;
-using ServiceLocator = Microsoft.Practices.ServiceLocation.ServiceLocator;
+using ServiceLocator = CommonServiceLocator.ServiceLocator;
 using Selronex.Toolkit.Plf.DeviceInfo;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -8,6 +8,15 @@ namespace Selronex.Toolkit.Addins.OverView
     public class BoolEventArgs : EventArgs
     {
         private bool arg;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="BoolEventArgs"/> class.
+        /// </summary>
+        public BoolEventArgs(bool arg)
+        {
+            this.arg = arg;
+        }
+
         /// <summary>
         /// Gets the flag value
         /// </summary>

@@ -13,6 +13,19 @@ namespace Selronex.Toolkit.Addins.OverView
 
         private static global::System.Globalization.CultureInfo resourceCulture;
 
+        /// <summary>Reads every string from the embedded Selronex.Toolkit.Addins.OverView.Embedded resources.</summary>
+        static Embedded()
+        {
+            resourceMan = new global::System.Resources.ResourceManager("Selronex.Toolkit.Addins.OverView.Embedded", typeof(Embedded).Assembly);
+            ErrorCaption = resourceMan.GetString(nameof(ErrorCaption), resourceCulture);
+            WarningCaption = resourceMan.GetString(nameof(WarningCaption), resourceCulture);
+            InfoMessage = resourceMan.GetString(nameof(InfoMessage), resourceCulture);
+            ErrorMessage = resourceMan.GetString(nameof(ErrorMessage), resourceCulture);
+            PromptMessage = resourceMan.GetString(nameof(PromptMessage), resourceCulture);
+            HelpText = resourceMan.GetString(nameof(HelpText), resourceCulture);
+            StatusText = resourceMan.GetString(nameof(StatusText), resourceCulture);
+        }
+
         internal static string ErrorCaption
         {
             get;

@@ -13,6 +13,21 @@ namespace Selronex.Toolkit.Addins.OverView
 
         private static global::System.Globalization.CultureInfo resourceCulture;
 
+        /// <summary>Reads every string from the embedded Selronex.Toolkit.Addins.OverView.EmbeddedStrings resources.</summary>
+        static EmbeddedStrings()
+        {
+            resourceMan = new global::System.Resources.ResourceManager("Selronex.Toolkit.Addins.OverView.EmbeddedStrings", typeof(EmbeddedStrings).Assembly);
+            ButtonCaptionOk = resourceMan.GetString(nameof(ButtonCaptionOk), resourceCulture);
+            ButtonCaptionCancel = resourceMan.GetString(nameof(ButtonCaptionCancel), resourceCulture);
+            ButtonCaptionClose = resourceMan.GetString(nameof(ButtonCaptionClose), resourceCulture);
+            ButtonCaptionApply = resourceMan.GetString(nameof(ButtonCaptionApply), resourceCulture);
+            ButtonCaptionClear = resourceMan.GetString(nameof(ButtonCaptionClear), resourceCulture);
+            ColumnHeaderName = resourceMan.GetString(nameof(ColumnHeaderName), resourceCulture);
+            ColumnHeaderValue = resourceMan.GetString(nameof(ColumnHeaderValue), resourceCulture);
+            ColumnHeaderUnit = resourceMan.GetString(nameof(ColumnHeaderUnit), resourceCulture);
+            ColumnHeaderStatus = resourceMan.GetString(nameof(ColumnHeaderStatus), resourceCulture);
+        }
+
         internal static string ButtonCaptionOk
         {
             get;

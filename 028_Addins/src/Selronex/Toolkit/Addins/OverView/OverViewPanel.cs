@@ -1,7 +1,10 @@
 namespace Selronex.Toolkit.Addins.OverView
 {
+    using System;
     using System.Collections.Generic;
     using System.ComponentModel;
+    using System.Drawing;
+    using System.Linq;
     using System.Windows.Forms;
     using Addins.SerialNumberViewer;
     using CustomControls;
@@ -153,5 +156,250 @@ namespace Selronex.Toolkit.Addins.OverView
         private Gauge gauge5;
 
         private Gauge gauge6;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="OverViewPanel"/> class: gauges of the selected
+        /// pump's rates, counters and extra parameters, its counters, control information and the serial
+        /// numbers of all devices.
+        /// </summary>
+        /// <param name="deviceSelector">The device selector.</param>
+        /// <param name="commsCores">The comms cores.</param>
+        /// <param name="loggingService">The logging service.</param>
+        public OverViewPanel(IDeviceSelector deviceSelector, ICommsCores commsCores, ILoggingService loggingService)
+        {
+            this.deviceSelector = deviceSelector;
+            this.commsCores = commsCores;
+            this.loggingService = loggingService;
+            this.gaugeParameters = new List<int> { FirstRateParameter, SecondRateParameter };
+            this.counterParameters = new List<int> { FirstCounterParameter, SecondCounterParameter };
+            this.extraParameters = new List<int> { FirstExtraParameter, SecondExtraParameter };
+            this.allParameters = this.gaugeParameters.Concat(this.counterParameters).Concat(this.extraParameters);
+            this.measurementSets = new List<MeasurementSet>();
+            this.subscribedCommsCores = new HashSet<AbstractCommsCore>();
+            this.InitializeComponent();
+            this.parameterDisplayMappings = new Dictionary<int, Gauge>
+            {
+                { FirstRateParameter, this.gauge1 },
+                { SecondRateParameter, this.gauge2 },
+                { FirstCounterParameter, this.gauge3 },
+                { SecondCounterParameter, this.gauge4 },
+                { FirstExtraParameter, this.gauge5 },
+                { SecondExtraParameter, this.gauge6 },
+            };
+            this.checkGauges = this.parameterDisplayMappings.Values.ToList();
+            this.Text = Selronex_Toolkit_Addins_OverView.OverViewTitle;
+            this.deviceSelector.SelectionChanged += this.OnSelectionChanged;
+        }
+
+        /// <summary>
+        /// Gets the gauge of each parameter (without the device's offset).
+        /// </summary>
+        internal IDictionary<int, Gauge> Gauges => this.parameterDisplayMappings;
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            this.OnSelectionChanged(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Polls the parameters of the selected device.
+        /// </summary>
+        private void OnSelectionChanged(object sender, EventArgs e)
+        {
+            if (!this.IsHandleCreated || this.IsDisposed)
+            {
+                return;
+            }
+
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke((Action)(() => this.OnSelectionChanged(sender, e)));
+                return;
+            }
+
+            AbstractCommsCore core = this.deviceSelector.SelectedCore;
+            Device selected = core == null ? null : this.deviceSelector.SelectedDevice;
+            if (selected == this.device && core == this.commsCore)
+            {
+                return;
+            }
+
+            this.StopPolling();
+            this.commsCore = core;
+            this.device = selected;
+            this.titleLabel.Text = selected == null ? this.Text : this.Text + ": " + selected.Name;
+            foreach (Gauge gauge in this.checkGauges)
+            {
+                gauge.Value = 0;
+            }
+
+            if (selected == null)
+            {
+                return;
+            }
+
+            if (this.subscribedCommsCores.Add(core))
+            {
+                core.GotParameter += this.OnGotParameter;
+            }
+
+            this.parameterReferences = new ParameterReferences();
+            this.pollList = new PollList();
+            this.extraPollList = new PollList();
+            foreach (int parameter in this.allParameters)
+            {
+                var reference = new ParameterReference(core, selected, parameter);
+                this.parameterReferences.Add(reference);
+                (this.extraParameters.Contains(parameter) ? this.extraPollList : this.pollList).Add(reference);
+            }
+
+            this.isPolling = true;
+            this.loggingService.DebugFormatted("OverView polls {0} parameters of {1}", this.parameterReferences.Count, selected.Name);
+        }
+
+        private void OnGotParameter(object sender, GotParameterEventArgs e)
+        {
+            Device current = this.device;
+            if (sender != this.commsCore || current == null || e.Message.Fields.Count == 0 || this.IsDisposed || !this.IsHandleCreated)
+            {
+                return;
+            }
+
+            Gauge gauge;
+            if (!this.parameterDisplayMappings.TryGetValue(e.Message.ParameterIdWithOffset - current.ParameterOffset, out gauge))
+            {
+                return;
+            }
+
+            var field = e.Message.Fields[FirstIndex];
+            double value = Convert.ToDouble((object)field.Value);
+            this.BeginInvoke((Action)(() =>
+            {
+                gauge.Text = field.Name;
+                gauge.Units = field.Units;
+                gauge.Value = value;
+            }));
+        }
+
+        private void StopPolling()
+        {
+            this.isPolling = false;
+            this.pollList?.Dispose();
+            this.extraPollList?.Dispose();
+            this.pollList = null;
+            this.extraPollList = null;
+        }
+
+        /// <inheritdoc/>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.deviceSelector.SelectionChanged -= this.OnSelectionChanged;
+                foreach (AbstractCommsCore core in this.subscribedCommsCores)
+                {
+                    core.GotParameter -= this.OnGotParameter;
+                }
+
+                this.StopPolling();
+                this.components?.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            this.headerPanel = new Panel();
+            this.titleLabel = new Label();
+            this.mainPanel = new Panel();
+            this.splitContainer = new SplitContainer();
+            this.gaugeTableLayoutPanel = new TableLayoutPanel();
+            this.extraTableLayoutPanel = new TableLayoutPanel();
+            this.bindingSource1 = new BindingSource(this.components);
+            this.bindingSource2 = new BindingSource(this.components);
+            this.gauge1 = new Gauge();
+            this.gauge2 = new Gauge();
+            this.gauge3 = new Gauge();
+            this.gauge4 = new Gauge();
+            this.gauge5 = new Gauge();
+            this.gauge6 = new Gauge();
+            this.counters = new Counters(this.deviceSelector, this.loggingService);
+            this.extraControlInformation = new ExtraControlInformation();
+            this.serialNumberViewer = new Viewer(this.deviceSelector, this.commsCores);
+            ((ISupportInitialize)this.splitContainer).BeginInit();
+            this.splitContainer.Panel1.SuspendLayout();
+            this.splitContainer.Panel2.SuspendLayout();
+            this.splitContainer.SuspendLayout();
+            this.SuspendLayout();
+
+            this.headerPanel.Controls.Add(this.titleLabel);
+            this.headerPanel.Dock = DockStyle.Top;
+            this.headerPanel.Height = 28;
+            this.headerPanel.Name = "headerPanel";
+            this.titleLabel.Dock = DockStyle.Fill;
+            this.titleLabel.Font = new Font(this.Font.FontFamily, 11F, FontStyle.Bold);
+            this.titleLabel.Name = "titleLabel";
+            this.titleLabel.TextAlign = ContentAlignment.MiddleLeft;
+
+            this.gaugeTableLayoutPanel.ColumnCount = 2;
+            this.gaugeTableLayoutPanel.RowCount = 2;
+            this.gaugeTableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+            this.gaugeTableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+            this.gaugeTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 50F));
+            this.gaugeTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 50F));
+            this.gaugeTableLayoutPanel.Controls.Add(this.gauge1, FirstGaugeColumn, FirstGaugeRow);
+            this.gaugeTableLayoutPanel.Controls.Add(this.gauge2, SecondGaugeColumn, FirstGaugeRow);
+            this.gaugeTableLayoutPanel.Controls.Add(this.gauge3, FirstGaugeColumn, SecondGaugeRow);
+            this.gaugeTableLayoutPanel.Controls.Add(this.gauge4, SecondGaugeColumn, SecondGaugeRow);
+            this.gaugeTableLayoutPanel.Dock = DockStyle.Fill;
+            this.gaugeTableLayoutPanel.Name = "gaugeTableLayoutPanel";
+            this.extraTableLayoutPanel.ColumnCount = 2;
+            this.extraTableLayoutPanel.RowCount = 1;
+            this.extraTableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+            this.extraTableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+            this.extraTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+            this.extraTableLayoutPanel.Controls.Add(this.gauge5, FirstGaugeColumn, FirstGaugeRow);
+            this.extraTableLayoutPanel.Controls.Add(this.gauge6, SecondGaugeColumn, FirstGaugeRow);
+            this.extraTableLayoutPanel.Dock = DockStyle.Bottom;
+            this.extraTableLayoutPanel.Height = 160;
+            this.extraTableLayoutPanel.Name = "extraTableLayoutPanel";
+            Gauge[] gauges = { this.gauge1, this.gauge2, this.gauge3, this.gauge4, this.gauge5, this.gauge6 };
+            for (int i = 0; i < gauges.Length; i++)
+            {
+                gauges[i].Dock = DockStyle.Fill;
+                gauges[i].Name = "gauge" + (i + 1);
+            }
+
+            this.splitContainer.Dock = DockStyle.Fill;
+            this.splitContainer.Name = "splitContainer";
+            this.splitContainer.Panel1.Controls.Add(this.gaugeTableLayoutPanel);
+            this.splitContainer.Panel1.Controls.Add(this.extraTableLayoutPanel);
+            this.splitContainer.Panel2.Controls.Add(this.counters);
+            this.splitContainer.Panel2.Controls.Add(this.extraControlInformation);
+            this.splitContainer.Panel2.Controls.Add(this.serialNumberViewer);
+            this.counters.Dock = DockStyle.Fill;
+            this.counters.Name = "counters";
+            this.extraControlInformation.Dock = DockStyle.Right;
+            this.extraControlInformation.Name = "extraControlInformation";
+            this.serialNumberViewer.Dock = DockStyle.Bottom;
+            this.serialNumberViewer.Height = 150;
+            this.serialNumberViewer.Name = "serialNumberViewer";
+
+            this.mainPanel.Controls.Add(this.splitContainer);
+            this.mainPanel.Dock = DockStyle.Fill;
+            this.mainPanel.Name = "mainPanel";
+            this.Controls.Add(this.mainPanel);
+            this.Controls.Add(this.headerPanel);
+            this.Name = "OverViewPanel";
+            this.Size = new Size(1000, 640);
+            this.splitContainer.Panel1.ResumeLayout(false);
+            this.splitContainer.Panel2.ResumeLayout(false);
+            ((ISupportInitialize)this.splitContainer).EndInit();
+            this.splitContainer.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
     }
 }

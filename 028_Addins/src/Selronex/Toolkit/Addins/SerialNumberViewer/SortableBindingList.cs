@@ -28,5 +28,18 @@ namespace Selronex.Toolkit.Addins.SerialNumberViewer
         {
             get { return this.sorted; }
         }
+
+        /// <summary>
+        /// Sorts the items by a property, as the grid asks when a column header is clicked.
+        /// </summary>
+        /// <param name="prop">The property to sort by.</param>
+        /// <param name="direction">The sort direction.</param>
+        protected override void ApplySortCore(PropertyDescriptor prop, ListSortDirection direction)
+        {
+            var items = (System.Collections.Generic.List<T>)this.Items;
+            items.Sort(new PropertyComparer<T>(prop, direction));
+            this.sorted = true;
+            this.OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
+        }
     }
 }

@@ -13,6 +13,76 @@ namespace Selronex.Toolkit.Addins.ForelineDisplay.PortLayout {
         private static global::System.Resources.ResourceManager resourceMan;
         
         private static global::System.Globalization.CultureInfo resourceCulture;
+
+        /// <summary>Reads every string from the embedded Selronex.Toolkit.Addins.ForelineDisplay.PortLayout.Diagrams resources.</summary>
+        static Diagrams()
+        {
+            resourceMan = new global::System.Resources.ResourceManager("Selronex.Toolkit.Addins.ForelineDisplay.PortLayout.Diagrams", typeof(Diagrams).Assembly);
+            DiagramString01 = resourceMan.GetString(nameof(DiagramString01), resourceCulture);
+            DiagramString02 = resourceMan.GetString(nameof(DiagramString02), resourceCulture);
+            DiagramString03 = resourceMan.GetString(nameof(DiagramString03), resourceCulture);
+            DiagramString04 = resourceMan.GetString(nameof(DiagramString04), resourceCulture);
+            DiagramString05 = resourceMan.GetString(nameof(DiagramString05), resourceCulture);
+            DiagramString06 = resourceMan.GetString(nameof(DiagramString06), resourceCulture);
+            DiagramString07 = resourceMan.GetString(nameof(DiagramString07), resourceCulture);
+            DiagramString08 = resourceMan.GetString(nameof(DiagramString08), resourceCulture);
+            DiagramString09 = resourceMan.GetString(nameof(DiagramString09), resourceCulture);
+            DiagramString10 = resourceMan.GetString(nameof(DiagramString10), resourceCulture);
+            DiagramString11 = resourceMan.GetString(nameof(DiagramString11), resourceCulture);
+            DiagramString12 = resourceMan.GetString(nameof(DiagramString12), resourceCulture);
+            DiagramString13 = resourceMan.GetString(nameof(DiagramString13), resourceCulture);
+            DiagramString14 = resourceMan.GetString(nameof(DiagramString14), resourceCulture);
+            DiagramString15 = resourceMan.GetString(nameof(DiagramString15), resourceCulture);
+            DiagramString16 = resourceMan.GetString(nameof(DiagramString16), resourceCulture);
+            DiagramString17 = resourceMan.GetString(nameof(DiagramString17), resourceCulture);
+            DiagramString18 = resourceMan.GetString(nameof(DiagramString18), resourceCulture);
+            DiagramString19 = resourceMan.GetString(nameof(DiagramString19), resourceCulture);
+            DiagramString20 = resourceMan.GetString(nameof(DiagramString20), resourceCulture);
+            DiagramString21 = resourceMan.GetString(nameof(DiagramString21), resourceCulture);
+            DiagramString22 = resourceMan.GetString(nameof(DiagramString22), resourceCulture);
+            DiagramString23 = resourceMan.GetString(nameof(DiagramString23), resourceCulture);
+            DiagramString24 = resourceMan.GetString(nameof(DiagramString24), resourceCulture);
+            DiagramString25 = resourceMan.GetString(nameof(DiagramString25), resourceCulture);
+            DiagramString26 = resourceMan.GetString(nameof(DiagramString26), resourceCulture);
+            DiagramString27 = resourceMan.GetString(nameof(DiagramString27), resourceCulture);
+            DiagramString28 = resourceMan.GetString(nameof(DiagramString28), resourceCulture);
+            DiagramString29 = resourceMan.GetString(nameof(DiagramString29), resourceCulture);
+            DiagramString30 = resourceMan.GetString(nameof(DiagramString30), resourceCulture);
+            DiagramString31 = resourceMan.GetString(nameof(DiagramString31), resourceCulture);
+            DiagramString32 = resourceMan.GetString(nameof(DiagramString32), resourceCulture);
+            DiagramString33 = resourceMan.GetString(nameof(DiagramString33), resourceCulture);
+            DiagramString34 = resourceMan.GetString(nameof(DiagramString34), resourceCulture);
+            DiagramString35 = resourceMan.GetString(nameof(DiagramString35), resourceCulture);
+            DiagramString36 = resourceMan.GetString(nameof(DiagramString36), resourceCulture);
+            DiagramString37 = resourceMan.GetString(nameof(DiagramString37), resourceCulture);
+            DiagramString38 = resourceMan.GetString(nameof(DiagramString38), resourceCulture);
+            DiagramString39 = resourceMan.GetString(nameof(DiagramString39), resourceCulture);
+            DiagramString40 = resourceMan.GetString(nameof(DiagramString40), resourceCulture);
+            DiagramString41 = resourceMan.GetString(nameof(DiagramString41), resourceCulture);
+            DiagramString42 = resourceMan.GetString(nameof(DiagramString42), resourceCulture);
+            DiagramString43 = resourceMan.GetString(nameof(DiagramString43), resourceCulture);
+            DiagramString44 = resourceMan.GetString(nameof(DiagramString44), resourceCulture);
+            DiagramString45 = resourceMan.GetString(nameof(DiagramString45), resourceCulture);
+            DiagramString46 = resourceMan.GetString(nameof(DiagramString46), resourceCulture);
+            DiagramString47 = resourceMan.GetString(nameof(DiagramString47), resourceCulture);
+            DiagramString48 = resourceMan.GetString(nameof(DiagramString48), resourceCulture);
+            DiagramString49 = resourceMan.GetString(nameof(DiagramString49), resourceCulture);
+            DiagramString50 = resourceMan.GetString(nameof(DiagramString50), resourceCulture);
+            DiagramString51 = resourceMan.GetString(nameof(DiagramString51), resourceCulture);
+            DiagramString52 = resourceMan.GetString(nameof(DiagramString52), resourceCulture);
+            DiagramString53 = resourceMan.GetString(nameof(DiagramString53), resourceCulture);
+            DiagramString54 = resourceMan.GetString(nameof(DiagramString54), resourceCulture);
+            DiagramString55 = resourceMan.GetString(nameof(DiagramString55), resourceCulture);
+            DiagramString56 = resourceMan.GetString(nameof(DiagramString56), resourceCulture);
+            DiagramString57 = resourceMan.GetString(nameof(DiagramString57), resourceCulture);
+            DiagramString58 = resourceMan.GetString(nameof(DiagramString58), resourceCulture);
+            DiagramString59 = resourceMan.GetString(nameof(DiagramString59), resourceCulture);
+            DiagramString60 = resourceMan.GetString(nameof(DiagramString60), resourceCulture);
+            DiagramString61 = resourceMan.GetString(nameof(DiagramString61), resourceCulture);
+            DiagramString62 = resourceMan.GetString(nameof(DiagramString62), resourceCulture);
+            DiagramString63 = resourceMan.GetString(nameof(DiagramString63), resourceCulture);
+            DiagramString64 = resourceMan.GetString(nameof(DiagramString64), resourceCulture);
+        }
         
         internal static string DiagramString01 { get; }
         

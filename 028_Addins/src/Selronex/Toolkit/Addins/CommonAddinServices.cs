@@ -1,0 +1,63 @@
+namespace Selronex.Toolkit.Addins
+{
+    using System;
+    using System.Threading;
+    using CommonServiceLocator;
+    using Modules.Licensing;
+    using Plf.CommsCore;
+    using Toolkit.Logging;
+
+    /// <summary>
+    /// The services the add-in controls share, taken from the program's service locator.
+    /// </summary>
+    internal static class CommonAddinServices
+    {
+        /// <summary>
+        /// Gets the licence service.
+        /// </summary>
+        internal static ILicenceService LicenceService => ServiceLocator.Current.GetInstance<ILicenceService>();
+
+        /// <summary>
+        /// Gets the device selector.
+        /// </summary>
+        internal static IDeviceSelector DeviceSelectorService => ServiceLocator.Current.GetInstance<IDeviceSelector>();
+
+        /// <summary>
+        /// Gets the logging service.
+        /// </summary>
+        internal static ILoggingService Log => ServiceLocator.Current.GetInstance<ILoggingService>();
+
+        /// <summary>
+        /// Gets the scheduling service, which runs work on the user interface thread.
+        /// </summary>
+        internal static Scheduler SchedulingService { get; } = new Scheduler();
+
+        /// <summary>
+        /// Runs work on the user interface's synchronisation context.
+        /// </summary>
+        internal sealed class Scheduler
+        {
+            /// <summary>
+            /// The user interface's synchronisation context, taken when the services are first used
+            /// (by a control, on the user interface thread).
+            /// </summary>
+            private readonly SynchronizationContext context = SynchronizationContext.Current;
+
+            /// <summary>
+            /// Runs an action with its argument on the user interface thread; straight away when there
+            /// is no user interface context.
+            /// </summary>
+            internal void GenericInvocationOnUISynchronisationContext(Action<object> action, object state)
+            {
+                if (this.context == null || this.context == SynchronizationContext.Current)
+                {
+                    action(state);
+                }
+                else
+                {
+                    this.context.Post(s => action(s), state);
+                }
+            }
+        }
+    }
+}
