@@ -14,6 +14,12 @@ namespace Selronex.Toolkit.Plf.Comms
         /// </summary>
         private readonly string errorMessage;
 
+        public CommsErrorEventArgs(string source, string errorMessage)
+        {
+            this.source = source;
+            this.errorMessage = errorMessage;
+        }
+
         /// <summary>
         /// Gets the originating PLF of this error.
         /// </summary>

@@ -17,6 +17,12 @@ namespace Selronex.Toolkit.Plf.Comms
         /// </summary>
         private readonly string message;
 
+        public GotInvalidDataEventArgs(byte[] rawData, string message)
+        {
+            this.rawData = rawData;
+            this.message = message;
+        }
+
         /// <summary>
         /// Gets the raw data confined within message.
         /// </summary>

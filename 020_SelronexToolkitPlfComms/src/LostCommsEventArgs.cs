@@ -9,6 +9,11 @@ namespace Selronex.Toolkit.Plf.Comms
         /// </summary>
         private readonly double timeOut;
 
+        public LostCommsEventArgs(double timeOut)
+        {
+            this.timeOut = timeOut;
+        }
+
         /// <summary>
         /// Gets the lost comms time out.
         /// </summary>

@@ -12,6 +12,11 @@ namespace Selronex.Toolkit.Plf.Comms
         /// </summary>
         private readonly PlfMessage message;
 
+        public MessageReceivedEventArgs(PlfMessage message)
+        {
+            this.message = message;
+        }
+
         /// <summary>
         /// Gets the message that was received.
         /// </summary>

@@ -1,8 +1,6 @@
 namespace Selronex.Toolkit.Plf.Comms
 {
-    using Selronex.Toolkit.Common.DataTypes;
     using Selronex.Toolkit.Logging;
-    using Selronex.Toolkit.Plf.Comms.Messages;
 
     /// <summary>
     /// Converts from/to packed parameters.  This is used  for serial port communications.

@@ -148,8 +148,8 @@ namespace Selronex.Toolkit.Plf.Comms
         /// <value><c>true</c> if enabled; otherwise, <c>false</c>.</value>
         public bool Enabled
         {
-            get;
-            set;
+            get { return this.enabled; }
+            set { this.SetEnabled(value); }
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace Selronex.Toolkit.Plf.Comms
         /// </summary>
         public double Version
         {
-            get;
+            get { return this.plfVersion; }
         }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace Selronex.Toolkit.Plf.Comms
         /// <value>The rate received per second for this PLF.</value>
         public int RateReceived
         {
-            get;
+            get { return this.messageReceivedMonitor.Rate; }
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace Selronex.Toolkit.Plf.Comms
         /// <value>The rate sent per second for this PLF.</value>
         public int RateSent
         {
-            get;
+            get { return this.messageSentMonitor.Rate; }
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace Selronex.Toolkit.Plf.Comms
         /// <value>The rate invalid per second for this PLF.</value>
         public int RateInvalid
         {
-            get;
+            get { return this.invalidDataMonitor.Rate; }
         }
         #endregion
 

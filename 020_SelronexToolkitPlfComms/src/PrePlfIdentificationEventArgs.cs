@@ -17,6 +17,12 @@ namespace Selronex.Toolkit.Plf.Comms
         /// </summary>
         private readonly int generation;
 
+        public PrePlfIdentificationEventArgs(int baseId, int generation)
+        {
+            this.baseId = baseId;
+            this.generation = generation;
+        }
+
         /// <summary>
         /// Gets the base id.
         /// </summary>

@@ -1,7 +1,4 @@
 using Selronex.Toolkit.Plf.DeviceIdentifier;
-using Selronex.Toolkit.Plf.Logging;
-using Selronex.Toolkit.Plf.Messages.Query;
-using Selronex.Toolkit.Plf.Tools;
 using System;
 using System.Collections.Generic;
 

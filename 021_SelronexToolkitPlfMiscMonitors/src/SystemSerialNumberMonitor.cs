@@ -1,13 +1,6 @@
 using System;
 using System.Threading;
 using Selronex.Toolkit.Plf.DeviceIdentifier;
-using Selronex.Toolkit.Plf.Logging;
-using Selronex.Toolkit.Plf.Messages.Query;
-using Selronex.Toolkit.Plf.Messages.ConfigurationRequest;
-using Selronex.Toolkit.Plf.Messages.Configuration;
-using Selronex.Toolkit.Plf.Messages.Sync;
-using Selronex.Toolkit.Plf.Tools;
-using Selronex.Toolkit.Plf.Messages.Datalog;
 
 namespace Selronex.Toolkit.Plf.MiscMonitors
 {

@@ -31,6 +31,10 @@ namespace Selronex.Toolkit.Plf.CommsCore
         /// Gets the total number of devices in the set.
         /// </summary>
         int TotalDeviceCount { get; }
+        /// <summary>
+        /// Gets the comms cores the devices are on.
+        /// </summary>
+        ICommsCores ICommsCores { get; }
 
         /// <summary>
         /// Fired whenever the selected object changes.

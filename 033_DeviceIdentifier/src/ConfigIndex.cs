@@ -7,7 +7,7 @@ using Selronex.Toolkit.Plf.DeviceIdentifier;
 /// </summary>
 internal sealed class ConfigIndex
 {
-    SortedList<string, TrackedConfig> ConfigList;
+    SortedList<string, TrackedConfig> ConfigList = new SortedList<string, TrackedConfig>();
     /// <summary>
     /// Gets a tracked configuration by index
     /// </summary>

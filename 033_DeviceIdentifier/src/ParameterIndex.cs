@@ -7,7 +7,7 @@ using System.Linq;
 /// </summary>
 internal sealed class ParameterIndex
 {
-    private SortedList<int, TrackedParameter> list;
+    private SortedList<int, TrackedParameter> list = new SortedList<int, TrackedParameter>();
     /// <summary>
     /// Gets the <see cref="TrackedParameter"/> at the designated index
     /// </summary>

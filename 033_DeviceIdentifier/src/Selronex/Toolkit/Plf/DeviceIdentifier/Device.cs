@@ -12,10 +12,10 @@ namespace Selronex.Toolkit.Plf.DeviceIdentifier
 	/// <summary>
 	/// Encapsulates a device on the network, and the attempts to identify them
 	/// </summary>
-	public class Device
+	public partial class Device
 	{
 		#region Constants...
-		const int SelronexPen = 60674;                           // 0xeda2
+		const int SelronexPen = 60674;                           // 0xed02
 		const int BaseParameterIdDefault = 65536;				// 0x10000
 		const int ParameterOffsetValueDefault = 1;
 		const int Generation0 = 22;
@@ -79,24 +79,24 @@ namespace Selronex.Toolkit.Plf.DeviceIdentifier
 		/// In RP-Bus devices this value is normally 65536, but
 		/// this class was designed for a different communicaldevice/protocol so we will work it out.
 		/// </summary>
-		public int BaseParameterID { get; }
+		public int BaseParameterID { get; internal set; }
 		/// <summary>
 		/// Gets the apparent generation of the device
 		/// </summary>
-		public int Generation { get; }
+		public int Generation { get; internal set; }
 		/// <summary>
 		/// Gets whether or not this device acts as a controller
 		/// </summary>
-		public bool IsController { get; }
+		public bool IsController { get; internal set; }
 		/// <summary>
 		/// Gets the apparent Parameter Offset being employed by this very device.
 		/// </summary>
-		public int ParameterOffset { get; }
+		public int ParameterOffset { get; internal set; }
 		private ProbeStep CommandsSent;
 		/// <summary>
 		/// Gets the current identity status of the device
 		/// </summary>
-		public DeviceStatus Status { get; }
+		public DeviceStatus Status { get; internal set; }
 		/// <summary>
 		/// Gets : Sets the user-defined string that identifies a device
 		/// </summary>
@@ -104,13 +104,13 @@ namespace Selronex.Toolkit.Plf.DeviceIdentifier
 		/// <summary>
 		/// Gets the payload/drive payload/DOT variant of the device
 		/// </summary>
-		public VariantIdentifiers IdentifiedVariant { get; }
+		public VariantIdentifiers IdentifiedVariant { get; internal set; }
 		DateTime PollSentTimeAsDateTime;
 		int PollSentHour;
 		/// <summary>
 		/// Gets the name of the device
 		/// </summary>
-		public string Name { get; }
+		public string Name { get; internal set; }
 		private readonly ILoggingService Logger;
 		// The time this device took to respond to the blank poll
 		double BlankPollResponseSeconds;
@@ -121,7 +121,7 @@ namespace Selronex.Toolkit.Plf.DeviceIdentifier
 		/// <summary>
 		/// Gets a value that determines if THIS device is a Mark 1 (expert1) device or newer type.
 		/// </summary>
-		public bool IsMark1 { get; }
+		public bool IsMark1 { get; internal set; }
 		int ManualResetIgnorePeriod;
 		DateTime LastResponseTime;
 		TimeSpan ResponseDelay;

@@ -8,6 +8,10 @@ namespace Selronex.Toolkit.Plf.DeviceIdentifier
     public class DeviceEventArgs : EventArgs
     {
         readonly Device Device;
+        public DeviceEventArgs(Device device)
+        {
+            Device = device;
+        }
         /// <summary>
         /// Gets the device providing of this event.
         /// </summary>

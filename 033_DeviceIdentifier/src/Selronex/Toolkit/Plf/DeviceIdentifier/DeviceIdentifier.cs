@@ -38,7 +38,7 @@ namespace Selronex.Toolkit.Plf.DeviceIdentifier
 			// Provide defaults...
 			Logger = controllingLogger;
 			Enabled = false;
-			CommsLossSeconds = (float)15*1000;
+			CommsLossSeconds = (float)15;
 			Devices = new Devices( Logger );
 			_UnprocessedMessagesFromCommsPort = new BlockingCollection<PlfMessage>();
 			PendingStartProcessingtask = null;
@@ -55,7 +55,18 @@ namespace Selronex.Toolkit.Plf.DeviceIdentifier
 		/// <summary>
 		/// Gets/sets whether or not identification is enabled
 		/// </summary>
-		public bool Enabled { get; set; }
+		public bool Enabled
+		{
+			get { return _Enabled; }
+			set
+			{
+				_Enabled = value;
+				if ( value )
+				{
+					StartProcessing();
+				}
+			}
+		}
 		/// <summary>
 		/// Gets/sets the period after which a communications loss is assumed
 		/// </summary>

@@ -9,6 +9,10 @@ namespace Selronex.Toolkit.Plf.DeviceIdentifier
     public class GotConfigurationEventArgs : EventArgs
     {
         readonly ConfigurationMessage ConfigurationMessage;
+        public GotConfigurationEventArgs(ConfigurationMessage message)
+        {
+            ConfigurationMessage = message;
+        }
         /// <summary>
         /// Gets the message received
         /// </summary>

@@ -10,6 +10,15 @@ namespace Selronex.Toolkit.Plf.DeviceIdentifier
     public class GotParameterEventArgs : EventArgs
     {
         readonly ParameterMessage ParameterMessage;
+        public GotParameterEventArgs(ParameterMessage message, TrackedParameter paramRef)
+        {
+            ParameterMessage = message;
+            ParamRef = paramRef;
+        }
+        /// <summary>
+        /// Gets the tracked parameter (and so the device) the message is of
+        /// </summary>
+        public TrackedParameter ParamRef { get; }
         /// <summary>
         /// Gets the message received
         /// </summary>

@@ -10,6 +10,11 @@ namespace Selronex.Toolkit.Plf.DeviceIdentifier
     {
         readonly int ActivityID;
         readonly int _ParameterId;
+        public PollConfigurationEventArgs(int parameterId, int configurationType)
+        {
+            _ParameterId = parameterId;
+            ActivityID = configurationType;
+        }
         /// <summary>
         /// Gets the parameter ID
         /// </summary>

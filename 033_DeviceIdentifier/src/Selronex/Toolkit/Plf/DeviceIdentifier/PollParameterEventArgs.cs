@@ -9,6 +9,10 @@ namespace Selronex.Toolkit.Plf.DeviceIdentifier
     public class PollParameterEventArgs : EventArgs
     {
         readonly int ActivityID;
+        public PollParameterEventArgs(int parameterId)
+        {
+            ActivityID = parameterId;
+        }
         /// <summary>
         /// Gets the parameter ID
         /// </summary>

@@ -8,6 +8,12 @@ namespace Selronex.Toolkit.Plf.DeviceIdentifier
         string _Category;
         string _Variant;
         int _Revision;
+        public VariantIdentifier(string category, string variant, int revision)
+        {
+            _Category = category;
+            _Variant = variant;
+            _Revision = revision;
+        }
         /// <summary>
         /// Gets the category of a device
         /// </summary>

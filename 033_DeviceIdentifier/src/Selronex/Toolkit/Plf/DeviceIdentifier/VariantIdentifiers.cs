@@ -8,7 +8,11 @@ namespace Selronex.Toolkit.Plf.DeviceIdentifier
     /// </summary>
     public class VariantIdentifiers
     {
-        SortedList<string, VariantIdentifier> VariantList;
+        SortedList<string, VariantIdentifier> VariantList = new SortedList<string, VariantIdentifier>();
+        internal void Add(VariantIdentifier identifier)
+        {
+            VariantList[identifier.Category] = identifier;
+        }
         /// <summary>
 		/// Gets the number of variants in the collection
 		/// </summary>
