@@ -9,7 +9,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
     /// Represents an element within a configuration item
     /// </summary>
-    public class ConfigurationElement
+    public partial class ConfigurationElement
     {
         #region Fields
 

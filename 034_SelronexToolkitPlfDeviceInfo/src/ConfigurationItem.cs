@@ -8,7 +8,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
     /// A Configuration Item conains either elements (integers, "IEEE754" floating point or strings), item IDs
     /// and structures (one or more elements and/or item IDs)
     /// </summary>
-    public class ConfigurationItem
+    public partial class ConfigurationItem
     {
         #region Fields
 

@@ -7,7 +7,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
     /// A container for a sorted lists of configuration items within a device
     /// </summary>
-    public class ConfigurationItems
+    public partial class ConfigurationItems
     {
         #region Fields
         private readonly ICfgOptions cfgOptions;

@@ -5,7 +5,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
     /// The default delta value for a parameter in a configuration generation
     /// </summary>
-    public class DefaultDelta
+    public partial class DefaultDelta
     {
         #region Fields
 

@@ -7,7 +7,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
     /// Collection of the DefaultDelta data. Singleton. Access to the default delta data that is
     /// managed by the deviceInfo plf is via the RepositoryData class.
     /// </summary>
-    public class DefaultDeltas
+    public partial class DefaultDeltas
     {
         #region Fields
 

@@ -6,7 +6,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
     /// <summary>
     /// Contains a default element value (within a configuration item)
     /// </summary>
-    public class DefaultValue
+    public partial class DefaultValue
     {
         #region Fields
         /// <summary>

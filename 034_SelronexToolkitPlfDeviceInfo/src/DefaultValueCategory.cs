@@ -5,7 +5,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
     /// Represents a default value category
     /// </summary>
-    public class DefaultValueCategory
+    public partial class DefaultValueCategory
     {
         #region Fields
         private string category;

@@ -6,7 +6,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
    /// Represents a derived parameter
    /// </summary>
-   public class DerivedParameter
+   public partial class DerivedParameter
    {
        #region Fields
        /// <summary>
@@ -48,7 +48,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
    /// Parent container for DerivedParameter
    /// </summary>
-   public class DerivedParameters
+   public partial class DerivedParameters
    {
        #region Fields
 

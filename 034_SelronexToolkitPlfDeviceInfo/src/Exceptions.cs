@@ -74,7 +74,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
     /// <summary>
     /// Represents an error situation where the constraints data file is bad or can not be processed.
     /// </summary>
-    public class BadSnvtsFileException : ApplicationException
+    public partial class BadSnvtsFileException : ApplicationException
     {
         #region Fields
 

@@ -6,7 +6,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
     /// <summary>
     /// Base class for an inclusive range of IDs
     /// </summary>
-    public abstract class IdRange
+    public abstract partial class IdRange
     {
         #region Fields
 
@@ -48,7 +48,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
     /// <summary>
     /// A range of item IDs related to a base ID
     /// </summary>
-    public class BaseIdRange : IdRange
+    public partial class BaseIdRange : IdRange
     {
         #region Fields
 
@@ -74,7 +74,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
     /// <summary>
     /// Container for <see cref="BaseIdRange"/> instances
     /// </summary>
-    public class BaseIdRanges
+    public partial class BaseIdRanges
     {
         #region Fields
 
@@ -113,7 +113,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
     /// <summary>
     /// A range of IDs for a new device blocking record
     /// </summary>
-    public class NewDeviceBlockingRange : IdRange
+    public partial class NewDeviceBlockingRange : IdRange
     {
         #region Fields
 
@@ -139,7 +139,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
     /// <summary>
     /// Container for <see cref="NewDeviceBlockingRange"/> instances
     /// </summary>
-    public class NewDeviceBlockingRanges
+    public partial class NewDeviceBlockingRanges
     {
         #region Fields
 

@@ -6,7 +6,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
    /// Implements DerivedFrom tag
    /// </summary>
-   public class ParameterDerivation
+   public partial class ParameterDerivation
    {
        #region Fields
 
@@ -45,7 +45,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
    /// Implements an individual derivation range
    /// </summary>
-   public class ParameterDerivationRange
+   public partial class ParameterDerivationRange
    {
        #region Fields
        private int optionReference;
@@ -128,7 +128,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
    /// Container for several ParameterDerivationRange instances
    /// </summary>
-   public class ParameterDerivationRanges
+   public partial class ParameterDerivationRanges
    {
        #region Fields
        /// <summary>

@@ -5,7 +5,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
     /// Represents the details of a single parameter
     /// </summary>
-    public class ParameterDetail
+    public partial class ParameterDetail
     {
         #region Fields
 

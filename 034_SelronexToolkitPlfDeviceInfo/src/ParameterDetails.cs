@@ -6,7 +6,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
     /// <summary>
     /// Container for ParameterDetail instances. Retrievable either by index (0 to Count-1) or by parameter ID
     /// </summary>
-    public class ParameterDetails
+    public partial class ParameterDetails
     {
         #region Fields
 

@@ -13,7 +13,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
     /// THE REPOSITORY DATA.  Access to anything in this plf must be via this class.  This current design
     /// avoids data duplication across both host code and Embedded C code (wireless transceiver).
     /// </summary>
-   public static class RepositoryData
+   public static partial class RepositoryData
     {
         #region Fields
 

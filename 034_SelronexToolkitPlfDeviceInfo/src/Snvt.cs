@@ -7,7 +7,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
     /// for the variable and the resolutions, data types, sizes, multipliers to go from internal units to external units, and offsets for each unit. The resolution, multiplier and
     /// offset values are also available.
     /// </summary>
-    public class Snvt
+    public partial class Snvt
     {
        #region Fields
         private int snvtId;

@@ -5,7 +5,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
     /// <summary>
     /// A SNVT part is a Standard Network Variable Type defined unit used for device attribute scaling limiting.
     /// </summary>
-    public class SnvtPart
+    public partial class SnvtPart
     {
        #region Fields
 
@@ -26,6 +26,8 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
         /// Multiplier and offset convert a value from the base unit into this unit.
         /// </summary>
         private float multiplier;
+
+        private float offset;
 
         /// <summary>
         /// Objects, because their type follows DataType.

@@ -7,7 +7,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
     /// Container for Standard Network Variable Type definitions...Each SNVT contains several parts
     /// (each applying to a different unit) - this class is a collection of these parts.
     /// </summary>
-    public class SnvtParts
+    public partial class SnvtParts
     {
        #region Fields
 

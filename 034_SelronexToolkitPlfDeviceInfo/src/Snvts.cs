@@ -7,7 +7,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
     /// <summary>
     /// Container for <see cref="Snvt"/> instances
     /// </summary>
-    public class Snvts
+    public partial class Snvts
     {
         #region Fields
         /// <summary>

@@ -6,7 +6,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
     /// Container for a ValueMap -> Contain 0-n ValMapOpt instances
     /// </summary>
-    public class ValMap
+    public partial class ValMap
     {
         #region Fields
 

@@ -3,7 +3,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
    /// Represents a single Option within a value map
    /// </summary>
-   public class ValMapOpt
+   public partial class ValMapOpt
    {
        #region Fields
        /// <summary>

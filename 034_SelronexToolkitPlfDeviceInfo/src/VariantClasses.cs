@@ -7,7 +7,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
     /// <summary>
     /// A container for configurations bound to a given variant
     /// </summary>
-    public class BoundConfigurations
+    public partial class BoundConfigurations
     {
         #region Fields
         /// <summary>
@@ -46,7 +46,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
     /// A container for parameters bound to a given variant
     /// </summary>
-    public class BoundParameters
+    public partial class BoundParameters
     {
         #region Fields
         /// <summary>
@@ -88,7 +88,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
    /// Represents a variant
    /// </summary>
-   public class Variant
+   public partial class Variant
    {
        #region fields
 
@@ -153,7 +153,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
    /// Represents a variant category
    /// </summary>
-   public class VariantCategory
+   public partial class VariantCategory
    {
        #region Fields
        private string name;
@@ -208,7 +208,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
    /// Represents a parametric variant definition
    /// </summary>
-   public class VariantDefinition
+   public partial class VariantDefinition
    {
        #region Fields
 
@@ -243,7 +243,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
    /// A container for configuration definitions making up a variant definition
    /// </summary>
-   public class VariantDefinitionConfiguration
+   public partial class VariantDefinitionConfiguration
    {
        #region Fields
        private VariantDefinitionItems elements;
@@ -280,7 +280,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
     /// <summary>
    /// A container for <see cref="VariantDefinitionConfiguration"/>
    /// </summary>
-   public class VariantDefinitionConfigurations
+   public partial class VariantDefinitionConfigurations
    {
        #region Fields
        /// <summary>
@@ -321,7 +321,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
    /// A container for <see cref="VariantDefinitionItem"/>
    /// </summary>
-   public class VariantDefinitionItems
+   public partial class VariantDefinitionItems
    {
        #region Fields
        /// <summary>
@@ -361,7 +361,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
  /// <summary>
    /// A container for a variant parameter definition
    /// </summary>
-   public class VariantDefinitionParameter : VariantDefinitionItem
+   public partial class VariantDefinitionParameter : VariantDefinitionItem
    {
        #region Fields
        private int parameterId;
@@ -382,7 +382,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
    /// A container for <see cref="VariantDefinitionParameter"/>
    /// </summary>
-   public class VariantDefinitionParameters
+   public partial class VariantDefinitionParameters
    {
        #region Fields
        private List<VariantDefinitionParameter> parameters;
@@ -420,7 +420,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
    /// A container for <see cref="VariantCategory"/>s
    /// </summary>
-   public class Variants
+   public partial class Variants
    {
        #region Fields
        /// <summary>
@@ -461,7 +461,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
    /// <summary>
    /// A list of all parameters and configurations that may be impacted by installed variants
    /// </summary>
-   public class VariantTemplate
+   public partial class VariantTemplate
    {
        #region Fields
        /// <summary>
