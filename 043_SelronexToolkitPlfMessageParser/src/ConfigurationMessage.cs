@@ -32,12 +32,12 @@ namespace Selronex.Toolkit.Plf.MessageParser
             this.Fields = this.ReadFields();
             if (this.Fields != null && fieldValues != null)
             {
-                foreach (ConfigurationField field in this.Fields)
+                foreach (ConfigurationField f in this.Fields)
                 {
                     string text;
-                    if (fieldValues.TryGetValue(field.Name, out text))
+                    if (fieldValues.TryGetValue(f.Name, out text))
                     {
-                        field.Value = ConfigurationField.Parse(field.ValueType, text);
+                        f.Value = ConfigurationField.Parse(f.ValueType, text);
                     }
                 }
             }
@@ -90,9 +90,9 @@ namespace Selronex.Toolkit.Plf.MessageParser
                 byte[] body = (byte[])this.data.Clone();
                 if (this.Fields != null)
                 {
-                    foreach (ConfigurationField field in this.Fields)
+                    foreach (ConfigurationField f in this.Fields)
                     {
-                        field.Write(body);
+                        f.Write(body);
                     }
                 }
 
