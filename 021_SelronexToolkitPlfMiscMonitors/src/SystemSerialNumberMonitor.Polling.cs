@@ -94,7 +94,7 @@ namespace Selronex.Toolkit.Plf.MiscMonitors
 
         private static ConfigurationItem FindSerialNumberItem(int generation)
         {
-            ConfigurationItems items = RepositoryData.DeviceTypes?[generation]?.ConfigurationItems;
+            ConfigurationItems items = Descriptions.Find(generation)?.ConfigurationItems;
             for (int i = 0; items != null && i < items.Count; i++)
             {
                 ConfigurationElements elements = items[i].ConfigurationElements;

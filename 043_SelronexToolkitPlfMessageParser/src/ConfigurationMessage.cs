@@ -133,7 +133,7 @@ namespace Selronex.Toolkit.Plf.MessageParser
         /// </summary>
         public static ConfigurationItem FindItem(int deviceType, int parameterIdNoOffset, int configId)
         {
-            ConfigurationItems items = RepositoryData.DeviceTypes?[deviceType]?.ConfigurationItems;
+            ConfigurationItems items = Descriptions.Find(deviceType)?.ConfigurationItems;
             ConfigurationItem found = null;
             for (int i = 0; items != null && i < items.Count; i++)
             {

@@ -35,11 +35,11 @@ namespace Selronex.Toolkit.Plf.MessageParser
             this.Timestamp = seconds == 0 ? DateTime.Now : Epoch.AddSeconds(seconds).ToLocalTime();
             this.Fields = new List<MessageField>();
 
-            ParameterDetail detail = RepositoryData.DeviceTypes?[deviceType]?.ParameterDetails?[this.ParameterIdNoOffset];
+            ParameterDetail detail = Descriptions.Find(deviceType)?.ParameterDetails?[this.ParameterIdNoOffset];
             this.Snvt = detail == null ? -1 : detail.Snvt;
             string name = detail == null ? "Parameter " + this.ParameterIdNoOffset : detail.Name;
             int valueLength = rawData.Length - HeaderLength;
-            SnvtPart part = this.Snvt < 0 ? null : RepositoryData.Snvts?[this.Snvt]?.Parts?[0];
+            SnvtPart part = this.Snvt < 0 ? null : Descriptions.FindSnvt(this.Snvt)?.Parts?[0];
             if (part == null)
             {
                 // Without a description of its SNVT, the value is the unscaled unsigned number.

@@ -1,5 +1,5 @@
 using System;
-using Selronex.Toolkit.Plf.DeviceInfo;
+using Selronex.Toolkit.Plf.MessageParser;
 using Selronex.Toolkit.Plf.MessageParser.Responses;
 
 namespace Selronex.Toolkit.Plf.DeviceIdentifier
@@ -47,7 +47,7 @@ namespace Selronex.Toolkit.Plf.DeviceIdentifier
 			}
 			IdentifiedVariant = variants;
 			Status = DeviceStatus.DeviceRecognised;
-			Status = RepositoryData.DeviceTypes?[Generation] != null ? DeviceStatus.Identified : DeviceStatus.Unidentifiable;
+			Status = Descriptions.Find( Generation ) != null ? DeviceStatus.Identified : DeviceStatus.Unidentifiable;
 			if ( Status == DeviceStatus.Unidentifiable && before != DeviceStatus.Unidentifiable )
 			{
 				Logger?.WarnFormatted( "Device {0} at address {1}: no description of generation {2}", Name, Address, Generation );
