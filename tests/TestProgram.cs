@@ -24,7 +24,7 @@ namespace Selronex.Toolkit.Tests
             File.WriteAllLines(settings, new[]
             {
                 "LoggingFolder=" + Path.Combine(folder, "logs"),
-                "ExmlRepoFolder=" + Path.Combine(folder, "exml"),
+                "ExmlRepoFolder=Repository",
                 "PropertiesFile=" + Path.Combine(folder, "toolkit.properties"),
             });
             File.AppendAllLines(settings, extraSettings);

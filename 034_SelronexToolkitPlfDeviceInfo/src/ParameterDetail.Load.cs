@@ -62,7 +62,7 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
         }
     }
 
-    public partial class ParameterDetails
+    public partial class ParameterDetails : IEnumerable<ParameterDetail>
     {
         internal ParameterDetails(ILoggingService logger)
         {
@@ -81,6 +81,11 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
         public IEnumerator<ParameterDetail> GetEnumerator()
         {
             return this.paramDetailsIndexedByParameter.Values.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return this.GetEnumerator();
         }
     }
 

@@ -130,7 +130,8 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
         }
 
         /// <summary>
-        /// A limit of a "float" part is a float; of an integer part, an int (a long when it does not fit).
+        /// A limit of a "float" part is a float; of an integer part, an int (a long when it does not fit,
+        /// a float for a display limit that is not whole).
         /// </summary>
         private object ParseValue(string text)
         {
@@ -150,7 +151,13 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
                 return whole;
             }
 
-            return long.Parse(text, CultureInfo.InvariantCulture);
+            long large;
+            if (long.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out large))
+            {
+                return large;
+            }
+
+            return float.Parse(text, CultureInfo.InvariantCulture);
         }
     }
 }
