@@ -21,9 +21,9 @@ namespace Selronex.Toolkit.Tests
             Assert.Equal("SIM-PUMP", pump.Name);
             Assert.Equal(new[] { 10, 11, 12, 13, 14 }, pump.ParameterDetails.Select(p => p.ParameterId));
             ParameterDetail bearing = pump.ParameterDetails[13];
-            Assert.Equal(105, bearing.Snvt);
-            Assert.Equal("kelvin", bearing.Units);
-            Assert.Equal(273.15F, RepositoryData.Snvts[bearing.Snvt].Parts[bearing.UnitId].Offset);
+            Assert.Equal(39, bearing.Snvt);
+            Assert.Equal("degrees Celsius", bearing.Units);
+            Assert.Equal(-274F, RepositoryData.Snvts[bearing.Snvt].Parts[bearing.UnitId].Offset);
             Assert.Equal(0.5, pump.ParameterDetails[12].DefaultDelta);
 
             Assert.True(pump.ConfigurationItems.ContainsConfiguration(10, 2));
