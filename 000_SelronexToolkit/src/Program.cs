@@ -60,6 +60,7 @@ namespace Selronex.Toolkit
                 ((AbstractCommand)container.GetInstance(command)).Run();
             }
 
+            CommsStart.Start(settings, container, logging, workbench);
             workbench.BuildViewMenu(AddinTable.ViewMenu);
             logging.Info("Selronex Toolkit started");
             return workbench;
