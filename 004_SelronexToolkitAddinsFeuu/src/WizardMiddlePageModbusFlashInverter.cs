@@ -16,7 +16,7 @@ using System.Timers;
 using Timer = System.Timers.Timer;
 using Selronex.Toolkit.Addins.Feuu.DataObjects;
 using Selronex.Toolkit.Logging;
-using Selronex.Toolkit.Common.Extensions.WinForms;
+using Selronex.Toolkit.Common.Extensions;
 using System.Security.Cryptography;
 
 namespace Selronex.Toolkit.Addins.Feuu

@@ -1,0 +1,39 @@
+namespace Selronex.Toolkit.Common.Extensions
+{
+    using System;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Extensions to Windows Forms controls.
+    /// </summary>
+    public static class ControlExtensions
+    {
+        /// <summary>
+        /// Runs the action on the control's thread: at once when already on it, otherwise through
+        /// Invoke. Does nothing once the control is disposed or when it has no window to invoke on.
+        /// </summary>
+        public static void TryInvoke(this Control control, Action action)
+        {
+            if (control == null || control.IsDisposed)
+            {
+                return;
+            }
+
+            try
+            {
+                if (control.InvokeRequired)
+                {
+                    control.Invoke(action);
+                }
+                else if (control.IsHandleCreated || !control.Created)
+                {
+                    action();
+                }
+            }
+            catch (ObjectDisposedException)
+            {
+                // The control went away while the call was on its way.
+            }
+        }
+    }
+}
