@@ -9,5 +9,11 @@ namespace Selronex.Toolkit.Common
         string this[SystemConfigProvider.SystemSetting setting] { get; }
 
         bool IsDeveloperMode { get; }
+
+        /// <summary>Gets the end points of the named sync service (e.g. "xml").</summary>
+        Config.IEndPointProvider SyncEndPoint(string key);
+
+        /// <summary>Gets the user's own settings.</summary>
+        IUserAppConfigurationStore UserConfiguration { get; }
     }
 }

@@ -9,7 +9,7 @@ namespace Selronex.Toolkit.Common
     /// The settings of this machine, read from a plain "Name=value" file; environment variables
     /// in values are expanded.
     /// </summary>
-    public class SystemConfigProvider : ISystemConfigProvider
+    public partial class SystemConfigProvider : ISystemConfigProvider
     {
         /// <summary>The settings file that ships beside the program.</summary>
         public const string DefaultFileName = "Selronex.Toolkit.settings";

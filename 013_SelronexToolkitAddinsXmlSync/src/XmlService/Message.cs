@@ -8,7 +8,7 @@ namespace Selronex.Toolkit.Addins.XmlSync.XmlService {
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public class SyncXMLFileAsStringRequest {
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="SyncXMLFileAsString", Namespace="http://repository.example/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="SyncXMLFileAsString", Namespace="http://syncservice.example/", Order=0)]
         public SyncXMLFileAsStringRequestBody Body;
         
         public SyncXMLFileAsStringRequest() {
@@ -34,7 +34,7 @@ namespace Selronex.Toolkit.Addins.XmlSync.XmlService {
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public class SyncXMLFileAsStringResponse {
-        [System.ServiceModel.MessageBodyMemberAttribute(Name="SyncXMLFileAsStringResponse", Namespace="http://repository.example/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="SyncXMLFileAsStringResponse", Namespace="http://syncservice.example/", Order=0)]
         public SyncXMLFileAsStringResponseBody Body;
         
         public SyncXMLFileAsStringResponse() {
