@@ -49,6 +49,15 @@ namespace Selronex.Toolkit.SimulatedPump
             { 12, BitConverter.IsLittleEndian ? Reverse(BitConverter.GetBytes(0.5f)) : BitConverter.GetBytes(0.5f) }, // Inlet pressure: 0.5 mbar
             { 13, new byte[] { 0x0C, 0x80 } },             // Bearing temperature: 3200 x 0.1 - 274 °C
             { 14, new byte[] { 0x04, 0xD2 } },             // Run hours: 1234 h
+            // Read by the device pads (no description: unscaled numbers).
+            { 15, new byte[] { 0x03, 0xE8 } },             // Full scale pressure sensor: 1000
+            { 16, new byte[] { 0x00, 0x01 } },             // Controller temperature status: 1
+            { 17, new byte[] { 0x00, 0xFA } },             // Extra reading: 250
+            { 18, new byte[] { 0x00, 0x4B } },             // Extra reading: 75
+            { 20, new byte[] { 0x10, 0xE1 } },             // Counter: 4321
+            { 21, new byte[] { 0x00, 0x0C } },             // Counter: 12
+            { 45, new byte[] { 0x00, 0x01 } },             // Gas ballast: on
+            { 46, new byte[] { 0x00, 0x05 } },             // Control object: run til crash and inlet purge bits
         };
 
         /// <summary>The data of the configurations, by (description parameter id, configuration id).</summary>
@@ -59,6 +68,8 @@ namespace Selronex.Toolkit.SimulatedPump
             { Tuple.Create(10, 5), Text("SIM-PUMP", 16) },        // Pump label
             { Tuple.Create(11, 3), new byte[] { 0x1F, 0x40, 0x23, 0x28 } }, // Warn 80.00, alarm 90.00 °C
             { Tuple.Create(14, 4), new byte[] { 0x22, 0x38 } },   // Service interval 8760 h
+            { Tuple.Create(10, 6), Text("SN-0042", 16) },         // Serial number
+            { Tuple.Create(20, 20), new byte[] { 3, 1, 1, 1, 1, 8 } }, // Vacuum layout: 3 pumps, 1 booster, 1 proximity booster, 1 Equasys chamber, start order 1, 8 ports
         };
 
         /// <summary>The highest raw setpoint the pump takes: higher writes are held at it.</summary>
