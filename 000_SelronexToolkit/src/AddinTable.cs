@@ -12,6 +12,8 @@ namespace Selronex.Toolkit
         {
             new Registration("Data Transfer", typeof(Addins.ImportExport.ImportExportPad), typeof(Addins.ImportExport.ImportExportShowCondition)),
             new Registration("XML Sync", typeof(Addins.XmlSync.ShowXMLSyncPad)),
+            new Registration("Pump Control", typeof(Addins.PumpControl.PumpControlPad)),
+            new Registration("OverView", typeof(Addins.OverView.OverViewPad)),
         };
 
         public static readonly Type[] StartUpCommands =

@@ -355,7 +355,7 @@ internal sealed class DeviceParameterMap : IDisposable
     private readonly PollList pollList = new PollList();
 
     /// <summary>
-    /// Builds the map of a TIM module's parameters, one group each (parameters 1 to 8 of the
+    /// Builds the map of a TIM module's parameters, one group each (parameters 10 to 17 of the
     /// device), and polls them.
     /// </summary>
     public DeviceParameterMap(AbstractCommsCore comms, Device techDevice, ILoggingService loggingService)
@@ -363,14 +363,14 @@ internal sealed class DeviceParameterMap : IDisposable
         this.comms = comms;
         this.techDevice = techDevice;
         this.loggingService = loggingService;
-        valueAt01 = Group(1);
-        unitAt01 = Group(2);
-        valueAt02 = Group(3);
-        unitAt02 = Group(4);
-        valueAt03 = Group(5);
-        unitAt03 = Group(6);
-        valueAt04 = Group(7);
-        unitAt04 = Group(8);
+        valueAt01 = Group(10);
+        unitAt01 = Group(11);
+        valueAt02 = Group(12);
+        unitAt02 = Group(13);
+        valueAt03 = Group(14);
+        unitAt03 = Group(15);
+        valueAt04 = Group(16);
+        unitAt04 = Group(17);
         comms.GotParameter += OnGotParameter;
         foreach (ParameterReferences group in Groups)
         {

@@ -8,13 +8,13 @@ using Selronex.Toolkit.Plf.MiscMonitors;
 internal sealed partial class DeviceSettings
 {
     /// <summary>The parameter (without the device's offset) of the active pressure sensor read at atmosphere.</summary>
-    internal const int AtmPressureParameterId = 1;
+    internal const int AtmPressureParameterId = 12;
 
     /// <summary>The parameter (without the device's offset) of the active pressure sensor read at full scale.</summary>
-    internal const int FsPressureParameterId = 2;
+    internal const int FsPressureParameterId = 15;
 
     /// <summary>The parameter (without the device's offset) of the controller temperature status.</summary>
-    internal const int ControllerTempStatusParameterId = 3;
+    internal const int ControllerTempStatusParameterId = 16;
 
     private readonly AbstractCommsCore m_Core;
 

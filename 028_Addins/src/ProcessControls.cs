@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Plf.CommsCore;
 using Selronex.Toolkit.Plf.DeviceIdentifier;
-using Selronex.Toolkit.Plf.CommsCore.Messages;
 using Selronex.Toolkit.Plf.DeviceInfo;
 
 /// <summary>

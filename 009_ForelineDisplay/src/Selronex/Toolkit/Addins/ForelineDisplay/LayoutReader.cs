@@ -9,7 +9,7 @@ namespace Selronex.Toolkit.Addins.ForelineDisplay {
 	/// <summary>
 	/// Reads the vacuum layout of the devices on a comms core: configuration
 	/// <see cref="LayoutProperties.TargetConfigID"/> of parameter <see cref="LayoutProperties.TargetParamID"/>
-	/// of each device of generation <see cref="LayoutProperties.TargetGeneration"/>. Its data holds one
+	/// of each identified device. Its data holds one
 	/// byte each: pumps, boosters, proximity boosters, Equasys chambers, start order, ports on the controller.
 	/// </summary>
 	internal sealed class LayoutReader : IDisposable {
@@ -38,8 +38,6 @@ namespace Selronex.Toolkit.Addins.ForelineDisplay {
 		private void OnDeviceIdentified(object sender, CoreDeviceEventArgs e) => Poll(e.Device);
 
 		private void Poll(Device device) {
-			if (device.Generation != LayoutProperties.TargetGeneration)
-				return;
 			_pollList.Add(new ConfigurationReference(_core, device.BaseParameterID, device.ParameterOffset + LayoutProperties.TargetParamID, LayoutProperties.TargetConfigID));
 		}
 
@@ -47,7 +45,7 @@ namespace Selronex.Toolkit.Addins.ForelineDisplay {
 			var message = e.Message;
 			if (message.ConfigurationId != LayoutProperties.TargetConfigID)
 				return;
-			var device = _core.DeviceIdentifier.Devices.FirstOrDefault(d => d.Generation == LayoutProperties.TargetGeneration
+			var device = _core.DeviceIdentifier.Devices.FirstOrDefault(d => d.Status == DeviceStatus.Identified
 				&& d.ParameterOffset + LayoutProperties.TargetParamID == message.ParameterIdWithOffset);
 			if (device == null)
 				return;

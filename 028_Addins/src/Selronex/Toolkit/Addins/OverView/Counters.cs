@@ -5,7 +5,6 @@ using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Plf.CommsCore;
 using Selronex.Toolkit.Plf.DeviceIdentifier;
 using Selronex.Toolkit.Modules.Licensing;
-using Selronex.Toolkit.Plf.CommsCore.Messages;
 
 namespace Selronex.Toolkit.Addins.OverView
 {

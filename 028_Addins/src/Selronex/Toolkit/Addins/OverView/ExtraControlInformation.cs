@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Plf.CommsCore;
 using Selronex.Toolkit.Plf.DeviceIdentifier;
-using Selronex.Toolkit.Plf.CommsCore.Messages;
 using Selronex.Toolkit.Plf.DeviceInfo;
 using ICSharpCode.Core;
 
