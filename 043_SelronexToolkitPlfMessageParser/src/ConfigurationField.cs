@@ -136,7 +136,7 @@ namespace Selronex.Toolkit.Plf.MessageParser
         }
 
         /// <summary>Parses a value given as text into the field's type.</summary>
-        internal static object Parse(Type type, string text)
+        public static object Parse(Type type, string text)
         {
             if (text == null)
             {

@@ -24,7 +24,7 @@ namespace Selronex.Toolkit.Plf.Controls
             set
             {
                 this.config = value;
-                this.AddRow(this.Config.Field);
+                foreach (ConfigurationField f in this.Config.Fields ?? new ConfigurationFields()) this.AddRow(f);
 
                 if (!this.InvokeRequired)
                 {

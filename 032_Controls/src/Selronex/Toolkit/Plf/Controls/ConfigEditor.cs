@@ -1,8 +1,7 @@
 using System.Windows.Forms;
-using Selronex.Toolkit.CustomControls;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Plf.MessageParser;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Selronex.Toolkit.Plf.Controls
 {

@@ -6,7 +6,7 @@ using Selronex.Toolkit.Common;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Plf.CommsCore;
 using Selronex.Toolkit.Plf.MessageParser;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Selronex.Toolkit.Plf.Controls
 {
@@ -59,6 +59,6 @@ namespace Selronex.Toolkit.Plf.Controls
         /// <summary>
         /// This is the Selected config read and then edited, the end result will be  sent to the ConfigWriter once the WriteConfiguration Event is raised.
         /// </summary>
-        public ConfigurationMessage ConfigToWrite { get; }
+        public ConfigurationMessage ConfigToWrite { get; private set; }
     }
 }

@@ -58,7 +58,7 @@ namespace Selronex.Toolkit.Plf.Controls
         /// <summary>
         /// Configuration loaded into the Config Writer.
         /// </summary>
-        public ConfigurationMessage ConfigToWrite { get; }
+        public ConfigurationMessage ConfigToWrite { get; private set; }
 
         /// <summary>
         /// Maximum steps for the ConfigWriter = Status Writes + Config Writes * 2

@@ -2,12 +2,12 @@ using Selronex.Toolkit.Logging;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Selronex.Toolkit.Plf.CommsCore;
 
 namespace Selronex.Toolkit.Plf.Controls
 {
-    public class ConfigWriterGui : UserControl
+    public partial class ConfigWriterGui : UserControl
     {
         private readonly ILoggingService loggingService;
         private ConfigWriter cw;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Plf.CommsCore;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Selronex.Toolkit.Plf.Controls
 {

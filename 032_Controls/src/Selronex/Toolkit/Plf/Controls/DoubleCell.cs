@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Selronex.Toolkit.CustomControls;
 
 namespace Selronex.Toolkit.Plf.Controls
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Plf.CommsCore;
 using Selronex.Toolkit.Plf.DeviceIdentifier;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Selronex.Toolkit.Plf.Controls
 { 

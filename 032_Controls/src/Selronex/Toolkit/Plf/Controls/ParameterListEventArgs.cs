@@ -11,6 +11,7 @@ namespace Selronex.Toolkit.Plf.Controls
     public class ParameterListEventArgs : EventArgs
     {
         private readonly ParameterReferences paramList;
+        public ParameterListEventArgs(ParameterReferences paramList) { this.paramList = paramList; }
         public ParameterReferences ParameterList { get { return this.paramList; } }
     }
 }

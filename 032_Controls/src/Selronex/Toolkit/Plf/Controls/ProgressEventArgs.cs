@@ -9,6 +9,11 @@ namespace Selronex.Toolkit.Plf.Controls
     {
         private readonly int step;
 
+        public ProgressEventArgs(int step)
+        {
+            this.step = step;
+        }
+
         /// <summary>
         /// The step reached.
         /// </summary>

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Selronex.Toolkit.Logging;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Selronex.Toolkit.Plf.Comms;
 using Selronex.Toolkit.Plf.CommsCore;
 using Selronex.Toolkit.Plf.DeviceIdentifier;

@@ -11,7 +11,7 @@ namespace Selronex.Toolkit.Plf.Controls
     /// 
     /// Initialised in inherited classes.
     /// </summary>
-    public class TabsPerCoreManager
+    public partial class TabsPerCoreManager
     {
         /// <summary>
         /// The visible state of tabs.
