@@ -82,7 +82,7 @@ namespace Selronex.Toolkit.Plf.MessageParser
 
             if (type == typeof(double))
             {
-                return number * (double)element.Resolution;
+                return number * WireFormat.Exact(element.Resolution);
             }
 
             return (int)number;
@@ -112,7 +112,7 @@ namespace Selronex.Toolkit.Plf.MessageParser
             }
             else if (value is double || value is float)
             {
-                number = (long)Math.Round(Convert.ToDouble(value, CultureInfo.InvariantCulture) / (this.Element.Resolution == 0 ? 1 : this.Element.Resolution));
+                number = (long)Math.Round(Convert.ToDouble(value, CultureInfo.InvariantCulture) / (this.Element.Resolution == 0 ? 1 : WireFormat.Exact(this.Element.Resolution)));
             }
             else
             {

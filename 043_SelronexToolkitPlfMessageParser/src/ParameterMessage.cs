@@ -8,7 +8,7 @@ namespace Selronex.Toolkit.Plf.MessageParser
     /// <summary>
     /// A parameter value sent by a device, decoded by the parameter's SNVT from the device description.
     /// Bytes: parameter id with offset (2), priority level (1), timestamp in seconds since 1970 UTC (4),
-    /// then the value in the SNVT's base unit: as many bytes as the SNVT's size, signed or not by its data type.
+    /// then the raw value: as many bytes as the size of the SNVT part of the parameter's unit, signed or not by its data type.
     /// </summary>
     public class ParameterMessage
     {
@@ -39,7 +39,8 @@ namespace Selronex.Toolkit.Plf.MessageParser
             this.Snvt = detail == null ? -1 : detail.Snvt;
             string name = detail == null ? "Parameter " + this.ParameterIdNoOffset : detail.Name;
             int valueLength = rawData.Length - HeaderLength;
-            SnvtPart part = this.Snvt < 0 ? null : Descriptions.FindSnvt(this.Snvt)?.Parts?[0];
+            SnvtParts parts = this.Snvt < 0 ? null : Descriptions.FindSnvt(this.Snvt)?.Parts;
+            SnvtPart part = parts?[detail.UnitId] ?? parts?[0];
             if (part == null)
             {
                 // Without a description of its SNVT, the value is the unscaled unsigned number.
@@ -104,9 +105,9 @@ namespace Selronex.Toolkit.Plf.MessageParser
                 raw = WireFormat.ReadUnsigned(data, offset, size);
             }
 
-            double resolution = part.Resolution == 0 ? 1 : part.Resolution;
-            double multiplier = part.Multiplier == 0 ? 1 : part.Multiplier;
-            return (raw * resolution * multiplier) + part.Offset;
+            double resolution = part.Resolution == 0 ? 1 : WireFormat.Exact(part.Resolution);
+            double multiplier = part.Multiplier == 0 ? 1 : WireFormat.Exact(part.Multiplier);
+            return (raw * resolution * multiplier) + WireFormat.Exact(part.Offset);
         }
 
         /// <summary>Gets whether a SNVT data type is a signed number ("s16", "signed", "int"...).</summary>

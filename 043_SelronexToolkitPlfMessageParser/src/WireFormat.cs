@@ -60,6 +60,12 @@ namespace Selronex.Toolkit.Plf.MessageParser
             Write(data, offset, 2, value);
         }
 
+        /// <summary>Widens a description's number (a float) to the double it was written as, e.g. 0.1.</summary>
+        public static double Exact(float value)
+        {
+            return (double)(decimal)value;
+        }
+
         /// <summary>Reads a string of one length byte and ASCII characters; the offset moves past it.</summary>
         public static string ReadShortString(byte[] data, ref int offset)
         {

@@ -242,7 +242,7 @@ namespace Selronex.Toolkit.Plf.TcpIp.CommsCore
             }
             catch (Exception ex)
             {
-                if (!(ex is ObjectDisposedException))
+                if (!(ex is ObjectDisposedException) && this.State != CommState.Closed && this.State != CommState.DisablingPlf)
                 {
                     this.OnCommsError(ex.Message);
                 }
