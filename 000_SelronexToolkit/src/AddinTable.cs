@@ -14,6 +14,10 @@ namespace Selronex.Toolkit
             new Registration("XML Sync", typeof(Addins.XmlSync.ShowXMLSyncPad)),
             new Registration("Pump Control", typeof(Addins.PumpControl.PumpControlPad)),
             new Registration("OverView", typeof(Addins.OverView.OverViewPad)),
+            new Registration("Vacuum Layout", typeof(Addins.ForelineDisplay.VacuumLayoutViewPad)),
+            new Registration("Port Layout", typeof(Addins.ForelineDisplay.PortLayoutViewPad)),
+            new Registration("TimIO", typeof(Addins.TimIo.TimIOPad), typeof(Addins.TimIo.TimIOControlShowCondition)),
+            new Registration("Zero Sensors", typeof(Addins.ZeroSensors.ZeroSensorsPad), typeof(Addins.ZeroSensors.ZeroSensorsShowCondition)),
         };
 
         public static readonly Type[] StartUpCommands =

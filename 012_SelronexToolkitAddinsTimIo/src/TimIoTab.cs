@@ -209,10 +209,17 @@ namespace Selronex.Toolkit.Addins.TimIo
             tableLayoutPanel = new TableLayoutPanel();
             statusLabel = new Label();
             refreshTimer = new Timer(components);
+            // One blank placeholder image for each leak rate image (good, warning, bad).
+            var tileImages = new ImageList(components) { ImageSize = new Size(32, 32) };
+            for (int i = 0; i <= LeakRateImage(double.MaxValue); i++)
+            {
+                tileImages.Images.Add(new Bitmap(32, 32));
+            }
+
             ParameterDisplay[] tiles = new ParameterDisplay[8];
             for (int i = 0; i < tiles.Length; i++)
             {
-                tiles[i] = new ParameterDisplay { Dock = DockStyle.Fill, Name = "parameterDisplay" + (i + 1) };
+                tiles[i] = new ParameterDisplay { Dock = DockStyle.Fill, Name = "parameterDisplay" + (i + 1), ImageList = tileImages };
             }
 
             parameterDisplay1 = tiles[0];

@@ -11,11 +11,12 @@ namespace Selronex.Toolkit.Addins.ForelineDisplay {
 	/// <see cref="LayoutProperties.TargetConfigID"/> of parameter <see cref="LayoutProperties.TargetParamID"/>
 	/// of each identified device. Its data holds one
 	/// byte each: pumps, boosters, proximity boosters, Equasys chambers, start order, ports on the controller.
+	/// It is read again every second, so that a changed layout shows.
 	/// </summary>
 	internal sealed class LayoutReader : IDisposable {
 		private readonly AbstractCommsCore _core;
 		private readonly ILoggingService _log;
-		private readonly PollList _pollList = new PollList { GetOnceOnly = true };
+		private readonly PollList _pollList = new PollList { Period = 1000 };
 
 		public LayoutReader(AbstractCommsCore core, ILoggingService log) {
 			_core = core;

@@ -37,7 +37,7 @@ namespace Selronex.Toolkit.Addins.ForelineDisplay {
 		}
 
 		private void OnLayoutRead(object sender, LayoutEventArgs e) {
-			if (IsDisposed)
+			if (IsDisposed || !IsHandleCreated)
 				return;
 			BeginInvoke((Action) (() => portLayoutView1.Settings = e.Layout));
 		}

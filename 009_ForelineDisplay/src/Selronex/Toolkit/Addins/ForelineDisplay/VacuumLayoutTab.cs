@@ -41,7 +41,7 @@ namespace Selronex.Toolkit.Addins.ForelineDisplay {
 		}
 
 		private void OnLayoutRead(object sender, LayoutEventArgs e) {
-			if (IsDisposed)
+			if (IsDisposed || !IsHandleCreated)
 				return;
 			BeginInvoke((Action) (() => {
 				_log?.InfoFormatted("Vacuum layout of {0}: {1} pumps, {2} boosters, {3} proximity boosters, {4} Equasys chambers", e.Device.Name, e.Layout.Pumps, e.Layout.Boosters, e.Layout.ProximityBoosters, e.Layout.EquasysChambers);
