@@ -154,6 +154,28 @@ namespace Selronex.Toolkit.Tests
         }
 
         [Fact]
+        public void LayoutCellsShowTheWorstLiveAlertOfTheirCore()
+        {
+            var counter = new ParameterAlertCounter(null);
+            int changes = 0;
+            counter.CountsChanged += (s, e) => changes++;
+            using (var cell = new AlertStatusPanel())
+            {
+                cell.LinkCore(null, counter);
+                counter.Take(Alert(210, 3));
+                Assert.Equal(1, cell.State);
+                counter.Take(Alert(211, 1));
+                Assert.Equal(2, cell.State);
+                counter.Take(Alert(211, 0));
+                counter.Take(Alert(211, 0));
+
+                Assert.Equal(1, cell.State);
+                Assert.Equal(new[] { 1, 0, 1, 2 }, new[] { counter.CountAllLive, counter.CountLiveAtPriority(1), counter.CountOverAtPriority(1), counter.CountAllAlerts });
+                Assert.Equal(3, changes);
+            }
+        }
+
+        [Fact]
         public void SerialNumbersSortByAnyColumnBothWaysWithBlanksFirst()
         {
             var list = new SortableBindingList<DisplayInfo>
@@ -175,6 +197,11 @@ namespace Selronex.Toolkit.Tests
         public void LeakRatesAboveTheirLimitsShowWorseImages()
         {
             Assert.Equal(new[] { 0, 1, 1, 2 }, new[] { 10.0, 10.5, 20.0, 20.5 }.Select(TimIoTab.LeakRateImage));
+        }
+
+        private static Plf.MessageParser.ParameterMessage Alert(int parameterIdWithOffset, int priority)
+        {
+            return new Plf.MessageParser.ParameterMessage(200, 42, new byte[] { 0, (byte)parameterIdWithOffset, (byte)priority, 0, 0, 0, 0, 0, 1 }, null);
         }
 
         private static bool Until(Func<bool> condition)

@@ -9,6 +9,10 @@ namespace Selronex.Toolkit.Addins.ForelineDisplay {
 		/// <summary>Tick of the idle timer, in milliseconds.</summary>
 		private const int IdleTickMilliseconds = 1000;
 
+		/// <summary>The alert counter of a core that has none of its own, and that core.</summary>
+		private ParameterAlertCounter _alertCounter;
+		private AbstractCommsCore _alertCounterCore;
+
 		public VacuumLayoutView() {
 			_log = LoggingService.Instance;
 			InitializeComponent();
@@ -23,7 +27,13 @@ namespace Selronex.Toolkit.Addins.ForelineDisplay {
 			if (Global_GenerationLayout == null)
 				return;
 
-			var alertCounter = _targetCore as IAlertCounter;
+			if (_alertCounter == null || _alertCounterCore != _targetCore) {
+				_alertCounter?.Dispose();
+				_alertCounterCore = _targetCore;
+				_alertCounter = _targetCore as IAlertCounter == null ? new ParameterAlertCounter(_targetCore) : null;
+			}
+
+			var alertCounter = _targetCore as IAlertCounter ?? _alertCounter;
 			_log?.DebugFormatted("Vacuum layout linked to core {0}", _targetCore?.Name);
 			var x = VacuumWidthsStartPosition + fRightHandClustersStartPosition;
 			var y = VacuumHeightsStartPosition + fMidPoint;
@@ -59,6 +69,7 @@ namespace Selronex.Toolkit.Addins.ForelineDisplay {
 		protected override void Dispose(bool disposing) {
 			if (disposing) {
 				_idleTimer?.Dispose();
+				_alertCounter?.Dispose();
 				components?.Dispose();
 			}
 

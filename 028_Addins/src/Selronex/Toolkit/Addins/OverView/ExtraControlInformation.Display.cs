@@ -136,7 +136,7 @@ namespace Selronex.Toolkit.Addins.OverView
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            var table = new TableLayoutPanel { ColumnCount = 2, RowCount = ControlNames.Length, Dock = DockStyle.Fill, Name = "tableLayoutPanel" };
+            var table = new TableLayoutPanel { ColumnCount = 2, RowCount = ControlNames.Length, Dock = DockStyle.Top, Height = 22 * ControlNames.Length, Name = "tableLayoutPanel" };
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 60F));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 40F));
             this.label1 = new Label();
