@@ -42,10 +42,7 @@ internal sealed class AlertStatusPanel : UserControl {
 	public bool BreathAnimation { get; set; }
 
 	/// <summary>Whether the pump is of the second type (a pump after the first when the start order is 1).</summary>
-	public bool IsType2 {
-		get => _advanced;
-		set => _advanced = value;
-	}
+	public bool IsType2 { get; set; }
 
 	/// <summary>The alert state: 0 none, 1 warning, 2 alarm.</summary>
 	public byte State => _iState;
