@@ -26,6 +26,7 @@ namespace Selronex.Toolkit.Tests
                 "LoggingFolder=" + Path.Combine(folder, "logs"),
                 "ExmlRepoFolder=" + Path.Combine(folder, "exml"),
                 "PropertiesFile=" + Path.Combine(folder, "toolkit.properties"),
+                "DatabaseFolder=" + Path.Combine(folder, "db"),
             });
             File.AppendAllLines(settings, extraSettings);
             return Program.Start(settings);

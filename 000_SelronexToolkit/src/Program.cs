@@ -37,6 +37,7 @@ namespace Selronex.Toolkit
             string propertiesFile = settings.Get("PropertiesFile");
             Directory.CreateDirectory(Path.GetDirectoryName(propertiesFile));
             PropertyService.Load(propertiesFile);
+            Databases.Open(settings);
 
             var container = new ServiceContainer();
             ServiceLocator.SetLocatorProvider(() => container);
