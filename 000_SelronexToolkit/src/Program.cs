@@ -37,7 +37,6 @@ namespace Selronex.Toolkit
             string propertiesFile = settings.Get("PropertiesFile");
             Directory.CreateDirectory(Path.GetDirectoryName(propertiesFile));
             PropertyService.Load(propertiesFile);
-            Databases.Open(settings);
 
             var container = new ServiceContainer();
             ServiceLocator.SetLocatorProvider(() => container);
@@ -46,6 +45,7 @@ namespace Selronex.Toolkit
             var logging = new NlogProvider(logFolder);
             LoggingService.Instance = logging;
             container.RegisterInstance<ILoggingService>(logging);
+            Databases.Open(settings, logging);
             container.RegisterInstance<ISystemConfigProvider>(settings);
             container.RegisterInstance(ResourceService.Instance);
             container.RegisterInstance<IMessageService>(new MessageService());
