@@ -15,7 +15,6 @@ namespace Selronex.Toolkit.Addins.Feuu.DBHelper
     /// </summary>
     public static class DatabaseAPI
     {
-
         public static List<DataObjects.DNumber> GetDNumberList()
         {
             using (var db = new FeuuDataEntities())
