@@ -6,6 +6,11 @@ internal abstract class ModbusTransport
 	#region Abstract methods
 	protected readonly Selronex.Toolkit.Logging.ILoggingService LoggingService;
 
+	protected ModbusTransport(Selronex.Toolkit.Logging.ILoggingService loggingService)
+	{
+		LoggingService = loggingService;
+	}
+
 	/// <summary>
 	/// Callback function for the serial port read thread
 	/// </summary>
@@ -47,6 +52,11 @@ internal abstract class ModbusTransport
 		{
 			gotMessage -= value;
 		}
+	}
+
+	protected void OnGotMessage(GotMessageEventArgs e)
+	{
+		gotMessage?.Invoke(this, e);
 	}
 	#endregion
 }

@@ -332,6 +332,13 @@ namespace Selronex.Toolkit.Modbus
 		private readonly ushort[] regValues;
 		#endregion
 
+		public ReadWriteMultiEventArgs(byte slaveAddress, ushort regAddress, ushort[] regValues)
+		{
+			remoteAddress = slaveAddress;
+			this.regAddress = regAddress;
+			this.regValues = regValues;
+		}
+
 		#region Public properties
 
 		/// <summary>
@@ -374,6 +381,13 @@ namespace Selronex.Toolkit.Modbus
 		private readonly ushort regValue;
 		#endregion
 
+		public ReadWriteEventArgs(byte slaveAddress, ushort regAddress, ushort regValue)
+		{
+			remoteAddress = slaveAddress;
+			this.regAddress = regAddress;
+			this.regValue = regValue;
+		}
+
 		#region Public properties
 
 		/// <summary>
@@ -413,6 +427,12 @@ namespace Selronex.Toolkit.Modbus
 		private readonly byte[] theMessage;
 		#endregion
 
+		public GotMessageEventArgs(byte slaveAddress, byte[] message)
+		{
+			remoteAddress = slaveAddress;
+			theMessage = message;
+		}
+
 		#region Public properties
 
 		/// <summary>
@@ -449,6 +469,14 @@ namespace Selronex.Toolkit.Modbus
 		private readonly byte[] requestSent;
 		private readonly byte[] replyReceived;
 		#endregion
+
+		public ErrorReplyEventArgs(byte slaveAddress, string errorMessage, byte[] sent, byte[] reply)
+		{
+			remoteAddress = slaveAddress;
+			errorMsg = errorMessage;
+			requestSent = sent;
+			replyReceived = reply;
+		}
 
 		#region Public properties
 		/// <summary>
@@ -503,6 +531,12 @@ namespace Selronex.Toolkit.Modbus
 		private readonly byte[] requestSent;
 		#endregion
 
+		public NoReplyEventArgs(byte slaveAddress, byte[] sent)
+		{
+			remoteAddress = slaveAddress;
+			requestSent = sent;
+		}
+
 		#region Public properties
 
 		/// <summary>
@@ -535,6 +569,14 @@ namespace Selronex.Toolkit.Modbus
 		private readonly ushort firstRecord;
 		private readonly ushort[] recordValues;
 		#endregion
+
+		public FileRecordEventArgs(byte slaveAddress, ushort fileNumber, ushort firstRecord, ushort[] values)
+		{
+			remoteAddress = slaveAddress;
+			this.fileNumber = fileNumber;
+			this.firstRecord = firstRecord;
+			recordValues = values;
+		}
 
 		#region Public properties
 
@@ -587,6 +629,14 @@ namespace Selronex.Toolkit.Modbus
 		private readonly int index;
 		#endregion
 
+		public FileWriteErrorEventArgs(byte slaveAddress, byte[] sent, byte[] received, int errorIndex)
+		{
+			remoteAddress = slaveAddress;
+			requestSent = sent;
+			replyReceived = received;
+			index = errorIndex;
+		}
+
 		#region Public properties
 
 		/// <summary>
@@ -636,6 +686,13 @@ namespace Selronex.Toolkit.Modbus
 		private readonly System.Collections.BitArray regValues;
 		#endregion
 
+		public MultiDiscreteEventArgs(byte slaveAddress, ushort regAddress, System.Collections.BitArray regValues)
+		{
+			remoteAddress = slaveAddress;
+			this.regAddress = regAddress;
+			this.regValues = regValues;
+		}
+
 		#region Public properties
 
 		/// <summary>
@@ -676,6 +733,13 @@ namespace Selronex.Toolkit.Modbus
 		private readonly bool regValue;
 		#endregion
 
+		public SingleDiscreteEventArgs(byte slaveAddress, ushort regAddress, bool regValue)
+		{
+			remoteAddress = slaveAddress;
+			this.regAddress = regAddress;
+			this.regValue = regValue;
+		}
+
 		#region Public properties
 
 		/// <summary>
@@ -714,6 +778,12 @@ namespace Selronex.Toolkit.Modbus
 		private readonly byte remoteAddress;
 		private readonly byte[] messageBody;
 		#endregion
+
+		public SlaveIDEventArgs(byte slaveAddress, byte[] messageBody)
+		{
+			remoteAddress = slaveAddress;
+			this.messageBody = messageBody;
+		}
 
 		#region Public properties
 
