@@ -337,10 +337,10 @@ namespace Selronex.Toolkit.Addins.Feuu
                         selFile.Module = _SelectedData.Module;
                         selFile.FileTypeID = installGuid;
 
-                        // RecordLengthMax is 1 for every non-TCP link and 0 for TCP. _blockSize is
+                        // RecordLengthMax is true for every non-IP link and false over IP. _blockSize is
                         // read from the device only after this is set, so keep the two lines in
                         // this order.
-                        _modDevice.RecordLengthMax = (uint)((Settings.ModbusSystemCom != ModbusComType.Tcp) ? 1 : 0);
+                        _modDevice.RecordLengthMax = Settings.ModbusSystemCom != ModbusSystemSetting.ComsOverIp;
                         _blockSize = _modDevice.RecordLength;
 
                         pictureBoxChecksum.Visible = true;

@@ -13,7 +13,7 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
     /// comms states, and raises the progress and pass/fail events.
     /// </summary>
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "large protocol class justifies this.")]
-    public abstract class AbstractModbusDevice
+    public abstract partial class AbstractModbusDevice
     {
         #region Constants
 

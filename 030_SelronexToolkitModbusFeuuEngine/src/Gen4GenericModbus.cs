@@ -9,7 +9,7 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
     /// Generic Gen 4 driver for devices whose software codes start "P341-". It runs at 9600 baud,
     /// no parity, RTU.
     /// </summary>
-    public class Gen4GenericModbus : AbstractModbusDevice
+    public partial class Gen4GenericModbus : AbstractModbusDevice
     {
         #region Private constants relating to Modbus registers.
 

@@ -13,7 +13,7 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
     /// Gen 4 inverter pump driver. It exposes the identification codes and dual-inverter flags, and
     /// holds the binary, data and parameter payloads used for flashing.
     /// </summary>
-    public class Gen4Inverter : AbstractModbusDevice
+    public partial class Gen4Inverter : AbstractModbusDevice
     {
         #region Private constants relating to Modbus registers.
 

@@ -9,7 +9,7 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
     /// Gen4 active pump driver. Its run-state register 809 sits next to the run-control register
     /// 808.
     /// </summary>
-    public class Gen4Pump : AbstractModbusDevice
+    public partial class Gen4Pump : AbstractModbusDevice
     {
         #region Private constants relating to Modbus registers.
 

@@ -9,7 +9,7 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
     /// Heater module driver. Port, Modbus mode, identification registers and run-state registers
     /// are fixed constants here; the base class owns the comms state machine that uses them.
     /// </summary>
-    public class HeaterModule : AbstractModbusDevice
+    public partial class HeaterModule : AbstractModbusDevice
     {
         #region Private constants relating to Modbus registers.
 

@@ -7,13 +7,16 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
     /// </summary>
     public class PassFailEventArgs : EventArgs
     {
-        /// <summary>
-        /// Nothing in this class sets these readonly fields, so they hold defaults: null strings
-        /// and false.
-        /// </summary>
         private readonly string myAction;
         private readonly bool mySuccess;
         private readonly string myFailureReason;
+
+        public PassFailEventArgs(string action, bool success, string failureReason)
+        {
+            this.myAction = action;
+            this.mySuccess = success;
+            this.myFailureReason = failureReason;
+        }
 
         /// <summary>
         /// Gets the action associated with the event.

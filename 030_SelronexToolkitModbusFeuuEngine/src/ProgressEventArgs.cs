@@ -7,12 +7,16 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
     /// </summary>
     public class ProgressEventArgs : EventArgs
     {
-        /// <summary>
-        /// Nothing in this class assigns these readonly fields, so they keep their defaults of 0.
-        /// </summary>
         private readonly int myMax;
         private readonly int myDone;
         private readonly int myBlockSize;
+
+        public ProgressEventArgs(int max, int done, int blockSize)
+        {
+            this.myMax = max;
+            this.myDone = done;
+            this.myBlockSize = blockSize;
+        }
 
         /// <summary>
         /// Gets the maximum for progress - typically bytes.
@@ -44,10 +48,9 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
         /// </summary>
         public double PercentageDone
         {
-            // Returns a fraction from 0 to 1, not a percentage. For example, 512 done of 2048
-            // gives 0.25. When Max is 0, double division gives NaN (0/0) or Infinity, not an
-            // exception.
-            get { return ((double)this.myDone) / ((double)this.myMax); }
+            // For example, 512 done of 2048 gives 25. When Max is 0, double division gives NaN
+            // (0/0) or Infinity, not an exception.
+            get { return 100.0 * ((double)this.myDone) / ((double)this.myMax); }
         }
     }
 }

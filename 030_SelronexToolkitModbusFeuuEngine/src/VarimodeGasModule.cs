@@ -9,7 +9,7 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
     /// Varimode gas module driver. It uses the same register map as the heater module and differs
     /// in its poll timing, name and accepted software codes.
     /// </summary>
-    public class VarimodeGasModule : AbstractModbusDevice
+    public partial class VarimodeGasModule : AbstractModbusDevice
     {
         #region Private constants relating to Modbus registers.
 
