@@ -29,6 +29,7 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
         {
             this._log = LoggingService.Instance;
             this.myState = States.QueryId;
+            this.replyState = ReplyState.OK;
             this.commsLossSeconds = 10;
             this.recordLength = 64;
             this.lastPoll = DateTime.MinValue;
