@@ -1,6 +1,7 @@
 namespace Selronex.Toolkit.Modbus.FeuuEngine
 {
     using System;
+    using System.Collections.Generic;
     using System.IO;
     using System.Text;
     using Selronex.Toolkit.Logging;
@@ -19,6 +20,7 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
     public abstract partial class AbstractModbusDevice
     {
         private readonly object sync = new object();
+        private readonly List<Action> raised = new List<Action>();
         private ModbusMaster attachedModbus;
         private bool identified;
         private bool flashInitReported;
@@ -128,6 +130,8 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
                         break;
                 }
             }
+
+            this.RaiseQueued();
         }
 
         /// <summary>
@@ -160,7 +164,7 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
             if (!this.flashInitReported)
             {
                 this.flashInitReported = true;
-                this.FlashInitComplete?.Invoke(this, new PassFailEventArgs("FlashInitComplete", true, null));
+                this.Raise(() => this.FlashInitComplete?.Invoke(this, new PassFailEventArgs("FlashInitComplete", true, null)));
             }
         }
 
@@ -188,7 +192,8 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
         {
             position = Math.Min(position + this.RecordLength, data.Length);
             this.replyState = ReplyState.OK;
-            this.FlashProgress?.Invoke(this, new ProgressEventArgs(data.Length, position, this.RecordLength));
+            var args = new ProgressEventArgs(data.Length, position, this.RecordLength);
+            this.Raise(() => this.FlashProgress?.Invoke(this, args));
             if (position >= data.Length)
             {
                 position = 0;
@@ -242,7 +247,7 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
         protected void FlashFinished()
         {
             this.EndFlash();
-            this.FlashCompleted?.Invoke(this, new PassFailEventArgs("FlashCompleted", true, null));
+            this.Raise(() => this.FlashCompleted?.Invoke(this, new PassFailEventArgs("FlashCompleted", true, null)));
         }
 
         /// <summary>
@@ -255,10 +260,34 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
             this._log.Warn("Flash upgrade of " + this.Name + " at " + this.SlaveAddress + " failed: " + reason);
             if (!initReported)
             {
-                this.FlashInitComplete?.Invoke(this, new PassFailEventArgs("FlashInitComplete", false, reason));
+                this.Raise(() => this.FlashInitComplete?.Invoke(this, new PassFailEventArgs("FlashInitComplete", false, reason)));
             }
 
-            this.FlashCompleted?.Invoke(this, new PassFailEventArgs("FlashCompleted", false, reason));
+            this.Raise(() => this.FlashCompleted?.Invoke(this, new PassFailEventArgs("FlashCompleted", false, reason)));
+        }
+
+        /// <summary>
+        /// Queues an event raised under the lock; it is raised once the lock is released, so a
+        /// handler that waits on another thread cannot hold the device up.
+        /// </summary>
+        private void Raise(Action raise)
+        {
+            this.raised.Add(raise);
+        }
+
+        private void RaiseQueued()
+        {
+            Action[] queued;
+            lock (this.sync)
+            {
+                queued = this.raised.ToArray();
+                this.raised.Clear();
+            }
+
+            foreach (Action raise in queued)
+            {
+                raise();
+            }
         }
 
         private void EndFlash()
@@ -305,7 +334,8 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
                         this.myState = States.QueryId;
                         if (!this.identified)
                         {
-                            this.IdentificationCompleted?.Invoke(this, new PassFailEventArgs("Identification", false, this.lastFailure));
+                            var failed = new PassFailEventArgs("Identification", false, this.lastFailure);
+                            this.Raise(() => this.IdentificationCompleted?.Invoke(this, failed));
                         }
 
                         return;
@@ -329,7 +359,7 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
                     if (!this.identified)
                     {
                         this.identified = true;
-                        this.IdentificationCompleted?.Invoke(this, new PassFailEventArgs("Identification", true, null));
+                        this.Raise(() => this.IdentificationCompleted?.Invoke(this, new PassFailEventArgs("Identification", true, null)));
                     }
 
                     break;
@@ -342,7 +372,7 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
             {
                 this.raisedLostComms = true;
                 this.myAreCommsAlive = false;
-                this.LostComms?.Invoke(this, EventArgs.Empty);
+                this.Raise(() => this.LostComms?.Invoke(this, EventArgs.Empty));
             }
         }
 
@@ -353,7 +383,7 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
             if (this.raisedLostComms)
             {
                 this.raisedLostComms = false;
-                this.FoundComms?.Invoke(this, EventArgs.Empty);
+                this.Raise(() => this.FoundComms?.Invoke(this, EventArgs.Empty));
             }
         }
 
@@ -421,6 +451,8 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
                     this.Reply(ReplyState.OK, null);
                 }
             }
+
+            this.RaiseQueued();
         }
 
         private void OnErrorReply(object sender, ErrorReplyEventArgs e)
@@ -433,6 +465,8 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
                     this.Reply(ReplyState.Error, e.ErrorMessage);
                 }
             }
+
+            this.RaiseQueued();
         }
 
         private void OnNoReply(object sender, NoReplyEventArgs e)
@@ -444,6 +478,8 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
                     this.Reply(ReplyState.None, "No reply from slave " + e.SlaveAddress + ".");
                 }
             }
+
+            this.RaiseQueued();
         }
 
         private void OnGotFileRecords(object sender, FileRecordEventArgs e)
@@ -456,6 +492,8 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
                     this.HandleGotFileRecords(sender, e);
                 }
             }
+
+            this.RaiseQueued();
         }
 
         private void OnWroteFileRecords(object sender, FileRecordEventArgs e)
@@ -468,6 +506,8 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
                     this.HandleWroteFileRecords(sender, e);
                 }
             }
+
+            this.RaiseQueued();
         }
 
         private void OnWroteHoldingRegister(object sender, ReadWriteEventArgs e)
@@ -480,6 +520,8 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
                     this.HandleWroteHoldingRegister(sender, e);
                 }
             }
+
+            this.RaiseQueued();
         }
 
         private void OnWroteHoldingRegisters(object sender, ReadWriteMultiEventArgs e)
@@ -492,6 +534,8 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
                     this.HandleWroteHoldingRegisters(sender, e);
                 }
             }
+
+            this.RaiseQueued();
         }
 
         private void OnFileWriteError(object sender, FileWriteErrorEventArgs e)
@@ -504,6 +548,8 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
                     this.HandleFileWriteError(sender, e);
                 }
             }
+
+            this.RaiseQueued();
         }
 
         #endregion
