@@ -184,7 +184,7 @@ namespace Selronex.Toolkit.Modbus
 
 			var stackFrame = new System.Diagnostics.StackFrame(1, true);
 
-			logger.Log(logLevel, stackFrame.GetFileName(), stackFrame.GetMethod().Name, stackFrame.GetFileLineNumber(), message);
+			logger.Log(logLevel, "{0} {1}({2}): {3}", stackFrame.GetFileName(), stackFrame.GetMethod().Name, stackFrame.GetFileLineNumber(), message);
 		}
 
 		#region Constructors
