@@ -76,6 +76,7 @@ namespace Selronex.Toolkit.Addins.XmlSync
             // 
             // dataGridViewFiles
             // 
+            this.dataGridViewFiles.AllowUserToAddRows = false;
             this.dataGridViewFiles.AutoGenerateColumns = false;
             this.dataGridViewFiles.BackgroundColor = System.Drawing.Color.White;
             this.dataGridViewFiles.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;

@@ -36,8 +36,7 @@ namespace Selronex.Toolkit.Wizard.Ui
             };
             buttons.Controls.AddRange(new Control[] { this.backButton, this.nextButton, this.finishButton, this.cancelButton });
             this.buttonPanel.Controls.Add(buttons);
-            this.buttonPanel.Paint += (s, e) =>
-                e.Graphics.DrawLine(SystemPens.ControlDark, 0, 0, this.buttonPanel.Width, 0);
+            this.buttonPanel.Controls.Add(new Label { Dock = DockStyle.Top, Height = 2, BorderStyle = BorderStyle.Fixed3D });
             this.Controls.Add(this.pagePanel);
             this.Controls.Add(this.buttonPanel);
 

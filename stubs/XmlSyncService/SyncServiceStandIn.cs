@@ -158,7 +158,7 @@ namespace Selronex.Toolkit.XmlSyncService
                 XElement root = XDocument.Load(file).Root;
                 return (string)root?.Attributes().FirstOrDefault(a => string.Equals(a.Name.LocalName, "version", StringComparison.OrdinalIgnoreCase)) ?? string.Empty;
             }
-            catch (XmlException)
+            catch (Exception e) when (e is XmlException || e is IOException)
             {
                 return string.Empty;
             }
