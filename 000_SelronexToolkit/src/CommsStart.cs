@@ -25,6 +25,7 @@ namespace Selronex.Toolkit
         public static void Start(SystemConfigProvider settings, ServiceContainer container, ILoggingService logging, Workbench workbench)
         {
             CoreTypes.Register(typeof(TcpIpCore));
+            CoreTypes.Register(typeof(Plf.Serial.CommsCore.SerialCore));
             container.RegisterInstance<ICommsCores>(DeviceSelector.Instance.ICommsCores);
             container.RegisterInstance<IDeviceSelector>(DeviceSelector.Instance);
 

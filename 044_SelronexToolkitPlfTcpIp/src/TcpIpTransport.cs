@@ -5,6 +5,7 @@ namespace Selronex.Toolkit.Plf.TcpIp.CommsCore
     using System.Net.Sockets;
     using System.Windows.Forms;
     using Selronex.Toolkit.Logging;
+    using Selronex.Toolkit.Plf.Comms;
 
     /// <summary>
     /// A PLF link over TCP/IP to "address:port"; its name is that address.

@@ -1,10 +1,9 @@
-namespace Selronex.Toolkit.Plf.TcpIp.CommsCore
+namespace Selronex.Toolkit.Plf.Comms
 {
     using System;
     using System.IO;
     using System.Threading;
     using Selronex.Toolkit.Logging;
-    using Selronex.Toolkit.Plf.Comms;
 
     /// <summary>
     /// A PLF link over a byte stream. Each message is a frame: its type (2 bytes), the length of its
