@@ -26,6 +26,7 @@ namespace Selronex.Toolkit
         {
             CoreTypes.Register(typeof(TcpIpCore));
             CoreTypes.Register(typeof(Plf.Serial.CommsCore.SerialCore));
+            CoreTypes.Register(typeof(Plf.Lon.CommsCore.LonCore));
             container.RegisterInstance<ICommsCores>(DeviceSelector.Instance.ICommsCores);
             container.RegisterInstance<IDeviceSelector>(DeviceSelector.Instance);
 
