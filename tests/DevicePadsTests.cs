@@ -66,8 +66,10 @@ namespace Selronex.Toolkit.Tests
             var pad = (OverViewPad)this.OpenFromMenu("OverView");
             var info = Find<ExtraControlInformation>(pad, "extraControlInformation");
             var viewer = Find<Viewer>(pad, "serialNumberViewer");
+            bool? anyControlOn = null;
+            info.ControlChanged += (s, e) => anyControlOn = e.Flag;
 
-            Assert.True(Until(() => pad.Panel.Gauges[10].Value > 0 && pad.Panel.Gauges[20].Value > 0 && info.Values["gasballast"] == "On"
+            Assert.True(Until(() => anyControlOn == true && pad.Panel.Gauges[10].Value > 0 && pad.Panel.Gauges[20].Value > 0 && info.Values["gasballast"] == "On"
                 && viewer.Rows.Any(r => r.Value == "SN-0042")));
             Assert.Equal(900, pad.Panel.Gauges[10].Value, 6);
             Assert.Equal(4321, pad.Panel.Gauges[20].Value, 6);

@@ -38,18 +38,23 @@ namespace Selronex.Toolkit.Addins
         internal sealed class Scheduler
         {
             /// <summary>
-            /// The user interface's synchronisation context, taken when the services are first used
-            /// (by a control, on the user interface thread).
+            /// The user interface's synchronisation context: the last one a call came from.
             /// </summary>
-            private readonly SynchronizationContext context = SynchronizationContext.Current;
+            private SynchronizationContext context;
 
             /// <summary>
-            /// Runs an action with its argument on the user interface thread; straight away when there
-            /// is no user interface context.
+            /// Runs an action with its argument on the user interface thread: straight away when the
+            /// call comes from it (or there is no user interface), else posted to it.
             /// </summary>
             internal void GenericInvocationOnUISynchronisationContext(Action<object> action, object state)
             {
-                if (this.context == null || this.context == SynchronizationContext.Current)
+                SynchronizationContext current = SynchronizationContext.Current;
+                if (current != null)
+                {
+                    this.context = current;
+                }
+
+                if (current != null || this.context == null)
                 {
                     action(state);
                 }
