@@ -274,8 +274,17 @@ namespace Selronex.Toolkit.Addins.OverView
 
             var field = e.Message.Fields[FirstIndex];
             double value = Convert.ToDouble((object)field.Value);
+
+            // The dial spans the display range of the device description, where it gives one.
+            var detail = Plf.MessageParser.Descriptions.Find(current.Generation)?.ParameterDetails?[e.Message.ParameterIdNoOffset];
             this.BeginInvoke((Action)(() =>
             {
+                if (detail != null && detail.DMax > detail.DMin)
+                {
+                    gauge.Minimum = detail.DMin;
+                    gauge.Maximum = detail.DMax;
+                }
+
                 gauge.Text = field.Name;
                 gauge.Units = field.Units;
                 gauge.Value = value;
