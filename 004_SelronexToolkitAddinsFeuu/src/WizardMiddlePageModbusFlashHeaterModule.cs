@@ -9,6 +9,7 @@ using Selronex.Toolkit.Addins.Feuu.Coms;
 using Selronex.Toolkit.Addins.Feuu.DataObjects;
 using Selronex.Toolkit.Common.Extensions;
 using Selronex.Toolkit.CustomControls;
+using ProgressEventArgs = Selronex.Toolkit.Modbus.FeuuEngine.ProgressEventArgs;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Modbus;
 using Selronex.Toolkit.Modbus.FeuuEngine;

@@ -1,8 +1,7 @@
 using System.Windows.Forms;
 using Selronex.Toolkit.Modules.Core;
-using Selronex.Toolkit.Plf.CommsCore.Scanning;
 using ICSharpCode.Core;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Selronex.Toolkit.Addins.Feuu.FtpUpgrade
 {
