@@ -107,6 +107,10 @@ namespace Selronex.Toolkit.Plf.Comms
         /// This value is set explicitly, so the members just above it can be added to or removed
         /// without moving it off 93.
         /// </summary>
-        RQ_ADJUST_THRESHOLD = 93
+        RQ_ADJUST_THRESHOLD = 93,
+        /// <summary>
+        /// Restarts the device, e.g. after new firmware has been put on it over FTP.
+        /// </summary>
+        RebootRequest
     }
 }
