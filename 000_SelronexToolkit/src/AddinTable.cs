@@ -12,6 +12,8 @@ namespace Selronex.Toolkit
         {
             new Registration("Data Transfer", typeof(Addins.ImportExport.ImportExportPad), typeof(Addins.ImportExport.ImportExportShowCondition)),
             new Registration("XML Sync", typeof(Addins.XmlSync.ShowXMLSyncPad)),
+            new Registration("FEUU", typeof(Addins.Feuu.ShowFEUUPad), typeof(Addins.Feuu.FeuuShowCondition)),
+            new Registration("FTP Upgrade", typeof(Addins.Feuu.FtpUpgrade.ShowFtpPad), typeof(Addins.Feuu.FeuuShowCondition)),
         };
 
         public static readonly Type[] StartUpCommands =

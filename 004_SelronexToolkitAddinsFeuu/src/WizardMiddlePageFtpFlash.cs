@@ -265,7 +265,8 @@ namespace Selronex.Toolkit.Addins.Feuu
         }
 
         /// <summary>
-        /// Continuation of the upload task. It runs on a thread-pool thread, not the UI thread.
+        /// Continuation of the upload task. It runs on a thread-pool thread, not the UI thread. A
+        /// finished upload is taken up by the uploader's Completed or Error event.
         /// </summary>
         private void TransferCompleted(Task obj)
         {
@@ -274,7 +275,6 @@ namespace Selronex.Toolkit.Addins.Feuu
                 CompletedWithErrors("Errors occured during this operation");
                 return;
             }
-            TransferCompleted();
         }
 
         private void FtpUploader_Completed(object sender, UploadCompletedEventArgs e)
