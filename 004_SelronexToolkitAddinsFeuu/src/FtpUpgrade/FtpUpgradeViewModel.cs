@@ -52,7 +52,8 @@ namespace Selronex.Toolkit.Addins.Feuu.FtpUpgrade
 
         private void DeviceSelectorSelectionChanged(object sender, EventArgs e)
         {
-            if (DeviceSelector.SelectedDevice != null && IsFtpUpgradeable())
+            // SelectedDevice throws while no core is selected, so the core is checked first.
+            if (DeviceSelector.SelectedCore != null && DeviceSelector.SelectedDevice != null && IsFtpUpgradeable())
             {
                 Enabled = true;
                 Error = string.Empty;

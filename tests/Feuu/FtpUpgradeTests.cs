@@ -1,0 +1,114 @@
+namespace Selronex.Toolkit.Tests.Feuu
+{
+    using System.IO;
+    using System.Linq;
+    using System.Windows.Forms;
+    using Selronex.Toolkit.Addins.Feuu;
+    using Selronex.Toolkit.Addins.Feuu.FtpUpgrade;
+    using Selronex.Toolkit.Plf.CommsCore;
+    using Selronex.Toolkit.Wizard.Ui;
+    using Xunit;
+
+    /// <summary>
+    /// The FTP jobs of the FEUU add-in against the local FTP server and the simulated pump (a
+    /// controller of generation 42 on a TCP/IP core named 127.0.0.1:port).
+    /// </summary>
+    public class FtpUpgradeTests
+    {
+        /// <summary>A K70 image: payload length (hex text) at 9, the payload's CRC-32 at length + 24, the payload from length + 64.</summary>
+        public static byte[] K70Image(int payloadLength)
+        {
+            byte[] payload = Enumerable.Range(0, payloadLength).Select(i => (byte)(i * 13)).ToArray();
+            var image = new byte[16 + 64 + payload.Length];
+            System.Text.Encoding.ASCII.GetBytes("010").CopyTo(image, 9);
+            ulong crc = new Tako.CRC.CRCManager().CreateCRCProvider(Tako.CRC.EnumCRCProvider.CRC32).GetCRC(payload).CrcDecimal;
+            image[40] = (byte)(crc >> 24);
+            image[41] = (byte)(crc >> 16);
+            image[42] = (byte)(crc >> 8);
+            image[43] = (byte)crc;
+            payload.CopyTo(image, 80);
+            return image;
+        }
+
+        public static Workbench StartWithPump(string endPoint)
+        {
+            Workbench workbench = TestProgram.Start("SimulatedPump=" + endPoint, "CommsCores=TCP/IP|" + endPoint);
+            workbench.Show();
+            UiWait.Until(() => DeviceSelector.SelectedCore != null && DeviceSelector.SelectedCore.Name == endPoint && DeviceSelector.SelectedDevice != null, 20, "the simulated pump");
+            return workbench;
+        }
+
+        public static void Next(WizardSheet sheet, int seconds = 20)
+        {
+            Button next = UiWait.Find<Button>(sheet, "nextButton");
+            UiWait.Until(() => next.Enabled, seconds, "Next on " + sheet.ActivePage.Name);
+            sheet.PressButton(WizardButtons.Next);
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void FtpPadBehindTheCheckUploadsFirmwareAndPlc()
+        {
+            byte[] firmware = K70Image(300);
+            byte[] plc = Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray();
+            using (var ftp = new LocalFtpServer())
+            using (Workbench workbench = StartWithPump("127.0.0.1:47031"))
+            {
+                var labels = workbench.ViewMenu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToList();
+                Assert.DoesNotContain("FEUU", labels);
+                Assert.DoesNotContain("FTP Upgrade", labels);
+                CatalogueSeed.Generation(42, "firmware.bin", firmware, "program.cod", plc);
+
+                var pad = (FtpPad)workbench.ShowPad(typeof(FtpPad));
+                WizardSheet sheet = UiWait.Find<WizardSheet>(pad, "_wizard");
+                UiWait.Until(() => UiWait.Find<CheckBox>(pad, "_checkBoxUpgradePlc").Checked, 10, "the catalogue's firmware and PLC");
+                Assert.Equal("42", UiWait.Find<TextBox>(pad, "_textBoxGeneration").Text);
+
+                Next(sheet);
+                Assert.Equal("FtpUpgradingPage", sheet.ActivePage.Name);
+                // The firmware upload is followed by the code's 30 s wait for the device to restart.
+                Next(sheet, 60);
+                Next(sheet, 30);
+
+                Assert.Equal("FtpUpgradeComplete", sheet.ActivePage.Name);
+                Assert.Equal(firmware, File.ReadAllBytes(Path.Combine(ftp.Folder, "firmware.bin")));
+                Assert.Equal(plc, File.ReadAllBytes(Path.Combine(ftp.Folder, "program.cod")));
+            }
+        }
+
+        [Fact]
+        public void FtpFlashPageUploadsTheDefaultImageAndRebootsThePumpOnce()
+        {
+            byte[] firmware = K70Image(1000);
+            using (var ftp = new LocalFtpServer())
+            using (var pump = new SimulatedPump.SimulatedPump("127.0.0.1:47032"))
+            {
+                pump.Start();
+                using (Workbench workbench = TestProgram.Start("CommsCores=TCP/IP|127.0.0.1:47032"))
+                {
+                    workbench.Show();
+                    UiWait.Until(() => DeviceSelector.SelectedCore != null && DeviceSelector.SelectedCore.Name == "127.0.0.1:47032" && DeviceSelector.SelectedDevice != null, 20, "the simulated pump");
+                    CatalogueSeed.Generation(42, "k70.bin", firmware);
+
+                    var pad = (FEUUPad)workbench.ShowPad(typeof(FEUUPad));
+                    WizardSheet sheet = UiWait.Find<WizardSheet>(pad, "wizardSheet1");
+                    UiWait.Until(() => sheet.ActivePage != null, 10, "the first page");
+                    Next(sheet);
+                    Assert.Equal("WizardMiddlePageWaiting", sheet.ActivePage.Name);
+                    Next(sheet);
+                    Assert.Equal("ChooseWhatToDo", sheet.ActivePage.Name);
+                    Next(sheet);
+                    Assert.Equal("SoftwareDetails", sheet.ActivePage.Name);
+                    Next(sheet);
+                    Assert.Equal("WizardMiddlePageFtpFlash", sheet.ActivePage.Name);
+                    Next(sheet, 30);
+
+                    Assert.Equal("WizardCompletePage", sheet.ActivePage.Name);
+                    Assert.Equal(firmware, File.ReadAllBytes(Path.Combine(ftp.Folder, "k70.bin")));
+                    UiWait.Until(() => pump.Commands.Count > 0, 5, "the reboot command");
+                    Assert.Equal(new[] { "200 RebootRequest 0" }, pump.Commands);
+                }
+            }
+        }
+    }
+}
