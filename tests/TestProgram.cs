@@ -17,6 +17,21 @@ namespace Selronex.Toolkit.Tests
             return folder;
         }
 
+        /// <summary>A copy of the shipped device descriptions, so a test may change its own.</summary>
+        private static string CopyOfRepository(string folder)
+        {
+            string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Repository");
+            string copy = Path.Combine(folder, "Repository");
+            foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(copy, file.Substring(shipped.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+
+            return copy;
+        }
+
         public static Workbench Start(params string[] extraSettings)
         {
             string folder = NewFolder();
@@ -24,7 +39,7 @@ namespace Selronex.Toolkit.Tests
             File.WriteAllLines(settings, new[]
             {
                 "LoggingFolder=" + Path.Combine(folder, "logs"),
-                "ExmlRepoFolder=Repository",
+                "ExmlRepoFolder=" + CopyOfRepository(folder),
                 "PropertiesFile=" + Path.Combine(folder, "toolkit.properties"),
                 "DatabaseFolder=" + Path.Combine(folder, "db"),
             });

@@ -56,7 +56,15 @@ namespace Selronex.Toolkit.Common
 
         public bool IsDeveloperMode => this.Get("DeveloperMode") == "true";
 
-        public string this[SystemSetting setting] => this.Get(setting.ToString());
+        /// <summary>Gets a folder setting; a relative path is taken from the program's folder.</summary>
+        public string this[SystemSetting setting]
+        {
+            get
+            {
+                string value = this.Get(setting.ToString());
+                return value == null ? null : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, value);
+            }
+        }
 
         /// <summary>Gets a string of the program's base resources; the name itself when there is none.</summary>
         public static string GetBaseResource(string name)
