@@ -4,14 +4,12 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Selronex.Toolkit.Addins.ConfigHandler;
-using Selronex.Toolkit.CustomControls.SplashScreen;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Plf.CommsCore;
 using Selronex.Toolkit.Plf.DeviceIdentifier;
 using Selronex.Toolkit.Plf.MessageParser;
-using Selronex.Toolkit.UnitManager;
 using ICSharpCode.Core;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Selronex.Toolkit.Plf.Comms;
 using Selronex.Toolkit.Plf.Controls;
 

@@ -9,7 +9,7 @@ using Selronex.Toolkit.Modules.Licensing;
 /// <summary>
 /// Tree of set folders with a context menu to create, rename, delete and refresh folders.
 /// </summary>
-internal class FolderSetPanel : UserControl
+internal partial class FolderSetPanel : UserControl
 {
     #region [===== Member Variables ====]
 

@@ -15,4 +15,12 @@ internal static class ResourceManagers
     private static ResourceManager s_newSetResources;
     private static ResourceManager s_compareResources;
     private static ResourceManager s_wizardResources;
+
+    /// <summary>
+    /// Gets the string of the add-in's resources with the given name.
+    /// </summary>
+    internal static string bps(string name)
+    {
+        return Selronex.Toolkit.Addins.ConfigHandler.Strings.ResourceManager.GetString(name);
+    }
 }

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 /// <summary>
 /// Details view that lists the name, value and detail of each item in the selected set.
 /// </summary>
-internal class SetListColumns : UserControl
+internal partial class SetListColumns : UserControl
 {
     #region [ ===== Class - Member Accessors, Gets, Sets ==== ]
 

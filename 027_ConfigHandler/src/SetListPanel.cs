@@ -8,7 +8,7 @@ using System.Windows.Forms;
 /// <summary>
 /// List of the sets in the current folder, with a context menu for each set action.
 /// </summary>
-internal class SetListPanel : UserControl
+internal partial class SetListPanel : UserControl
 {
     #region [===== Class - Member Accessors, Gets, Sets ====]
 

@@ -20,4 +20,11 @@ internal class ValidationEventArgs : EventArgs
     private bool m_isValid;
 
     #endregion Private Members
+
+    public ValidationEventArgs(string message, List<string> errors, bool isValid)
+    {
+        m_message = message;
+        m_errors = errors;
+        m_isValid = isValid;
+    }
 }

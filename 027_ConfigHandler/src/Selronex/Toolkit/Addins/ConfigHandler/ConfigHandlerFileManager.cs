@@ -46,5 +46,27 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
         private static readonly ILoggingService r_logging;
 
         #endregion Static
+
+        /// <summary>
+        /// The root folder of the SET folders: Selronex\ConfigSets in the user's documents.
+        /// </summary>
+        public static string ConfigSetsFolder
+        {
+            get
+            {
+                return System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), KcSelronex, KcConfigSets);
+            }
+        }
+
+        /// <summary>
+        /// The extensions of the set files: a single set and a set group.
+        /// </summary>
+        public static string[] SetExtensions
+        {
+            get
+            {
+                return new[] { KcConfigSetExtension, KcConfigSetMultiExtension };
+            }
+        }
     }
 }

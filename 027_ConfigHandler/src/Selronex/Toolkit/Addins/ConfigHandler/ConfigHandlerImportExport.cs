@@ -1,4 +1,3 @@
-using Selronex.Toolkit.Common.Enums;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Modules.Licensing;
 using System.ComponentModel;

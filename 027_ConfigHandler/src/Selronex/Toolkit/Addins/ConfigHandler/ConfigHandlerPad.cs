@@ -11,7 +11,7 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
     /// <summary>
     /// This class is the user control (pad) for the ConfigHandler
     /// </summary>
-    public class ConfigHandlerPad : UserControl, IPad
+    public partial class ConfigHandlerPad : UserControl, IPad
     {
 
         #region Enums
@@ -131,6 +131,25 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
 
         #endregion
 
+
+        #region [====== Constructor ====== ]
+
+        /// <summary>
+        /// Builds the pad over the SET folder and the services it holds.
+        /// </summary>
+        public ConfigHandlerPad(ILicenceService licenceService, IResourceService resourceService, ILoggingService loggingService, IBuildInfoService buildInfoService)
+        {
+            this.licenceService = licenceService;
+            this.resourceService = resourceService;
+            this.loggingService = loggingService;
+            this.buildInfoService = buildInfoService;
+            this.rootPath = ConfigHandlerFileManager.ConfigSetsFolder;
+            this.padState = PadState.Docked;
+            InitializeComponent();
+            this.setManager.RootPath = this.rootPath;
+        }
+
+        #endregion
 
         #region [====== Properties ====== ]
 

@@ -1,4 +1,3 @@
-using Selronex.Toolkit.Common.Helpers;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Modules.Licensing;
 using System;
@@ -12,7 +11,7 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
     /// This class controls the user interface through which users can acquire/merge and manage the configuration/SET files
     /// that are then applied to systems.
     /// </summary>
-    public class SetManager : UserControl
+    public partial class SetManager : UserControl
     {
         #region [ ===== Class - Member Accessors, Gets, Sets ===== ]
 
@@ -140,6 +139,12 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
         /// </summary>
         private readonly string usbRootPath;
         #endregion
+
+        public UsbSetEventArgs(string fullPath, string usbRootPath)
+            : base(fullPath)
+        {
+            this.usbRootPath = usbRootPath;
+        }
 
         // The path to get at the USB set folders 
         public string UsbRootPath

@@ -15,6 +15,13 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
         private string oldName;
 
         private string newName;
+
+        public NameChangedEventArgs(string oldName, string newName)
+        {
+            this.oldName = oldName;
+            this.newName = newName;
+        }
+
         /// <summary>
         /// The old name of the set
         /// </summary>

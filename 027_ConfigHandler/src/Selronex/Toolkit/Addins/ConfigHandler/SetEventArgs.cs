@@ -12,6 +12,11 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
         private string fullPath;
         #endregion
 
+        public SetEventArgs(string fullPath)
+        {
+            this.fullPath = fullPath;
+        }
+
         // The path to get at the set
         public string FullPath
         {

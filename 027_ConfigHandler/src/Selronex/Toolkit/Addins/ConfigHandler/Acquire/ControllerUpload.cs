@@ -132,6 +132,14 @@ namespace Selronex.Toolkit.Addins.ConfigHandler.Acquire
 
         #endregion
 
+        public ChangedConfigsEventArgs(bool cancel, bool fail, IEnumerable<string> errors, IEnumerable<ConfigurationMessage> configurations)
+        {
+            _cancel = cancel;
+            _fail = fail;
+            _errors = errors;
+            _configurations = configurations;
+        }
+
         #region Properties
 
         /// <summary>

@@ -6,7 +6,7 @@ using Selronex.Toolkit.Plf.CommsCore.Dispatchers;
 using Selronex.Toolkit.Plf.MessageParser;
 using Selronex.Toolkit.Wizard.Ui;
 using ICSharpCode.Core;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

@@ -1,0 +1,153 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Selronex.Toolkit.Logging;
+using Selronex.Toolkit.Modules.Licensing;
+
+partial class FolderSetPanel
+{
+    private string rootPath;
+
+    public FolderSetPanel(ILicenceService licenceService, ILoggingService loggingService)
+    {
+        this.licenceService = licenceService;
+        this.loggingService = loggingService;
+        InitializeComponent();
+    }
+
+    /// <summary>
+    /// Fills the tree with the set folders under the root, and follows the root's changes on disk.
+    /// </summary>
+    internal void ShowFolders(string root)
+    {
+        rootPath = root;
+        isRefreshing = true;
+        folderTreeView.BeginUpdate();
+        folderTreeView.Nodes.Clear();
+        selectedNode = null;
+        selectedPath = null;
+        if (root != null && Directory.Exists(root))
+        {
+            var rootNode = new TreeNode(Path.GetFileName(root)) { Tag = root };
+            AddFolders(rootNode, root);
+            folderTreeView.Nodes.Add(rootNode);
+            rootNode.Expand();
+            folderWatcher.Path = root;
+            folderWatcher.EnableRaisingEvents = true;
+        }
+        else
+        {
+            folderWatcher.EnableRaisingEvents = false;
+        }
+        folderTreeView.EndUpdate();
+        isRefreshing = false;
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (components != null))
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    private static void AddFolders(TreeNode node, string folder)
+    {
+        foreach (string child in Directory.GetDirectories(folder))
+        {
+            var childNode = new TreeNode(Path.GetFileName(child)) { Tag = child };
+            AddFolders(childNode, child);
+            node.Nodes.Add(childNode);
+        }
+    }
+
+    private void OnAfterSelect(object sender, TreeViewEventArgs e)
+    {
+        if (isRefreshing)
+        {
+            return;
+        }
+        selectedNode = e.Node;
+        selectedPath = (string)e.Node.Tag;
+        NodeSelected?.Invoke(this, e);
+    }
+
+    private void OnRefresh(object sender, EventArgs e)
+    {
+        ShowFolders(rootPath);
+        RefreshRequested?.Invoke(this, EventArgs.Empty);
+    }
+
+    private void OnFolderWatcherChanged(object sender, FileSystemEventArgs e)
+    {
+        if (!IsDisposed)
+        {
+            BeginInvoke(new MethodInvoker(() => ShowFolders(rootPath)));
+        }
+    }
+
+    private void InitializeComponent()
+    {
+        this.components = new System.ComponentModel.Container();
+        this.folderTreeView = new TreeView();
+        this.folderImageList = new ImageList(this.components);
+        this.contextMenu = new ContextMenuStrip(this.components);
+        this.newFolderMenuItem = new ToolStripMenuItem();
+        this.renameMenuItem = new ToolStripMenuItem();
+        this.deleteMenuItem = new ToolStripMenuItem();
+        this.menuSeparator = new ToolStripSeparator();
+        this.refreshMenuItem = new ToolStripMenuItem();
+        this.folderWatcher = new FileSystemWatcher();
+        ((System.ComponentModel.ISupportInitialize)this.folderWatcher).BeginInit();
+        this.contextMenu.SuspendLayout();
+        this.SuspendLayout();
+        //
+        // contextMenu
+        //
+        this.newFolderMenuItem.Name = "newFolderMenuItem";
+        this.newFolderMenuItem.Text = "New Folder";
+        this.renameMenuItem.Name = "renameMenuItem";
+        this.renameMenuItem.Text = "Rename";
+        this.deleteMenuItem.Name = "deleteMenuItem";
+        this.deleteMenuItem.Text = "Delete";
+        this.refreshMenuItem.Name = "refreshMenuItem";
+        this.refreshMenuItem.Text = "Refresh";
+        this.refreshMenuItem.Click += OnRefresh;
+        this.contextMenu.Name = "contextMenu";
+        this.contextMenu.Items.AddRange(new ToolStripItem[]
+        {
+            this.newFolderMenuItem,
+            this.renameMenuItem,
+            this.deleteMenuItem,
+            this.menuSeparator,
+            this.refreshMenuItem,
+        });
+        //
+        // folderTreeView
+        //
+        this.folderTreeView.Name = "folderTreeView";
+        this.folderTreeView.Dock = DockStyle.Fill;
+        this.folderTreeView.HideSelection = false;
+        this.folderTreeView.ImageList = this.folderImageList;
+        this.folderTreeView.ContextMenuStrip = this.contextMenu;
+        this.folderTreeView.AfterSelect += OnAfterSelect;
+        //
+        // folderWatcher
+        //
+        this.folderWatcher.EnableRaisingEvents = false;
+        this.folderWatcher.IncludeSubdirectories = true;
+        this.folderWatcher.NotifyFilter = NotifyFilters.DirectoryName;
+        this.folderWatcher.Created += OnFolderWatcherChanged;
+        this.folderWatcher.Deleted += OnFolderWatcherChanged;
+        this.folderWatcher.Renamed += OnFolderWatcherChanged;
+        //
+        // FolderSetPanel
+        //
+        this.Name = "FolderSetPanel";
+        this.Controls.Add(this.folderTreeView);
+        ((System.ComponentModel.ISupportInitialize)this.folderWatcher).EndInit();
+        this.contextMenu.ResumeLayout(false);
+        this.ResumeLayout(false);
+    }
+}

@@ -1,0 +1,252 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Selronex.Toolkit.Addins.ConfigHandler;
+using Selronex.Toolkit.Logging;
+using Selronex.Toolkit.Modules.Licensing;
+
+partial class SetListPanel
+{
+    public SetListPanel(ILicenceService licenceService, ILoggingService loggingService)
+    {
+        this.licenceService = licenceService;
+        this.loggingService = loggingService;
+        this.sorter = new ConfigHandlerListViewSorter();
+        this.task = new CancellableTask();
+        this.selectedSets = new System.Collections.Generic.List<string>();
+        InitializeComponent();
+    }
+
+    /// <summary>
+    /// Full path of the first selected set, or null when none is selected.
+    /// </summary>
+    internal string SelectedSet
+    {
+        get
+        {
+            return selectedSets.FirstOrDefault();
+        }
+    }
+
+    /// <summary>
+    /// Lists the set files of a folder, and follows the folder's changes on disk.
+    /// </summary>
+    internal void ShowSets(string folder)
+    {
+        currentFolder = folder;
+        setListView.BeginUpdate();
+        setListView.Items.Clear();
+        if (folder != null && Directory.Exists(folder))
+        {
+            foreach (string file in Directory.GetFiles(folder)
+                .Where(f => ConfigHandlerFileManager.SetExtensions.Contains(Path.GetExtension(f), StringComparer.OrdinalIgnoreCase)))
+            {
+                var info = new FileInfo(file);
+                var item = new ListViewItem(Path.GetFileNameWithoutExtension(file)) { Tag = file };
+                item.SubItems.Add(info.LastWriteTime.ToString(CultureInfo.CurrentCulture));
+                item.SubItems.Add(info.Length.ToString(CultureInfo.CurrentCulture));
+                item.SubItems.Add(info.Extension.TrimStart('.'));
+                item.SubItems.Add(string.Empty);
+                setListView.Items.Add(item);
+            }
+            setWatcher.Path = folder;
+            setWatcher.EnableRaisingEvents = true;
+        }
+        else
+        {
+            setWatcher.EnableRaisingEvents = false;
+        }
+        setListView.EndUpdate();
+        emptyLabel.Visible = setListView.Items.Count == 0;
+        UpdateSelection();
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (components != null))
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    private void UpdateSelection()
+    {
+        selectedSets.Clear();
+        selectedSets.AddRange(setListView.SelectedItems.Cast<ListViewItem>().Select(i => (string)i.Tag));
+        SelectionChanged?.Invoke(this, EventArgs.Empty);
+    }
+
+    private void OnSetWatcherChanged(object sender, FileSystemEventArgs e)
+    {
+        if (!IsDisposed)
+        {
+            BeginInvoke(new MethodInvoker(() => ShowSets(currentFolder)));
+        }
+    }
+
+    private void OnColumnClick(object sender, ColumnClickEventArgs e)
+    {
+        if (sorter.SortColumn == e.Column)
+        {
+            sorter.Order = sorter.Order == SortOrder.Ascending ? SortOrder.Descending : SortOrder.Ascending;
+        }
+        else
+        {
+            sorter.SortColumn = e.Column;
+            sorter.Order = SortOrder.Ascending;
+        }
+        sorter.Mode = e.Column == dateColumn.Index ? ConfigHandlerListViewSorter.SortType.Date
+            : e.Column == sizeColumn.Index ? ConfigHandlerListViewSorter.SortType.Numerical
+            : ConfigHandlerListViewSorter.SortType.Text;
+        setListView.Sort();
+    }
+
+    private void OnOpen(object sender, EventArgs e)
+    {
+        if (SelectedSet != null)
+        {
+            SetActivated?.Invoke(this, new SetEventArgs(SelectedSet));
+        }
+    }
+
+    private void InitializeComponent()
+    {
+        this.components = new System.ComponentModel.Container();
+        this.setPanel = new Panel();
+        this.setListView = new ListView();
+        this.nameColumn = new ColumnHeader();
+        this.dateColumn = new ColumnHeader();
+        this.sizeColumn = new ColumnHeader();
+        this.typeColumn = new ColumnHeader();
+        this.commentColumn = new ColumnHeader();
+        this.emptyLabel = new Label();
+        this.setImageList = new ImageList(this.components);
+        this.contextMenu = new ContextMenuStrip(this.components);
+        this.openMenuItem = new ToolStripMenuItem();
+        this.separator1 = new ToolStripSeparator();
+        this.applyMenuItem = new ToolStripMenuItem();
+        this.compareMenuItem = new ToolStripMenuItem();
+        this.separator2 = new ToolStripSeparator();
+        this.newSetMenuItem = new ToolStripMenuItem();
+        this.renameMenuItem = new ToolStripMenuItem();
+        this.deleteMenuItem = new ToolStripMenuItem();
+        this.copyMenuItem = new ToolStripMenuItem();
+        this.pasteMenuItem = new ToolStripMenuItem();
+        this.saveMenuItem = new ToolStripMenuItem();
+        this.separator3 = new ToolStripSeparator();
+        this.sendToUsbMenuItem = new ToolStripMenuItem();
+        this.setWatcher = new FileSystemWatcher();
+        ((System.ComponentModel.ISupportInitialize)this.setWatcher).BeginInit();
+        this.contextMenu.SuspendLayout();
+        this.setPanel.SuspendLayout();
+        this.SuspendLayout();
+        //
+        // contextMenu
+        //
+        this.openMenuItem.Name = "openMenuItem";
+        this.openMenuItem.Text = "Open";
+        this.openMenuItem.Click += OnOpen;
+        this.applyMenuItem.Name = "applyMenuItem";
+        this.applyMenuItem.Text = "Apply";
+        this.applyMenuItem.Click += (s, e) => ApplyRequested?.Invoke(this, EventArgs.Empty);
+        this.compareMenuItem.Name = "compareMenuItem";
+        this.compareMenuItem.Text = "Compare";
+        this.compareMenuItem.Click += (s, e) => CompareRequested?.Invoke(this, EventArgs.Empty);
+        this.newSetMenuItem.Name = "newSetMenuItem";
+        this.newSetMenuItem.Text = "New Set";
+        this.newSetMenuItem.Click += (s, e) => NewSetRequested?.Invoke(this, EventArgs.Empty);
+        this.renameMenuItem.Name = "renameMenuItem";
+        this.renameMenuItem.Text = "Rename";
+        this.deleteMenuItem.Name = "deleteMenuItem";
+        this.deleteMenuItem.Text = "Delete";
+        this.copyMenuItem.Name = "copyMenuItem";
+        this.copyMenuItem.Text = "Copy";
+        this.pasteMenuItem.Name = "pasteMenuItem";
+        this.pasteMenuItem.Text = "Paste";
+        this.saveMenuItem.Name = "saveMenuItem";
+        this.saveMenuItem.Text = "Save";
+        this.saveMenuItem.Click += (s, e) =>
+        {
+            if (SelectedSet != null)
+            {
+                SaveRequested?.Invoke(this, new SetEventArgs(SelectedSet));
+            }
+        };
+        this.sendToUsbMenuItem.Name = "sendToUsbMenuItem";
+        this.sendToUsbMenuItem.Text = "Send to USB";
+        this.contextMenu.Name = "contextMenu";
+        this.contextMenu.Items.AddRange(new ToolStripItem[]
+        {
+            this.openMenuItem,
+            this.separator1,
+            this.applyMenuItem,
+            this.compareMenuItem,
+            this.separator2,
+            this.newSetMenuItem,
+            this.renameMenuItem,
+            this.deleteMenuItem,
+            this.copyMenuItem,
+            this.pasteMenuItem,
+            this.saveMenuItem,
+            this.separator3,
+            this.sendToUsbMenuItem,
+        });
+        //
+        // setListView
+        //
+        this.nameColumn.Text = "Name";
+        this.nameColumn.Width = 160;
+        this.dateColumn.Text = "Date";
+        this.dateColumn.Width = 120;
+        this.sizeColumn.Text = "Size";
+        this.sizeColumn.TextAlign = HorizontalAlignment.Right;
+        this.typeColumn.Text = "Type";
+        this.commentColumn.Text = "Comment";
+        this.commentColumn.Width = 160;
+        this.setListView.Name = "setListView";
+        this.setListView.Dock = DockStyle.Fill;
+        this.setListView.View = View.Details;
+        this.setListView.FullRowSelect = true;
+        this.setListView.HideSelection = false;
+        this.setListView.SmallImageList = this.setImageList;
+        this.setListView.ContextMenuStrip = this.contextMenu;
+        this.setListView.ListViewItemSorter = this.sorter;
+        this.setListView.Columns.AddRange(new[] { this.nameColumn, this.dateColumn, this.sizeColumn, this.typeColumn, this.commentColumn });
+        this.setListView.ColumnClick += OnColumnClick;
+        this.setListView.ItemActivate += OnOpen;
+        this.setListView.SelectedIndexChanged += (s, e) => UpdateSelection();
+        //
+        // emptyLabel
+        //
+        this.emptyLabel.Name = "emptyLabel";
+        this.emptyLabel.Dock = DockStyle.Top;
+        this.emptyLabel.AutoSize = false;
+        this.emptyLabel.Visible = false;
+        //
+        // setPanel
+        //
+        this.setPanel.Name = "setPanel";
+        this.setPanel.Dock = DockStyle.Fill;
+        this.setPanel.Controls.Add(this.setListView);
+        this.setPanel.Controls.Add(this.emptyLabel);
+        //
+        // setWatcher
+        //
+        this.setWatcher.EnableRaisingEvents = false;
+        this.setWatcher.Created += OnSetWatcherChanged;
+        this.setWatcher.Deleted += OnSetWatcherChanged;
+        this.setWatcher.Renamed += OnSetWatcherChanged;
+        //
+        // SetListPanel
+        //
+        this.Name = "SetListPanel";
+        this.Controls.Add(this.setPanel);
+        ((System.ComponentModel.ISupportInitialize)this.setWatcher).EndInit();
+        this.contextMenu.ResumeLayout(false);
+        this.setPanel.ResumeLayout(false);
+        this.ResumeLayout(false);
+    }
+}
