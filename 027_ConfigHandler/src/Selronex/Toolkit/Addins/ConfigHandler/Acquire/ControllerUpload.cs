@@ -5,7 +5,6 @@ using System.Threading;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Plf.MessageParser;
 using Selronex.Toolkit.Plf.CommsCore;
-using Selronex.Toolkit.Plf.CommsCore.Dispatchers;
 using Stateless;
 
 namespace Selronex.Toolkit.Addins.ConfigHandler.Acquire

@@ -2,7 +2,6 @@ using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Modules.Core;
 using Selronex.Toolkit.Modules.Licensing;
 using Selronex.Toolkit.Plf.CommsCore;
-using Selronex.Toolkit.Plf.CommsCore.Dispatchers;
 using Selronex.Toolkit.Plf.MessageParser;
 using Selronex.Toolkit.Wizard.Ui;
 using ICSharpCode.Core;
