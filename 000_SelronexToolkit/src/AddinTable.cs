@@ -11,6 +11,7 @@ namespace Selronex.Toolkit
         public static readonly Registration[] ViewMenu =
         {
             new Registration("Data Transfer", typeof(Addins.ImportExport.ImportExportPad), typeof(Addins.ImportExport.ImportExportShowCondition)),
+            new Registration("SET File Management", typeof(Addins.ConfigHandler.ConfigHandlerPad), typeof(Addins.ConfigHandler.CFHShowCondition)),
         };
 
         public static readonly Type[] StartUpCommands =

@@ -36,6 +36,7 @@ partial class SetListPanel
     internal void ShowSets(string folder)
     {
         currentFolder = folder;
+        IsBusy = true;
         setListView.BeginUpdate();
         setListView.Items.Clear();
         if (folder != null && Directory.Exists(folder))
@@ -60,7 +61,8 @@ partial class SetListPanel
         }
         setListView.EndUpdate();
         emptyLabel.Visible = setListView.Items.Count == 0;
-        UpdateSelection();
+        selectedSets.Clear();
+        IsBusy = false;
     }
 
     protected override void Dispose(bool disposing)
@@ -217,7 +219,13 @@ partial class SetListPanel
         this.setListView.Columns.AddRange(new[] { this.nameColumn, this.dateColumn, this.sizeColumn, this.typeColumn, this.commentColumn });
         this.setListView.ColumnClick += OnColumnClick;
         this.setListView.ItemActivate += OnOpen;
-        this.setListView.SelectedIndexChanged += (s, e) => UpdateSelection();
+        this.setListView.SelectedIndexChanged += (s, e) =>
+        {
+            if (!IsBusy)
+            {
+                UpdateSelection();
+            }
+        };
         //
         // emptyLabel
         //

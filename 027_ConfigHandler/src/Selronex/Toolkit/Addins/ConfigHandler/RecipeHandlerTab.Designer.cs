@@ -3,7 +3,7 @@ using Selronex.Toolkit.Plf.Controls;
 
 namespace Selronex.Toolkit.Addins.ConfigHandler
 {
-    public class RecipeHandlerTab : System.Windows.Forms.UserControl, IControlPerCore
+    public partial class RecipeHandlerTab : System.Windows.Forms.UserControl, IControlPerCore
     {
         private readonly ILoggingService _logging;
         private Selronex.Toolkit.Plf.CommsCore.AbstractCommsCore _targetCore;
