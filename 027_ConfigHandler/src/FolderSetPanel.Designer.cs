@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Modules.Licensing;
@@ -54,7 +55,7 @@ partial class FolderSetPanel
 
     private static void AddFolders(TreeNode node, string folder)
     {
-        foreach (string child in Directory.GetDirectories(folder))
+        foreach (string child in Directory.GetDirectories(folder).OrderBy(d => d, StringComparer.CurrentCultureIgnoreCase))
         {
             var childNode = new TreeNode(Path.GetFileName(child)) { Tag = child };
             AddFolders(childNode, child);
