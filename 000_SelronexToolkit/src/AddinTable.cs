@@ -12,6 +12,7 @@ namespace Selronex.Toolkit
         {
             new Registration("Data Transfer", typeof(Addins.ImportExport.ImportExportPad), typeof(Addins.ImportExport.ImportExportShowCondition)),
             new Registration("SET File Management", typeof(Addins.ConfigHandler.ConfigHandlerPad), typeof(Addins.ConfigHandler.CFHShowCondition)),
+            new Registration("XML Sync", typeof(Addins.XmlSync.ShowXMLSyncPad)),
         };
 
         public static readonly Type[] StartUpCommands =
