@@ -5,7 +5,6 @@ using System.Threading;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Plf.MessageParser;
 using Selronex.Toolkit.Plf.CommsCore;
-using Selronex.Toolkit.Plf.CommsCore.Dispatchers;
 using Stateless;
 
 namespace Selronex.Toolkit.Addins.ConfigHandler.Acquire
@@ -131,6 +130,14 @@ namespace Selronex.Toolkit.Addins.ConfigHandler.Acquire
         private readonly IEnumerable<ConfigurationMessage> _configurations;
 
         #endregion
+
+        public ChangedConfigsEventArgs(bool cancel, bool fail, IEnumerable<string> errors, IEnumerable<ConfigurationMessage> configurations)
+        {
+            _cancel = cancel;
+            _fail = fail;
+            _errors = errors;
+            _configurations = configurations;
+        }
 
         #region Properties
 
