@@ -8,6 +8,17 @@ namespace Selronex.Toolkit.DataLogger.DataObjects
     /// </summary>
     public class EquipmentList
     {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="EquipmentList"/> class for one core's equipment.
+        /// </summary>
+        public EquipmentList(AbstractCommsCore commsCore, string serialNumber, bool isChecked)
+        {
+            this.CommsCore = commsCore;
+            this.CommsName = commsCore?.Name;
+            this.SerialNumber = serialNumber;
+            this.Checked = isChecked;
+        }
+
         #region Properties
         /// <summary>
         /// Gets or sets the comms core.

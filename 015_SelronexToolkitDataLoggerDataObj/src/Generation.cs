@@ -1,3 +1,4 @@
+using System.Data;
 using Selronex.Toolkit.DataAccess.Converter;
 
 namespace Selronex.Toolkit.DataLogger.DataObjects
@@ -14,5 +15,13 @@ namespace Selronex.Toolkit.DataLogger.DataObjects
         /// <value>The ID .</value>
         public int ID { get; set; }
         #endregion
+
+        /// <summary>
+        /// Fills this object from a row whose columns carry the property names.
+        /// </summary>
+        public void HydrateObject(IDataRecord Row)
+        {
+            this.ID = Helper.GetField<int>(Row, "ID");
+        }
     }
 }

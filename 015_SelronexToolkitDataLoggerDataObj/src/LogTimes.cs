@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Selronex.Toolkit.DataAccess.Converter;
 
 namespace Selronex.Toolkit.DataLogger.DataObjects
@@ -21,5 +22,14 @@ namespace Selronex.Toolkit.DataLogger.DataObjects
         /// <value>The last log time.</value>
         public DateTime LastLogTime { get; set; }
         #endregion
+
+        /// <summary>
+        /// Fills this object from a row whose columns carry the property names.
+        /// </summary>
+        public void HydrateObject(IDataRecord Row)
+        {
+            this.FirstLogTime = Helper.GetField<DateTime>(Row, "FirstLogTime");
+            this.LastLogTime = Helper.GetField<DateTime>(Row, "LastLogTime");
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Selronex.Toolkit.DataAccess.Converter;
 
 namespace Selronex.Toolkit.DataLogger.DataObjects
@@ -102,12 +103,45 @@ namespace Selronex.Toolkit.DataLogger.DataObjects
         /// Gets the total log count.
         /// </summary>
         /// <value>The total log count.</value>
-        public int TotalLogCount { get; }
+        public int TotalLogCount => this.LogFromPCCount + this.LogFromInternalCount;
 
         /// <summary>
         /// Get or sets the system ID.
         /// </summary>
         public int SystemId { get; set; }
         #endregion
+
+        /// <summary>
+        /// Fills this record from a row of the logged sets query.
+        /// </summary>
+        public void HydrateObject(IDataRecord Row)
+        {
+            this.SystemSerialNumber = Helper.GetField<string>(Row, "SystemSerialNumber");
+            this.Name = Helper.GetField<string>(Row, "Name");
+            this.Description = Helper.GetField<string>(Row, "Description");
+            this.LogTime = Helper.GetField<DateTime>(Row, "LogTime");
+            this.DeviceID = Helper.GetField<int>(Row, "DeviceID");
+            this.DeviceCount = Helper.GetField<int>(Row, "DeviceCount");
+            this.LogFromPCCount = Helper.GetField<int>(Row, "LogFromPCCount");
+            this.LogFromInternalCount = Helper.GetField<int>(Row, "LogFromInternalCount");
+            this.FirstLogTime = Helper.GetField<DateTime>(Row, "FirstLogTime");
+            this.LastLogTime = Helper.GetField<DateTime>(Row, "LastLogTime");
+            this.BaseParameterNumber = Helper.GetField<int>(Row, "BaseParameterNumber");
+            this.Generation = Helper.GetField<int>(Row, "Generation");
+            this.PumpSet = Helper.GetField<string>(Row, "PumpSet");
+            this.SystemId = Helper.GetField<int>(Row, "SystemID");
+        }
+
+        /// <summary>
+        /// Two records are the same logged set when they name the same device of the same system.
+        /// </summary>
+        public bool Equals(LoggerDeviceData other)
+        {
+            return other != null && this.DeviceID == other.DeviceID && this.SystemId == other.SystemId;
+        }
+
+        public override bool Equals(object obj) => this.Equals(obj as LoggerDeviceData);
+
+        public override int GetHashCode() => (this.SystemId * 397) ^ this.DeviceID;
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Selronex.Toolkit.DataAccess.Converter;
 
 namespace Selronex.Toolkit.DataLogger.DataObjects
@@ -77,5 +78,23 @@ namespace Selronex.Toolkit.DataLogger.DataObjects
         /// </value>
         public bool FromInternalLog { get; set; }
         #endregion
+
+        /// <summary>
+        /// Fills this object from a row whose columns carry the property names.
+        /// </summary>
+        public void HydrateObject(IDataRecord Row)
+        {
+            this.ID = Helper.GetField<int>(Row, "ID");
+            this.DeviceID = Helper.GetField<int>(Row, "DeviceID");
+            this.ParameterNumber = Helper.GetField<int>(Row, "ParameterNumber");
+            this.LogTime = Helper.GetField<DateTime>(Row, "LogTime");
+            this.Value = Helper.GetField<double>(Row, "Value");
+            this.Snvt = Helper.GetField<int>(Row, "Snvt");
+            this.Priority = Helper.GetField<int>(Row, "Priority");
+            this.TriggerValue = Helper.GetField<float>(Row, "TriggerValue");
+            this.Message = Helper.GetField<string>(Row, "Message");
+            this.RawDataHex = Helper.GetField<string>(Row, "RawDataHex");
+            this.FromInternalLog = Helper.GetField<bool>(Row, "FromInternalLog");
+        }
     }
 }

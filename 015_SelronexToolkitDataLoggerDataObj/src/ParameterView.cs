@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Selronex.Toolkit.DataAccess.Converter;
 
 /// <summary>
@@ -51,4 +52,18 @@ public class ParameterView : IDataFiller
         /// <value>The device ID.</value>
         public int DeviceID { get; set; }
     #endregion Properties
+
+        /// <summary>
+        /// Fills this object from a row whose columns carry the property names.
+        /// </summary>
+        public void HydrateObject(IDataRecord Row)
+        {
+            this.ParameterNumber = Helper.GetField<int>(Row, "ParameterNumber");
+            this.Generation = Helper.GetField<int>(Row, "Generation");
+            this.LogFromPC = Helper.GetField<int>(Row, "LogFromPC");
+            this.LogFromInternal = Helper.GetField<int>(Row, "LogFromInternal");
+            this.LastLogTime = Helper.GetField<DateTime>(Row, "LastLogTime");
+            this.FirstLogTime = Helper.GetField<DateTime>(Row, "FirstLogTime");
+            this.DeviceID = Helper.GetField<int>(Row, "DeviceID");
+        }
 }

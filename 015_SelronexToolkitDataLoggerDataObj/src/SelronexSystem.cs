@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Selronex.Toolkit.DataAccess.Converter;
 
 namespace Selronex.Toolkit.DataLogger.DataObjects
@@ -40,5 +41,17 @@ namespace Selronex.Toolkit.DataLogger.DataObjects
         /// <value>The log time.</value>
         public DateTime LogTime { get; set; }
         #endregion
+
+        /// <summary>
+        /// Fills this object from a row whose columns carry the property names.
+        /// </summary>
+        public void HydrateObject(IDataRecord Row)
+        {
+            this.ID = Helper.GetField<int>(Row, "ID");
+            this.SerialNumber = Helper.GetField<string>(Row, "SerialNumber");
+            this.Description = Helper.GetField<string>(Row, "Description");
+            this.Name = Helper.GetField<string>(Row, "Name");
+            this.LogTime = Helper.GetField<DateTime>(Row, "LogTime");
+        }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Globalization;
 using Selronex.Toolkit.DataAccess.Converter;
 using Selronex.Toolkit.UnitManager;
 
@@ -45,55 +47,55 @@ namespace Selronex.Toolkit.DataLogger.DataObjects
         /// Gets the value as a string.
         /// </summary>
         /// <value>The value.</value>
-        public string ValueAsString { get; }
+        public string ValueAsString => this.Value.ToString(CultureInfo.InvariantCulture);
 
         /// <summary>
         /// Gets the preferred (user selected) unit
         /// </summary>
         /// <value>The unit.</value>
-        public string UserPreferredUnit { get; }
+        public string UserPreferredUnit => this.Units;
 
         /// <summary>
         /// Gets or sets the Value displayed in the preferred (user selected) units
         /// </summary>
         /// <value>The value.</value>
-        public double UserPreferredValue { get; }
+        public double UserPreferredValue => this.Value;
 
         /// <summary>
         /// Gets the trigger value displayed in the preferred (user selected) units
         /// </summary>
         /// <value>The trigger value.</value>
-        public double UserPreferredTriggerValue { get; }
+        public double UserPreferredTriggerValue => this.TriggerValue;
 
         /// <summary>
         /// Gets or sets the Value displayed in the preferred (user selected) units
         /// </summary>
         /// <value>The value.</value>
-        public string UserPreferredValueAsString { get; }
+        public string UserPreferredValueAsString => this.UserPreferredValue.ToString(CultureInfo.InvariantCulture);
 
         /// <summary>
         /// Gets the trigger value displayed in the preferred (user selected) units
         /// </summary>
         /// <value>The trigger value.</value>
-        public string UserPreferredTriggerValueAsString { get; }
+        public string UserPreferredTriggerValueAsString => this.UserPreferredTriggerValue.ToString(CultureInfo.InvariantCulture);
 
         /// <summary>
         /// Gets or sets the type of the equipment.
         /// </summary>
         /// <value>The type of the equipment.</value>
-        public string EquipmentType { get; }
+        public string EquipmentType { get; set; }
         
         /// <summary>
         /// Gets or sets the name of the param.
         /// </summary>
         /// <value>The name of the param.</value>
-        public string ParamName { get; }
+        public string ParamName { get; set; }
         
         /// <summary>
         /// Gets or sets the units.
         /// </summary>
         /// <value>The units.</value>
-        public string Units { get; }
+        public string Units { get; set; }
 
         /// <summary>
         /// Gets or sets the snvt.
@@ -105,13 +107,13 @@ namespace Selronex.Toolkit.DataLogger.DataObjects
         /// Gets or sets the type of the data.
         /// </summary>
         /// <value>The type of the data.</value>
-        public string DataType{ get; }
+        public string DataType{ get; set; }
         
         /// <summary>
         /// Gets or sets the ESA.
         /// </summary>
         /// <value>The ESA.</value>
-        public string ESA{ get; }
+        public string ESA{ get; set; }
         
         /// <summary>
         /// Gets or sets the trigger value.
@@ -129,7 +131,7 @@ namespace Selronex.Toolkit.DataLogger.DataObjects
         /// Gets or sets the priority as string.
         /// </summary>
         /// <value>The priority as string.</value>
-        public string PriorityAsString { get; }
+        public string PriorityAsString => this.Priority.ToString(CultureInfo.InvariantCulture);
         
         /// <summary>
         /// Gets or sets the message.
@@ -215,5 +217,36 @@ namespace Selronex.Toolkit.DataLogger.DataObjects
         /// </summary>
         static readonly UnitConverterAdapter ConverterAdapter = new UnitConverterAdapter();
         #endregion
+
+        /// <summary>
+        /// Fills this row from a row of the logged values query; columns carry the property names.
+        /// </summary>
+        public void HydrateObject(IDataRecord Row)
+        {
+            this.LogTime = Helper.GetField<DateTime>(Row, "LogTime");
+            this.SequenceID = Helper.GetField<int>(Row, "SequenceID");
+            this.ParameterNumber = Helper.GetField<int>(Row, "ParameterNumber");
+            this.SystemSerialNumber = Helper.GetField<string>(Row, "SystemSerialNumber");
+            this.Value = Helper.GetField<double>(Row, "Value");
+            this.EquipmentType = Helper.GetField<string>(Row, "EquipmentType");
+            this.ParamName = Helper.GetField<string>(Row, "ParamName");
+            this.Units = Helper.GetField<string>(Row, "Units");
+            this.Snvt = Helper.GetField<int>(Row, "Snvt");
+            this.DataType = Helper.GetField<string>(Row, "DataType");
+            this.ESA = Helper.GetField<string>(Row, "ESA");
+            this.TriggerValue = Helper.GetField<double>(Row, "TriggerValue");
+            this.Priority = Helper.GetField<int>(Row, "Priority");
+            this.Message = Helper.GetField<string>(Row, "Message");
+            this.RawDataHex = Helper.GetField<string>(Row, "RawDataHex");
+            this.FromInternalLog = Helper.GetField<bool>(Row, "FromInternalLog");
+            this.PumpSet = Helper.GetField<string>(Row, "PumpSet");
+            this.BaseParameterNumber = Helper.GetField<int>(Row, "BaseParameterNumber");
+            this.Generation = Helper.GetField<int>(Row, "Generation");
+            this.LogsFromPC = Helper.GetField<int>(Row, "LogsFromPC");
+            this.LogsFromInternal = Helper.GetField<int>(Row, "LogsFromInternal");
+            this.LogType = Helper.GetField<int>(Row, "LogType");
+            this.LogCounter = Helper.GetField<int>(Row, "LogCounter");
+            this.DeviceID = Helper.GetField<int>(Row, "DeviceID");
+        }
     }
 }
