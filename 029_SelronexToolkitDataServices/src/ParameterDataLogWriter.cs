@@ -14,6 +14,20 @@ namespace Selronex.Toolkit.Data.Services
         /// Supplied to the derived writers through the protected property.
         /// </summary>
         private readonly IParameterDataService dataService;
+
+        protected ParameterDataLogWriter(IParameterDataService dataService)
+        {
+            this.dataService = dataService ?? throw new System.ArgumentNullException(nameof(dataService));
+        }
+
+        /// <summary>
+        /// Writes the values logged for one data set to the named file.
+        /// </summary>
+        public virtual void Export(string fileName, LoggerDeviceData logSummary, CancellationToken token)
+        {
+            this.Write(fileName, this.DataService.GetTabularDisplayData(logSummary), token);
+        }
+
         /// <summary>
         /// Writes the rows to the named file and stops early if the token is cancelled.
         /// </summary>
@@ -22,6 +36,6 @@ namespace Selronex.Toolkit.Data.Services
         /// <summary>
         /// Parameter and device lookups available to derived writers.
         /// </summary>
-        protected IParameterDataService DataService { get; }
+        protected IParameterDataService DataService => this.dataService;
     }
 }

@@ -1,8 +1,6 @@
 namespace Selronex.Toolkit.Data.Services
 {
     using System;
-    using Selronex.Toolkit.Common.Utility;
-    using Selronex.Toolkit.DataLogger.Services;
     using Selronex.Toolkit.Plf.DeviceIdentifier;
     using SQLite;
 
