@@ -11,10 +11,14 @@ namespace Selronex.Toolkit
         public static readonly Registration[] ViewMenu =
         {
             new Registration("Data Transfer", typeof(Addins.ImportExport.ImportExportPad), typeof(Addins.ImportExport.ImportExportShowCondition)),
+            new Registration("Data Logger Delete", typeof(Addins.DataLogger.Delete.ShowDataLoggerDeletePad)),
+            new Registration("Data Logger Export", typeof(Addins.DataLogger.Export.ShowDataLoggerExportPad)),
+            new Registration("Data Logger Options", typeof(Addins.DataLogger.Engine.ShowOptionsDialog)),
         };
 
         public static readonly Type[] StartUpCommands =
         {
+            typeof(Addins.DataLogger.Engine.LoggerAutoLoad),
         };
 
         /// <summary>One menu item: a label, the pad or command behind it, and the condition that shows it (none: always).</summary>

@@ -50,6 +50,7 @@ namespace Selronex.Toolkit
             container.RegisterInstance<IMessageService>(new MessageService());
             container.RegisterInstance<ILicenceService>(new RefusingLicenceService());
             container.RegisterInstance<IBuildInfoService>(new BuildInfoService());
+            DataLoggerJoin.RegisterServices(container, settings);
 
             var workbench = new Workbench(container);
             container.RegisterInstance<IWorkbench>(workbench);
@@ -60,6 +61,7 @@ namespace Selronex.Toolkit
                 ((AbstractCommand)container.GetInstance(command)).Run();
             }
 
+            DataLoggerJoin.LoadEngine();
             workbench.BuildViewMenu(AddinTable.ViewMenu);
             logging.Info("Selronex Toolkit started");
             return workbench;

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Selronex.Toolkit.Logging;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Selronex.Toolkit.Plf.CommsCore;
 using Selronex.Toolkit.Interfaces.Services;
 using Selronex.Toolkit.Plf.MessageParser;

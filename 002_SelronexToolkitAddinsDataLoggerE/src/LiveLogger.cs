@@ -5,7 +5,7 @@ using System.Threading;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Plf.CommsCore;
 using ICSharpCode.Core;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Selronex.Toolkit.Common;
 
 namespace Selronex.Toolkit.Addins.DataLogger.Engine

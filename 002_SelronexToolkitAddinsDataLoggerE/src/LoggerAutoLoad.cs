@@ -1,7 +1,7 @@
 using Selronex.Toolkit.Modules.Core.Services;
 using Selronex.Toolkit.Logging;
 using ICSharpCode.Core;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Selronex.Toolkit.Addins.DataLogger.Engine
 {

@@ -2,14 +2,13 @@ using ICSharpCode.Core;
 using System;
 using System.Linq;
 using Selronex.Toolkit.Plf.CommsCore;
-using Selronex.Toolkit.Modules.Core.Common;
 using Selronex.Toolkit.Plf.MessageParser;
 using Selronex.Toolkit.Common.Enumerations;
 using Selronex.Toolkit.Interfaces.Services;
 using Selronex.Toolkit.Common;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Plf.MiscMonitors;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Selronex.Toolkit.Addins.DataLogger.Engine
 {
