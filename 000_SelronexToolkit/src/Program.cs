@@ -62,6 +62,7 @@ namespace Selronex.Toolkit
             }
 
             DataLoggerJoin.LoadEngine();
+            CommsStart.Start(settings, container, logging, workbench);
             workbench.BuildViewMenu(AddinTable.ViewMenu);
             logging.Info("Selronex Toolkit started");
             return workbench;
