@@ -207,7 +207,7 @@ namespace Selronex.Toolkit.Addins.DataLogger.Engine
         {
             // Only recognised devices are logged. A null return makes HandleGotParameter drop the
             // message.
-            if (dev == null || dev.Generation == 65536 || dev.Status != DeviceStatus.DeviceRecognised)
+            if (dev == null || dev.Generation == 65536 || dev.Status != DeviceStatus.Identified)
                 return null;
             DeviceLogList d = FindListForDevice(dev);
             if (d != null)

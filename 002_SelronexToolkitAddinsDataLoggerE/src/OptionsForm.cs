@@ -1,6 +1,7 @@
 namespace Selronex.Toolkit.Addins.DataLogger.Engine
 {
     using System;
+    using System.Linq;
     using System.Windows.Forms;
     using ICSharpCode.Core;
 
@@ -16,7 +17,7 @@ namespace Selronex.Toolkit.Addins.DataLogger.Engine
         public OptionsForm()
         {
             this.InitializeComponent();
-            this.comboBoxLogMode.DataSource = Enum.GetValues(typeof(LogMode));
+            this.comboBoxLogMode.Items.AddRange(Enum.GetValues(typeof(LogMode)).Cast<object>().ToArray());
             this.comboBoxLogMode.SelectedItem = LiveLogger.LogMode;
             int rate = PropertyService.Get(PropIntensiveRate, 5);
             this.numericUpDownIntensiveRate.Value = rate < 0 || rate > 60 ? 5 : rate;

@@ -59,6 +59,7 @@ namespace Selronex.Toolkit.SimulatedPump
             { Tuple.Create(10, 5), Text("SIM-PUMP", 16) },        // Pump label
             { Tuple.Create(11, 3), new byte[] { 0x1F, 0x40, 0x23, 0x28 } }, // Warn 80.00, alarm 90.00 °C
             { Tuple.Create(14, 4), new byte[] { 0x22, 0x38 } },   // Service interval 8760 h
+            { Tuple.Create(14, 6), Text("SP0001234L", 16) },      // System serial number (read by the serial number monitor)
         };
 
         /// <summary>The highest raw setpoint the pump takes: higher writes are held at it.</summary>
