@@ -79,7 +79,7 @@ namespace Selronex.Toolkit.Data.Services
                     SequenceID = row.SequenceId,
                     ParameterNumber = row.ParameterId,
                     SystemSerialNumber = logSummary.SystemSerialNumber,
-                    Value = row.Value,
+                    Value = (double)(decimal)row.Value,
                     Snvt = row.Snvt,
                     TriggerValue = row.TriggerValue,
                     Priority = row.Priority,
