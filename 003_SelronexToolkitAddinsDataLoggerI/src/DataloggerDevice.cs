@@ -53,7 +53,7 @@ namespace Selronex.Toolkit.Addins.DataLogger.Internal
             _pollListConfigs = new PollList();
             _pollListConfigs.GetOnceOnly = true;
 
-            if (device != null && (device.Status == DeviceStatus.Ok || device.Status == DeviceStatus.Unknown))
+            if (device != null && (device.Status == DeviceStatus.Identified || device.Status == DeviceStatus.Unknown))
             {
                 // Any status other than Ok or Unknown skips the module scan and the waits, and
                 // ValidData stays false.

@@ -20,7 +20,7 @@ namespace Selronex.Toolkit.Addins.DataLogger.Internal
         private readonly List<EquipmentList> equipList = new List<EquipmentList>();
         private bool init = true;
 
-        private readonly IParameterDataService parameterDataService = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IParameterDataService>();
+        private readonly IParameterDataService parameterDataService = CommonServiceLocator.ServiceLocator.Current.GetInstance<IParameterDataService>();
 
         /// <summary>
         /// Constructor.
