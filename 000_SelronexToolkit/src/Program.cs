@@ -45,6 +45,7 @@ namespace Selronex.Toolkit
             var logging = new NlogProvider(logFolder);
             LoggingService.Instance = logging;
             container.RegisterInstance<ILoggingService>(logging);
+            Databases.Open(settings, logging);
             container.RegisterInstance<ISystemConfigProvider>(settings);
             container.RegisterInstance(ResourceService.Instance);
             container.RegisterInstance<IMessageService>(new MessageService());
