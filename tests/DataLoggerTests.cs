@@ -14,11 +14,14 @@ namespace Selronex.Toolkit.Tests
     using Selronex.Toolkit.Addins.DataLogger.Delete;
     using Selronex.Toolkit.Addins.DataLogger.Engine;
     using Selronex.Toolkit.Addins.DataLogger.Export;
+    using Selronex.Toolkit.Addins.DataLogger.Internal;
     using Selronex.Toolkit.Common.Enumerations;
     using Selronex.Toolkit.DataLogger.DataObjects;
     using Selronex.Toolkit.Interfaces.Services;
     using Selronex.Toolkit.Plf.CommsCore;
     using Selronex.Toolkit.Plf.MessageParser;
+    using Selronex.Toolkit.Plf.Services;
+    using Selronex.Toolkit.Wizard.Ui;
     using Xunit;
 
     public class DataLoggerTests
@@ -54,6 +57,45 @@ namespace Selronex.Toolkit.Tests
                 Assert.Equal("SP0001234", set.TrimmedSystemSerialNumber);
                 Assert.Equal(SimulatedPump.SimulatedPump.Generation, set.Generation);
                 Assert.NotEmpty(store.GetTabularDisplayData(set));
+            }
+        }
+
+        [Fact]
+        public void InternalLogWizardStoresThePumpsDownloadedLog()
+        {
+            string endPoint = "127.0.0.1:" + FreePort();
+            using (Workbench workbench = TestProgram.Start("SimulatedPump=" + endPoint, "CommsCores=TCP/IP|" + endPoint))
+            {
+                var store = ServiceLocator.Current.GetInstance<IParameterDataService>();
+                AbstractCommsCore core = CommsCores.GetItemByIndex(0);
+                Assert.True(WaitFor(() => core.SystemSerialNumberMonitor.SerialNumberSanitised.Length > 0, 20000));
+                workbench.Show();
+                var pad = (InternalLogPad)workbench.ShowPad(typeof(InternalLogPad));
+                var sheet = Field<WizardSheet>(Field<InternalLogPanel>(pad, "internalLogPanel1"), "wizardSheet1");
+                Func<string, bool> nextTo = page =>
+                {
+                    Assert.True(WaitFor(() => Field<Button>(sheet, "nextButton").Enabled, 60000), "Next stays off on " + sheet.ActivePage.Name);
+                    sheet.PressButton(WizardButtons.Next);
+                    return WaitFor(() => sheet.ActivePage.Name == page, 1000);
+                };
+
+                Assert.True(nextTo("WizardLogDetails"));
+                Field<TextBox>(sheet.ActivePage, "textBoxLogName").Text = "Pump download";
+                Assert.True(nextTo("WizardWaiting"));
+                Assert.True(nextTo("WizardK70Gather"));
+                Assert.True(WaitFor(() => Field<Button>(sheet, "nextButton").Enabled, 30000));
+                var summaries = Field<System.ComponentModel.BindingList<DeviceLogSummary>>(sheet.ActivePage, "logSummaries");
+                summaries.Single(l => l.Identity == LogIdentity.Standard).Selected = true;
+                sheet.PressButton(WizardButtons.Next);
+                Assert.True(nextTo("WizardComplete"));
+
+                // The entries read are stored as they are taken from the queue, which may run on after the read ends.
+                Assert.True(WaitFor(() => store.GetLoggerDataBySerialNumbers().Single().LogFromInternalCount == SimulatedPump.SimulatedPump.LoggedRecords, 10000));
+                LoggerDeviceData set = store.GetLoggerDataBySerialNumbers().Single();
+                Assert.Equal("Pump download", set.Name);
+                Assert.Equal(SimulatedPump.SimulatedPump.LoggedRecords, set.LogFromInternalCount);
+                Assert.Equal(0, set.LogFromPCCount);
+                Assert.Equal(100, store.GetTabularDisplayData(set).First().Value, 1);
             }
         }
 

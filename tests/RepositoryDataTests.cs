@@ -46,7 +46,7 @@ namespace Selronex.Toolkit.Tests
             Assert.Contains(14, pump.GetParametersForVariant(standard).Select(p => p.ParameterId));
             Assert.DoesNotContain(14, pump.GetParametersForVariant(unknown).Select(p => p.ParameterId));
             Assert.Contains("C14-4", pump.GetConfigurationsForVariant(standard).Select(c => c.ID));
-            Assert.Equal(new[] { "C10-1", "C10-2", "C10-5", "C11-3", "C14-6" }, pump.GetConfigurationsForVariant(unknown).Select(c => c.ID));
+            Assert.Equal(new[] { "C10-1", "C10-17", "C10-197", "C10-2", "C10-5", "C11-3", "C14-6" }, pump.GetConfigurationsForVariant(unknown).Select(c => c.ID));
         }
 
         [Fact]

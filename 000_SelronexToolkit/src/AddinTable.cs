@@ -14,6 +14,7 @@ namespace Selronex.Toolkit
             new Registration("Data Logger Delete", typeof(Addins.DataLogger.Delete.ShowDataLoggerDeletePad)),
             new Registration("Data Logger Export", typeof(Addins.DataLogger.Export.ShowDataLoggerExportPad)),
             new Registration("Data Logger Options", typeof(Addins.DataLogger.Engine.ShowOptionsDialog)),
+            new Registration("Internal Data Logger", typeof(Addins.DataLogger.Internal.InternalLogPad)),
             new Registration("XML Sync", typeof(Addins.XmlSync.ShowXMLSyncPad)),
         };
 

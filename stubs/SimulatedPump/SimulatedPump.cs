@@ -18,7 +18,7 @@ namespace Selronex.Toolkit.SimulatedPump
     /// <summary>
     /// A simulated pump behind a TCP listener.
     /// </summary>
-    public sealed class SimulatedPump : IDisposable
+    public sealed partial class SimulatedPump : IDisposable
     {
         /// <summary>The generation (device type) of the pump.</summary>
         public const int Generation = 42;
@@ -60,6 +60,8 @@ namespace Selronex.Toolkit.SimulatedPump
             { Tuple.Create(11, 3), new byte[] { 0x1F, 0x40, 0x23, 0x28 } }, // Warn 80.00, alarm 90.00 °C
             { Tuple.Create(14, 4), new byte[] { 0x22, 0x38 } },   // Service interval 8760 h
             { Tuple.Create(14, 6), Text("SP0001234L", 16) },      // System serial number (read by the serial number monitor)
+            { Tuple.Create(10, 17), DataLoggerStatus() },          // Data logger status: events, values, block count in use, logging
+            { Tuple.Create(10, 197), new byte[] { 0x00, 0x01 } },  // Data logger block count
         };
 
         /// <summary>The highest raw setpoint the pump takes: higher writes are held at it.</summary>
@@ -196,8 +198,7 @@ namespace Selronex.Toolkit.SimulatedPump
                     break;
 
                 case EnvtMessageType.LogAccessRequest:
-                    // The place for the internal data logger's log access (LogAccessRequestType with
-                    // LogAccessResponse answers); not simulated yet, so such requests go unanswered.
+                    this.AnswerLogAccess(stream, body);
                     break;
             }
         }
@@ -257,6 +258,7 @@ namespace Selronex.Toolkit.SimulatedPump
                 }
 
                 this.configurations[key] = data;
+                this.TookConfiguration(parameterId, configId, data);
             }
         }
 
