@@ -43,7 +43,7 @@ namespace Selronex.Toolkit.Tests
                 try
                 {
                     // The logger takes up a device on its first value, as when a pad shows one.
-                    Assert.True(WaitFor(() => core.DeviceIdentifier.Devices.CountIdentified > 0, 20000));
+                    Assert.True(WaitFor(() => core.SystemSerialNumberMonitor.SerialNumberSanitised.Length > 0, 20000));
                     core.PollForParameter(SimulatedPump.SimulatedPump.BaseParameterId + 10);
                     Assert.True(WaitFor(() => store.GetLoggerDataBySerialNumbers().Any(s => s.LogFromPCCount >= 5), 30000));
                 }
