@@ -11,14 +11,11 @@ namespace Selronex.Toolkit
         public static readonly Registration[] ViewMenu =
         {
             new Registration("Data Transfer", typeof(Addins.ImportExport.ImportExportPad), typeof(Addins.ImportExport.ImportExportShowCondition)),
-<<<<<<< HEAD
             new Registration("Data Logger Delete", typeof(Addins.DataLogger.Delete.ShowDataLoggerDeletePad)),
             new Registration("Data Logger Export", typeof(Addins.DataLogger.Export.ShowDataLoggerExportPad)),
             new Registration("Data Logger Options", typeof(Addins.DataLogger.Engine.ShowOptionsDialog)),
             new Registration("Internal Data Logger", typeof(Addins.DataLogger.Internal.InternalLogPad)),
-=======
             new Registration("SET File Management", typeof(Addins.ConfigHandler.ConfigHandlerPad), typeof(Addins.ConfigHandler.CFHShowCondition)),
->>>>>>> main
             new Registration("XML Sync", typeof(Addins.XmlSync.ShowXMLSyncPad)),
         };
 
