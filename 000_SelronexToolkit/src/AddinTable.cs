@@ -11,6 +11,11 @@ namespace Selronex.Toolkit
         public static readonly Registration[] ViewMenu =
         {
             new Registration("Data Transfer", typeof(Addins.ImportExport.ImportExportPad), typeof(Addins.ImportExport.ImportExportShowCondition)),
+            new Registration("Data Logger Delete", typeof(Addins.DataLogger.Delete.ShowDataLoggerDeletePad)),
+            new Registration("Data Logger Export", typeof(Addins.DataLogger.Export.ShowDataLoggerExportPad)),
+            new Registration("Data Logger Options", typeof(Addins.DataLogger.Engine.ShowOptionsDialog)),
+            new Registration("Internal Data Logger", typeof(Addins.DataLogger.Internal.InternalLogPad)),
+            new Registration("SET File Management", typeof(Addins.ConfigHandler.ConfigHandlerPad), typeof(Addins.ConfigHandler.CFHShowCondition)),
             new Registration("XML Sync", typeof(Addins.XmlSync.ShowXMLSyncPad)),
             new Registration("Pump Control", typeof(Addins.PumpControl.PumpControlPad)),
             new Registration("OverView", typeof(Addins.OverView.OverViewPad)),
@@ -18,10 +23,13 @@ namespace Selronex.Toolkit
             new Registration("Port Layout", typeof(Addins.ForelineDisplay.PortLayoutViewPad)),
             new Registration("TimIO", typeof(Addins.TimIo.TimIOPad), typeof(Addins.TimIo.TimIOControlShowCondition)),
             new Registration("Zero Sensors", typeof(Addins.ZeroSensors.ZeroSensorsPad), typeof(Addins.ZeroSensors.ZeroSensorsShowCondition)),
+            new Registration("FEUU", typeof(Addins.Feuu.ShowFEUUPad), typeof(Addins.Feuu.FeuuShowCondition)),
+            new Registration("FTP Upgrade", typeof(Addins.Feuu.FtpUpgrade.ShowFtpPad), typeof(Addins.Feuu.FeuuShowCondition)),
         };
 
         public static readonly Type[] StartUpCommands =
         {
+            typeof(Addins.DataLogger.Engine.LoggerAutoLoad),
         };
 
         /// <summary>One menu item: a label, the pad or command behind it, and the condition that shows it (none: always).</summary>

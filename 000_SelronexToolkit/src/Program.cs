@@ -51,6 +51,7 @@ namespace Selronex.Toolkit
             container.RegisterInstance<IMessageService>(new MessageService());
             container.RegisterInstance<ILicenceService>(new RefusingLicenceService());
             container.RegisterInstance<IBuildInfoService>(new BuildInfoService());
+            DataLoggerJoin.RegisterServices(container, settings);
 
             var workbench = new Workbench(container);
             container.RegisterInstance<IWorkbench>(workbench);
@@ -61,6 +62,7 @@ namespace Selronex.Toolkit
                 ((AbstractCommand)container.GetInstance(command)).Run();
             }
 
+            DataLoggerJoin.LoadEngine();
             CommsStart.Start(settings, container, logging, workbench);
             workbench.BuildViewMenu(AddinTable.ViewMenu);
             logging.Info("Selronex Toolkit started");

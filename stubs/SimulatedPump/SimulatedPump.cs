@@ -18,7 +18,7 @@ namespace Selronex.Toolkit.SimulatedPump
     /// <summary>
     /// A simulated pump behind a TCP listener.
     /// </summary>
-    public sealed class SimulatedPump : IDisposable
+    public sealed partial class SimulatedPump : IDisposable
     {
         /// <summary>The generation (device type) of the pump.</summary>
         public const int Generation = 42;
@@ -68,7 +68,9 @@ namespace Selronex.Toolkit.SimulatedPump
             { Tuple.Create(10, 5), Text("SIM-PUMP", 16) },        // Pump label
             { Tuple.Create(11, 3), new byte[] { 0x1F, 0x40, 0x23, 0x28 } }, // Warn 80.00, alarm 90.00 °C
             { Tuple.Create(14, 4), new byte[] { 0x22, 0x38 } },   // Service interval 8760 h
-            { Tuple.Create(10, 6), Text("SN-0042", 16) },         // Serial number
+            { Tuple.Create(14, 6), Text("SP0001234L", 16) },      // System serial number (read by the serial number monitor)
+            { Tuple.Create(10, 17), DataLoggerStatus() },          // Data logger status: events, values, block count in use, logging
+            { Tuple.Create(10, 197), new byte[] { 0x00, 0x01 } },  // Data logger block count
             { Tuple.Create(20, 20), new byte[] { 3, 1, 1, 1, 1, 8 } }, // Vacuum layout: 3 pumps, 1 booster, 1 proximity booster, 1 Equasys chamber, start order 1, 8 ports
         };
 
@@ -206,8 +208,7 @@ namespace Selronex.Toolkit.SimulatedPump
                     break;
 
                 case EnvtMessageType.LogAccessRequest:
-                    // The place for the internal data logger's log access (LogAccessRequestType with
-                    // LogAccessResponse answers); not simulated yet, so such requests go unanswered.
+                    this.AnswerLogAccess(stream, body);
                     break;
             }
         }
@@ -267,6 +268,7 @@ namespace Selronex.Toolkit.SimulatedPump
                 }
 
                 this.configurations[key] = data;
+                this.TookConfiguration(parameterId, configId, data);
             }
         }
 
