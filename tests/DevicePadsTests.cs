@@ -70,7 +70,7 @@ namespace Selronex.Toolkit.Tests
             info.ControlChanged += (s, e) => anyControlOn = e.Flag;
 
             Assert.True(Until(() => anyControlOn == true && pad.Panel.Gauges[10].Value > 0 && pad.Panel.Gauges[20].Value > 0 && info.Values["gasballast"] == "On"
-                && viewer.Rows.Any(r => r.Value == "SN-0042")));
+                && viewer.Rows.Any(r => r.Value == "SP0001234L")));
             Assert.Equal(900, pad.Panel.Gauges[10].Value, 6);
             Assert.Equal(4321, pad.Panel.Gauges[20].Value, 6);
             Assert.Equal("On", info.Values["runtilcrash"]);
