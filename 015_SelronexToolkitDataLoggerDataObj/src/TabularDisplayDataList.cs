@@ -93,6 +93,22 @@ namespace Selronex.Toolkit.DataLogger.DataObjects
             private string propName;
 
             #endregion
+
+            public SortComparer(PropertyDescriptor propDesc, ListSortDirection direction)
+            {
+                this.propDesc = propDesc;
+                this.direction = direction;
+                this.propName = propDesc.Name;
+            }
+
+            /// <summary>
+            /// Compares the two objects' values of the sorted property, in the sort direction
+            /// </summary>
+            public int Compare(T x, T y)
+            {
+                int result = System.Collections.Comparer.Default.Compare(this.propDesc.GetValue(x), this.propDesc.GetValue(y));
+                return this.direction == ListSortDirection.Ascending ? result : -result;
+            }
         }
         #endregion
         #endregion
