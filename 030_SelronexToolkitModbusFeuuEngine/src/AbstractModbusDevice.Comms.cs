@@ -186,10 +186,12 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
         }
 
         /// <summary>
-        /// Counts a written record, reports the progress and, after the last one, moves on to FlashFinish.
+        /// Notes the time of the good write, counts the record, reports the progress and, after the
+        /// last one, moves on to FlashFinish.
         /// </summary>
-        protected void RecordWritten(byte[] data, ref int position)
+        protected void RecordWritten(byte[] data, ref int position, ref DateTime recordWriteTime)
         {
+            recordWriteTime = DateTime.Now;
             position = Math.Min(position + this.RecordLength, data.Length);
             this.replyState = ReplyState.OK;
             var args = new ProgressEventArgs(data.Length, position, this.RecordLength);
@@ -264,6 +266,69 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
             }
 
             this.Raise(() => this.FlashCompleted?.Invoke(this, new PassFailEventArgs("FlashCompleted", false, reason)));
+        }
+
+        /// <summary>
+        /// FlashStart of a device with one software file: sends the start command for the file.
+        /// </summary>
+        protected void SingleFileFlashStart(ushort fileNumber, ref string command)
+        {
+            if (this.replyState != ReplyState.OK)
+            {
+                this.FlashFailed("The device refused the upgrade: " + this.LastFailure);
+                return;
+            }
+
+            command = "start";
+            this.SendFlashStart(fileNumber, this.fileProgram);
+        }
+
+        /// <summary>
+        /// FlashUpload of a device with one software file: writes the next record, again after a
+        /// failed write until <paramref name="recordWriteDelaySeconds"/> have passed since the last good one.
+        /// </summary>
+        protected void SingleFileFlashUpload(ushort fileNumber, int position, DateTime recordWriteTime, double recordWriteDelaySeconds)
+        {
+            if (this.replyState != ReplyState.OK && (DateTime.Now - recordWriteTime).TotalSeconds > recordWriteDelaySeconds)
+            {
+                this.FlashFailed("Writing the file failed at byte " + position + ": " + this.LastFailure);
+                return;
+            }
+
+            this.SendRecord(fileNumber, this.fileProgram, position);
+        }
+
+        /// <summary>
+        /// FlashFinish of a device with one software file: reads the file back where
+        /// <see cref="VerifyFlashUpgrade"/> asks for it, then ends the upload.
+        /// </summary>
+        protected void SingleFileFlashFinish(ushort fileNumber, int position, ref string command)
+        {
+            if (this.replyState != ReplyState.OK)
+            {
+                this.FlashFailed("The device did not finish the upgrade: " + this.LastFailure);
+            }
+            else if (this.VerifyFlashUpgrade && position < this.fileProgram.Length)
+            {
+                command = "verify";
+                this.SendRecordRead(fileNumber, this.fileProgram, position);
+            }
+            else
+            {
+                command = "finish";
+                this.SendFlashFinish();
+            }
+        }
+
+        /// <summary>
+        /// The start command was taken: the upload begins at the file's first byte.
+        /// </summary>
+        protected void UploadStarted(ref int position, ref string command, ref DateTime recordWriteTime)
+        {
+            command = "upload";
+            position = 0;
+            recordWriteTime = DateTime.Now;
+            this.FlashStarted();
         }
 
         /// <summary>

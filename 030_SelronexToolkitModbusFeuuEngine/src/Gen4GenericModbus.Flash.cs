@@ -1,6 +1,5 @@
 namespace Selronex.Toolkit.Modbus.FeuuEngine
 {
-    using System;
     using Selronex.Toolkit.Logging;
 
     /// <summary>
@@ -18,57 +17,27 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
 
         protected override void State_FlashStart()
         {
-            if (this.replyState != ReplyState.OK)
-            {
-                this.FlashFailed("The device refused the upgrade: " + this.LastFailure);
-                return;
-            }
-
-            this.myUpLoadCommand = "start";
-            this.SendFlashStart(SOFTWARE_FILE_NUMBER, this.fileProgram);
+            this.SingleFileFlashStart(SOFTWARE_FILE_NUMBER, ref this.myUpLoadCommand);
         }
 
         protected override void State_FlashUpload()
         {
-            if (this.replyState != ReplyState.OK && (DateTime.Now - this.myRecordWriteTime).TotalSeconds > RECORD_WRITE_DELAY_SECONDS)
-            {
-                this.FlashFailed("Writing the file failed at byte " + this.myUpLoadPosition + ": " + this.LastFailure);
-                return;
-            }
-
-            this.SendRecord(SOFTWARE_FILE_NUMBER, this.fileProgram, this.myUpLoadPosition);
+            this.SingleFileFlashUpload(SOFTWARE_FILE_NUMBER, this.myUpLoadPosition, this.myRecordWriteTime, RECORD_WRITE_DELAY_SECONDS);
         }
 
         protected override void State_FlashFinish()
         {
-            if (this.replyState != ReplyState.OK)
-            {
-                this.FlashFailed("The device did not finish the upgrade: " + this.LastFailure);
-            }
-            else if (this.VerifyFlashUpgrade && this.myUpLoadPosition < this.fileProgram.Length)
-            {
-                this.myUpLoadCommand = "verify";
-                this.SendRecordRead(SOFTWARE_FILE_NUMBER, this.fileProgram, this.myUpLoadPosition);
-            }
-            else
-            {
-                this.myUpLoadCommand = "finish";
-                this.SendFlashFinish();
-            }
+            this.SingleFileFlashFinish(SOFTWARE_FILE_NUMBER, this.myUpLoadPosition, ref this.myUpLoadCommand);
         }
 
         protected override void HandleWroteHoldingRegisters(object sender, ReadWriteMultiEventArgs e)
         {
-            this.myUpLoadCommand = "upload";
-            this.myUpLoadPosition = 0;
-            this.myRecordWriteTime = DateTime.Now;
-            this.FlashStarted();
+            this.UploadStarted(ref this.myUpLoadPosition, ref this.myUpLoadCommand, ref this.myRecordWriteTime);
         }
 
         protected override void HandleWroteFileRecords(object sender, FileRecordEventArgs e)
         {
-            this.myRecordWriteTime = DateTime.Now;
-            this.RecordWritten(this.fileProgram, ref this.myUpLoadPosition);
+            this.RecordWritten(this.fileProgram, ref this.myUpLoadPosition, ref this.myRecordWriteTime);
         }
 
         protected override void HandleGotFileRecords(object sender, FileRecordEventArgs e)

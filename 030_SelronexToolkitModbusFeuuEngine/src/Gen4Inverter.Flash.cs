@@ -103,16 +103,12 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
 
         protected override void HandleWroteHoldingRegisters(object sender, ReadWriteMultiEventArgs e)
         {
-            this.myUpLoadCommand = "upload";
-            this.myUpLoadPosition = 0;
-            this.myRecordWriteTime = DateTime.Now;
-            this.FlashStarted();
+            this.UploadStarted(ref this.myUpLoadPosition, ref this.myUpLoadCommand, ref this.myRecordWriteTime);
         }
 
         protected override void HandleWroteFileRecords(object sender, FileRecordEventArgs e)
         {
-            this.myRecordWriteTime = DateTime.Now;
-            this.RecordWritten(this.CurrentFile, ref this.myUpLoadPosition);
+            this.RecordWritten(this.CurrentFile, ref this.myUpLoadPosition, ref this.myRecordWriteTime);
         }
 
         protected override void HandleGotFileRecords(object sender, FileRecordEventArgs e)
