@@ -23,13 +23,9 @@ namespace Selronex.Toolkit.Common
 
         public SystemConfigProvider(string settingsFile)
         {
-            foreach (string line in File.ReadAllLines(settingsFile))
+            foreach (var setting in SettingsFile.Read(settingsFile))
             {
-                int at = line.IndexOf('=');
-                if (at > 0 && !line.TrimStart().StartsWith("#", StringComparison.Ordinal))
-                {
-                    this.values[line.Substring(0, at).Trim()] = Environment.ExpandEnvironmentVariables(line.Substring(at + 1).Trim());
-                }
+                this.values[setting.Key] = Environment.ExpandEnvironmentVariables(setting.Value);
             }
         }
 

@@ -20,13 +20,9 @@ namespace Selronex.Toolkit.Common
             var saved = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             if (file != null && File.Exists(file))
             {
-                foreach (string line in File.ReadAllLines(file))
+                foreach (var setting in SettingsFile.Read(file))
                 {
-                    int at = line.IndexOf('=');
-                    if (at > 0)
-                    {
-                        saved[line.Substring(0, at).Trim()] = line.Substring(at + 1).Trim();
-                    }
+                    saved[setting.Key] = setting.Value;
                 }
             }
 
