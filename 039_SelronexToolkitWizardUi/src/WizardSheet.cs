@@ -135,22 +135,10 @@ namespace Selronex.Toolkit.Wizard.Ui
                     this.Move(-1, this.activePage.OnWizardBack);
                     break;
                 case WizardButtons.Finish:
-                    var finish = new CancelEventArgs();
-                    this.activePage.OnWizardFinish(finish);
-                    if (!finish.Cancel)
-                    {
-                        this.Restart();
-                    }
-
+                    this.End(this.activePage.OnWizardFinish);
                     break;
                 case WizardButtons.Cancel:
-                    var cancel = new CancelEventArgs();
-                    this.activePage.OnWizardCancel(cancel);
-                    if (!cancel.Cancel)
-                    {
-                        this.Restart();
-                    }
-
+                    this.End(this.activePage.OnWizardCancel);
                     break;
             }
         }
@@ -186,8 +174,16 @@ namespace Selronex.Toolkit.Wizard.Ui
             }
         }
 
-        private void Restart()
+        /// <summary>Raises Finish or Cancel; unless the page stops it, starts the wizard again.</summary>
+        private void End(Action<CancelEventArgs> raise)
         {
+            var args = new CancelEventArgs();
+            raise(args);
+            if (args.Cancel)
+            {
+                return;
+            }
+
             this.cancelButton.Enabled = true;
             if (this.Pages.Count > 0)
             {
