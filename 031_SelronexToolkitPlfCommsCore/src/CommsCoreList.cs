@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using Selronex.Toolkit.Plf.Comms;
 using Selronex.Toolkit.Plf.DeviceIdentifier;
 using Selronex.Toolkit.Plf.MessageParser;
@@ -129,7 +128,7 @@ namespace Selronex.Toolkit.Plf.CommsCore
 
             int target = WireFormat.ReadUInt16(rawData, 0);
             AbstractCommsCore primary = CommsCores.GetItemByIndex(0);
-            if (primary == null || !primary.DeviceIdentifier.Devices.Any(d => d.Status == DeviceStatus.Identified && d.ParameterOffset <= target))
+            if (primary == null || primary.DeviceIdentifier.Devices.ForParameter(target) == null)
             {
                 throw new ArgumentException(string.Format("Parameter Raw Data first bytes show {0}, which is an unrecognised target device ID.", target), nameof(rawData));
             }

@@ -39,7 +39,7 @@ namespace Selronex.Toolkit.Plf.DeviceIdentifier
 		/// Gets the device whose parameters include an ID: the identified device with the highest
 		/// parameter offset not above it, or null
 		/// </summary>
-		internal Device ForParameter( int parameterIdWithOffset )
+		public Device ForParameter( int parameterIdWithOffset )
 		{
 			lock ( runningLock )
 			{
