@@ -11,18 +11,6 @@ namespace Selronex.Toolkit.Plf.CommsCore
     {
         private static readonly List<CoreType> Types = new List<CoreType>();
 
-        /// <summary>Gets the known kinds of core.</summary>
-        public static IList<CoreType> All
-        {
-            get
-            {
-                lock (Types)
-                {
-                    return Types.ToList();
-                }
-            }
-        }
-
         /// <summary>Makes a kind of core known.</summary>
         /// <param name="coreType">A non-abstract AbstractCommsCore with a parameterless constructor.</param>
         public static void Register(Type coreType)
