@@ -18,14 +18,6 @@ namespace Selronex.Toolkit.Plf.DeviceIdentifier
 		public int Address { get; private set; }
 
 		/// <summary>
-		/// Gets the time of the last message from the device
-		/// </summary>
-		internal DateTime LastHeard
-		{
-			get { return LastResponseTime; }
-		}
-
-		/// <summary>
 		/// Takes the identity the device answered with, and checks it against the device descriptions.
 		/// </summary>
 		/// <returns>true when the device has just become identified</returns>
