@@ -38,7 +38,6 @@ namespace Selronex.Toolkit.Plf.DeviceIdentifier
 				variants.Add( new VariantIdentifier( v.Item1, v.Item2, v.Item3 ) );
 			}
 			IdentifiedVariant = variants;
-			Status = DeviceStatus.DeviceRecognised;
 			Status = Descriptions.Find( Generation ) != null ? DeviceStatus.Identified : DeviceStatus.Unidentifiable;
 			if ( Status == DeviceStatus.Unidentifiable && before != DeviceStatus.Unidentifiable )
 			{
