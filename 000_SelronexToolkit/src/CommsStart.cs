@@ -30,13 +30,12 @@ namespace Selronex.Toolkit
             container.RegisterInstance<ICommsCores>(DeviceSelector.Instance.ICommsCores);
             container.RegisterInstance<IDeviceSelector>(DeviceSelector.Instance);
 
-            var started = new List<IDisposable>();
+            SimulatedPump.SimulatedPump pump = null;
             string pumpEndPoint = settings.Get(SimulatedPumpSetting);
             if (!string.IsNullOrEmpty(pumpEndPoint))
             {
-                var pump = new SimulatedPump.SimulatedPump(pumpEndPoint);
+                pump = new SimulatedPump.SimulatedPump(pumpEndPoint);
                 pump.Start();
-                started.Add(pump);
                 logging.InfoFormatted("Simulated pump listening on {0}", pumpEndPoint);
             }
 
@@ -67,7 +66,7 @@ namespace Selronex.Toolkit
                     core.Dispose();
                 }
 
-                started.ForEach(d => d.Dispose());
+                pump?.Dispose();
             };
         }
     }
