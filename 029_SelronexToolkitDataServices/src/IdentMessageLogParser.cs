@@ -3,6 +3,7 @@ namespace Selronex.Toolkit.Data.Services
     using System.Collections.Generic;
     using Selronex.Toolkit.Plf.MessageParser;
     using Selronex.Toolkit.Logging;
+    using LogHeader = Data.Services.LogHeader;
 
     /// <summary>
     /// Version L21_S21_B00 configuration data  <br/>
