@@ -1,3 +1,4 @@
+using Selronex.Toolkit.Common.Enums;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Modules.Licensing;
 using System.ComponentModel;
