@@ -2,7 +2,6 @@ namespace Selronex.Toolkit.Tests
 {
     using System;
     using System.Collections.Generic;
-    using System.Diagnostics;
     using System.IO;
     using System.Linq;
     using System.Net;
@@ -21,6 +20,7 @@ namespace Selronex.Toolkit.Tests
     using Selronex.Toolkit.Plf.CommsCore;
     using Selronex.Toolkit.Plf.MessageParser;
     using Selronex.Toolkit.Plf.Services;
+    using Selronex.Toolkit.Tests.Feuu;
     using Selronex.Toolkit.Wizard.Ui;
     using Xunit;
 
@@ -43,9 +43,9 @@ namespace Selronex.Toolkit.Tests
                 try
                 {
                     // The logger takes up a device on its first value, as when a pad shows one.
-                    Assert.True(WaitFor(() => core.SystemSerialNumberMonitor.SerialNumberSanitised.Length > 0, 20000));
+                    UiWait.Until(() => core.SystemSerialNumberMonitor.SerialNumberSanitised.Length > 0, 20, "the system serial number");
                     core.PollForParameter(SimulatedPump.SimulatedPump.BaseParameterId + 10);
-                    Assert.True(WaitFor(() => store.GetLoggerDataBySerialNumbers().Any(s => s.LogFromPCCount >= 5), 30000));
+                    UiWait.Until(() => store.GetLoggerDataBySerialNumbers().Any(s => s.LogFromPCCount >= 5), 30, "five logged values");
                 }
                 finally
                 {
@@ -68,29 +68,29 @@ namespace Selronex.Toolkit.Tests
             {
                 var store = ServiceLocator.Current.GetInstance<IParameterDataService>();
                 AbstractCommsCore core = CommsCores.GetItemByIndex(0);
-                Assert.True(WaitFor(() => core.SystemSerialNumberMonitor.SerialNumberSanitised.Length > 0, 20000));
+                UiWait.Until(() => core.SystemSerialNumberMonitor.SerialNumberSanitised.Length > 0, 20, "the system serial number");
                 workbench.Show();
                 var pad = (InternalLogPad)workbench.ShowPad(typeof(InternalLogPad));
                 var sheet = Field<WizardSheet>(Field<InternalLogPanel>(pad, "internalLogPanel1"), "wizardSheet1");
-                Func<string, bool> nextTo = page =>
+                Action<string> nextTo = page =>
                 {
-                    Assert.True(WaitFor(() => Field<Button>(sheet, "nextButton").Enabled, 60000), "Next stays off on " + sheet.ActivePage.Name);
+                    UiWait.Until(() => Field<Button>(sheet, "nextButton").Enabled, 60, "Next on " + sheet.ActivePage.Name);
                     sheet.PressButton(WizardButtons.Next);
-                    return WaitFor(() => sheet.ActivePage.Name == page, 1000);
+                    UiWait.Until(() => sheet.ActivePage.Name == page, 1, page);
                 };
 
-                Assert.True(nextTo("WizardLogDetails"));
+                nextTo("WizardLogDetails");
                 Field<TextBox>(sheet.ActivePage, "textBoxLogName").Text = "Pump download";
-                Assert.True(nextTo("WizardWaiting"));
-                Assert.True(nextTo("WizardK70Gather"));
-                Assert.True(WaitFor(() => Field<Button>(sheet, "nextButton").Enabled, 30000));
+                nextTo("WizardWaiting");
+                nextTo("WizardK70Gather");
+                UiWait.Until(() => Field<Button>(sheet, "nextButton").Enabled, 30, "Next on the log list");
                 var summaries = Field<System.ComponentModel.BindingList<DeviceLogSummary>>(sheet.ActivePage, "logSummaries");
                 summaries.Single(l => l.Identity == LogIdentity.Standard).Selected = true;
                 sheet.PressButton(WizardButtons.Next);
-                Assert.True(nextTo("WizardComplete"));
+                nextTo("WizardComplete");
 
                 // The entries read are stored as they are taken from the queue, which may run on after the read ends.
-                Assert.True(WaitFor(() => store.GetLoggerDataBySerialNumbers().Single().LogFromInternalCount == SimulatedPump.SimulatedPump.LoggedRecords, 10000));
+                UiWait.Until(() => store.GetLoggerDataBySerialNumbers().Single().LogFromInternalCount == SimulatedPump.SimulatedPump.LoggedRecords, 10, "the stored log entries");
                 LoggerDeviceData set = store.GetLoggerDataBySerialNumbers().Single();
                 Assert.Equal("Pump download", set.Name);
                 Assert.Equal(SimulatedPump.SimulatedPump.LoggedRecords, set.LogFromInternalCount);
@@ -114,7 +114,7 @@ namespace Selronex.Toolkit.Tests
                     workbench.Show();
                     var pad = (DataLoggerDeletePad)workbench.ShowPad(typeof(DataLoggerDeletePad));
                     var grid = Field<DataGridView>(pad, "dataGridViewSetList");
-                    Assert.True(WaitFor(() => grid.Rows.Count == 2 && Field<Button>(pad, "buttonDelete").Enabled, 10000));
+                    UiWait.Until(() => grid.Rows.Count == 2 && Field<Button>(pad, "buttonDelete").Enabled, 10, "the two sets");
 
                     grid.Rows[0].Selected = true;
                     Field<Button>(pad, "buttonDelete").PerformClick();
@@ -296,23 +296,6 @@ namespace Selronex.Toolkit.Tests
         private static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
-        private static bool WaitFor(Func<bool> condition, int milliseconds)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                if (watch.ElapsedMilliseconds > milliseconds)
-                {
-                    return false;
-                }
-
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
-
-            return true;
         }
 
         private static int FreePort()

@@ -6,13 +6,13 @@ namespace Selronex.Toolkit.Tests
     using System.Linq;
     using System.Net;
     using System.Net.Sockets;
-    using System.Threading;
     using System.Windows.Forms;
     using Selronex.Toolkit.Addins.XmlSync;
     using Selronex.Toolkit.Addins.XmlSync.Helper;
     using Selronex.Toolkit.Common;
     using Selronex.Toolkit.Logging;
     using Selronex.Toolkit.Modules.UserConfiguration;
+    using Selronex.Toolkit.Tests.Feuu;
     using Selronex.Toolkit.Wizard.Ui;
     using Selronex.Toolkit.XmlSyncService;
     using Xunit;
@@ -35,12 +35,12 @@ namespace Selronex.Toolkit.Tests
 
                 WizardSheet sheet = OpenWizard(workbench);
                 sheet.PressButton(WizardButtons.Next);
-                Pump(() => sheet.ActivePage is WizardCompletePage, 30);
+                UiWait.Until(() => sheet.ActivePage is WizardCompletePage, 30, "the complete page");
 
                 Assert.Equal("<New />", File.ReadAllText(Path.Combine(repo, "Pumps", "New.xml")));
                 Assert.Equal("<Changed v='2' />", File.ReadAllText(Path.Combine(repo, "Pumps", "Changed.xml")));
                 Assert.Equal("<Equal local='kept' />", File.ReadAllText(Path.Combine(repo, "Equal.exml")));
-                var rows = Find<DataGridView>(sheet, "dataGridViewFiles").Rows.Cast<DataGridViewRow>()
+                var rows = UiWait.Find<DataGridView>(sheet, "dataGridViewFiles").Rows.Cast<DataGridViewRow>()
                     .ToDictionary(r => (string)r.Cells[1].Value, r => r.Cells[6].Value);
                 Assert.Equal(XMLFileInfo.SyncStatus.Server_Only, rows["New.xml"]);
                 Assert.Equal(XMLFileInfo.SyncStatus.Different, rows["Changed.xml"]);
@@ -63,8 +63,8 @@ namespace Selronex.Toolkit.Tests
                 string repo = SystemConfigProvider.Instance[SystemConfigProvider.SystemSetting.ExmlRepoFolder];
                 WizardSheet sheet = OpenWizard(workbench);
                 sheet.PressButton(WizardButtons.Next);
-                var retry = Find<Button>(sheet, "backButton");
-                Pump(() => retry.Text == "Retry" && retry.Enabled, 30);
+                var retry = UiWait.Find<Button>(sheet, "backButton");
+                UiWait.Until(() => retry.Text == "Retry" && retry.Enabled, 30, "Retry");
 
                 Assert.True(File.Exists(Path.Combine(repo, "Good.xml")));
                 Assert.False(File.Exists(Path.Combine(repo, "Broken.xml")));
@@ -73,7 +73,7 @@ namespace Selronex.Toolkit.Tests
                 File.Delete(broken);
                 Local(served, "", "Broken.xml", "<Mended />", ServiceTime);
                 retry.PerformClick();
-                Pump(() => sheet.ActivePage is WizardCompletePage, 30);
+                UiWait.Until(() => sheet.ActivePage is WizardCompletePage, 30, "the complete page");
                 Assert.Equal("<Mended />", File.ReadAllText(Path.Combine(repo, "Broken.xml")));
             }
         }
@@ -89,9 +89,9 @@ namespace Selronex.Toolkit.Tests
             {
                 WizardSheet sheet = OpenWizard(workbench);
                 sheet.PressButton(WizardButtons.Next);
-                Pump(() => sheet.ActivePage is WizardCompletePage, 40);
+                UiWait.Until(() => sheet.ActivePage is WizardCompletePage, 40, "the complete page");
 
-                Assert.Equal(Address(up), Find<XMLSyncPanel>(workbench, "xmlSyncPanel1").RemoteAddress);
+                Assert.Equal(Address(up), UiWait.Find<XMLSyncPanel>(workbench, "xmlSyncPanel1").RemoteAddress);
             }
         }
 
@@ -130,8 +130,8 @@ namespace Selronex.Toolkit.Tests
         {
             workbench.Show();
             workbench.ShowPad(typeof(XMLSyncPad));
-            var sheet = Find<WizardSheet>(workbench, "wizardSheet1");
-            Pump(() => sheet.ActivePage is WizardStartPage, 10);
+            var sheet = UiWait.Find<WizardSheet>(workbench, "wizardSheet1");
+            UiWait.Until(() => sheet.ActivePage is WizardStartPage, 10, "the start page");
             return sheet;
         }
 
@@ -165,22 +165,5 @@ namespace Selronex.Toolkit.Tests
             return port;
         }
 
-        private static T Find<T>(Control root, string name)
-            where T : Control
-        {
-            return (T)root.Controls.Find(name, true).First(c => c is T);
-        }
-
-        /// <summary>Runs the message loop until the condition holds; fails after the seconds given.</summary>
-        private static void Pump(Func<bool> condition, int seconds)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
     }
 }
