@@ -61,8 +61,9 @@ namespace Selronex.Toolkit.Addins.DataLogger.Internal
             int stored = 0;
             try
             {
+                bool onThisCore = CommsCores.GetCoreForDevice(device.Device) == core;
                 var parameters = this.internalLogPanel.ParameterList
-                    .Where(p => p >= device.Device.ParameterOffset && CommsCores.GetCoreForDevice(device.Device) == core)
+                    .Where(p => p >= device.Device.ParameterOffset && onThisCore)
                     .ToList();
                 foreach (int parameterId in parameters)
                 {
