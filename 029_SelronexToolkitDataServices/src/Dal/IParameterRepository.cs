@@ -11,9 +11,6 @@ namespace Selronex.Toolkit.Data.Dal
     /// </summary>
     public interface IParameterRepository
     {
-        /// <summary>Gets the file the tables are kept in.</summary>
-        string DatabasePath { get; }
-
         int ParameterCount { get; }
 
         int DeviceCount { get; }
