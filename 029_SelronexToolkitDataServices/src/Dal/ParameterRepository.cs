@@ -25,7 +25,7 @@ namespace Selronex.Toolkit.Data.Dal
             "FROM Devices d JOIN SelronexSystem s ON s.ID = d.SystemID ORDER BY s.SerialNumber, d.DeviceID";
 
         private readonly object gate = new object();
-        private bool created;
+        private SQLiteConnection connection;
 
         public ParameterRepository(string databasePath)
         {
@@ -101,32 +101,21 @@ namespace Selronex.Toolkit.Data.Dal
             this.Run(c => c.Delete<ParameterTable.DeviceTable>(deviceId));
         }
 
+        /// <summary>Runs an action on the one connection, opened (and the tables created) on first use.</summary>
         private T Run<T>(Func<SQLiteConnection, T> action)
         {
             lock (this.gate)
             {
-                using (var connection = this.Open())
-                {
-                    return action(connection);
-                }
+                return action(this.connection ?? (this.connection = this.Open()));
             }
         }
 
         private SQLiteConnection Open()
         {
-            if (!this.created)
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(this.DatabasePath)));
-            }
-
-            var connection = new SQLiteConnection(this.DatabasePath);
-            if (!this.created)
-            {
-                CreateTables(connection);
-                this.created = true;
-            }
-
-            return connection;
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(this.DatabasePath)));
+            var opened = new SQLiteConnection(this.DatabasePath);
+            CreateTables(opened);
+            return opened;
         }
     }
 }
