@@ -505,116 +505,70 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
             this.attachedModbus = null;
         }
 
-        private void OnGotInputRegisters(object sender, ReadWriteMultiEventArgs e)
+        /// <summary>
+        /// Takes up a reply meant for this device (its slave address, while it waits) under the
+        /// lock, noting it as heard where one came in, and raises the events it queued after it.
+        /// </summary>
+        private void ReplyIn(byte slave, bool heard, Action handle)
         {
             lock (this.sync)
             {
-                if (this.Mine(e.SlaveAddress))
+                if (this.Mine(slave))
                 {
-                    this.Heard();
-                    this.replyRegisters = e.RegValues;
-                    this.Reply(ReplyState.OK, null);
+                    if (heard)
+                    {
+                        this.Heard();
+                    }
+
+                    handle();
                 }
             }
 
             this.RaiseQueued();
+        }
+
+        private void OnGotInputRegisters(object sender, ReadWriteMultiEventArgs e)
+        {
+            this.ReplyIn(e.SlaveAddress, true, () =>
+            {
+                this.replyRegisters = e.RegValues;
+                this.Reply(ReplyState.OK, null);
+            });
         }
 
         private void OnErrorReply(object sender, ErrorReplyEventArgs e)
         {
-            lock (this.sync)
-            {
-                if (this.Mine(e.SlaveAddress))
-                {
-                    this.Heard();
-                    this.Reply(ReplyState.Error, e.ErrorMessage);
-                }
-            }
-
-            this.RaiseQueued();
+            this.ReplyIn(e.SlaveAddress, true, () => this.Reply(ReplyState.Error, e.ErrorMessage));
         }
 
         private void OnNoReply(object sender, NoReplyEventArgs e)
         {
-            lock (this.sync)
-            {
-                if (this.Mine(e.SlaveAddress))
-                {
-                    this.Reply(ReplyState.None, "No reply from slave " + e.SlaveAddress + ".");
-                }
-            }
-
-            this.RaiseQueued();
+            this.ReplyIn(e.SlaveAddress, false, () => this.Reply(ReplyState.None, "No reply from slave " + e.SlaveAddress + "."));
         }
 
         private void OnGotFileRecords(object sender, FileRecordEventArgs e)
         {
-            lock (this.sync)
-            {
-                if (this.Mine(e.SlaveAddress))
-                {
-                    this.Heard();
-                    this.HandleGotFileRecords(sender, e);
-                }
-            }
-
-            this.RaiseQueued();
+            this.ReplyIn(e.SlaveAddress, true, () => this.HandleGotFileRecords(sender, e));
         }
 
         private void OnWroteFileRecords(object sender, FileRecordEventArgs e)
         {
-            lock (this.sync)
-            {
-                if (this.Mine(e.SlaveAddress))
-                {
-                    this.Heard();
-                    this.HandleWroteFileRecords(sender, e);
-                }
-            }
-
-            this.RaiseQueued();
+            this.ReplyIn(e.SlaveAddress, true, () => this.HandleWroteFileRecords(sender, e));
         }
 
         private void OnWroteHoldingRegister(object sender, ReadWriteEventArgs e)
         {
-            lock (this.sync)
-            {
-                if (this.Mine(e.SlaveAddress))
-                {
-                    this.Heard();
-                    this.HandleWroteHoldingRegister(sender, e);
-                }
-            }
-
-            this.RaiseQueued();
+            this.ReplyIn(e.SlaveAddress, true, () => this.HandleWroteHoldingRegister(sender, e));
         }
 
         private void OnWroteHoldingRegisters(object sender, ReadWriteMultiEventArgs e)
         {
-            lock (this.sync)
-            {
-                if (this.Mine(e.SlaveAddress))
-                {
-                    this.Heard();
-                    this.HandleWroteHoldingRegisters(sender, e);
-                }
-            }
-
-            this.RaiseQueued();
+            this.ReplyIn(e.SlaveAddress, true, () => this.HandleWroteHoldingRegisters(sender, e));
         }
 
         private void OnFileWriteError(object sender, FileWriteErrorEventArgs e)
         {
-            lock (this.sync)
-            {
-                if (this.Mine(e.SlaveAddress))
-                {
-                    this.Heard();
-                    this.HandleFileWriteError(sender, e);
-                }
-            }
-
-            this.RaiseQueued();
+            this.ReplyIn(e.SlaveAddress, true, () => this.HandleFileWriteError(sender, e));
         }
 
         #endregion
