@@ -375,20 +375,25 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
             this.myModbus.ReadInputRegisters(true, this.SlaveAddress, register, (ushort)(this.IdLength / 2));
         }
 
+        /// <summary>
+        /// The text of an ID string read as input registers: two ASCII characters a register, high
+        /// byte first, without its trailing NULs and spaces.
+        /// </summary>
+        public static string IdText(ushort[] registers)
+        {
+            var bytes = new byte[registers.Length * 2];
+            for (int i = 0; i < registers.Length; i++)
+            {
+                bytes[i * 2] = (byte)(registers[i] >> 8);
+                bytes[(i * 2) + 1] = (byte)registers[i];
+            }
+
+            return Encoding.ASCII.GetString(bytes).TrimEnd('\0', ' ');
+        }
+
         private void IdReplyIn()
         {
-            string text = null;
-            if (this.replyState == ReplyState.OK)
-            {
-                var bytes = new byte[this.replyRegisters.Length * 2];
-                for (int i = 0; i < this.replyRegisters.Length; i++)
-                {
-                    bytes[i * 2] = (byte)(this.replyRegisters[i] >> 8);
-                    bytes[(i * 2) + 1] = (byte)this.replyRegisters[i];
-                }
-
-                text = Encoding.ASCII.GetString(bytes).TrimEnd('\0', ' ');
-            }
+            string text = this.replyState == ReplyState.OK ? IdText(this.replyRegisters) : null;
 
             switch (this.myState)
             {

@@ -178,19 +178,7 @@ namespace Selronex.Toolkit.Modbus.MainController
                 this.master.GotInputRegisters -= got;
             }
 
-            if (registers == null)
-            {
-                return null;
-            }
-
-            var text = new char[registers.Length * 2];
-            for (int i = 0; i < registers.Length; i++)
-            {
-                text[i * 2] = (char)(registers[i] >> 8);
-                text[(i * 2) + 1] = (char)(registers[i] & 0xFF);
-            }
-
-            return new string(text).TrimEnd('\0', ' ');
+            return registers == null ? null : AbstractModbusDevice.IdText(registers);
         }
 
         private void Identify(AbstractModbusDevice device)
