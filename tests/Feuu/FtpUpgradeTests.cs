@@ -30,9 +30,10 @@ namespace Selronex.Toolkit.Tests.Feuu
             return image;
         }
 
-        public static Workbench StartWithPump(string endPoint)
+        /// <summary>Starts the program with a TCP/IP core on endPoint (and the settings given) and waits for the pump there.</summary>
+        public static Workbench StartWithPump(string endPoint, params string[] settings)
         {
-            Workbench workbench = TestProgram.Start("SimulatedPump=" + endPoint, "CommsCores=TCP/IP|" + endPoint);
+            Workbench workbench = TestProgram.Start(settings.Concat(new[] { "CommsCores=TCP/IP|" + endPoint }).ToArray());
             workbench.Show();
             UiWait.Until(() => DeviceSelector.SelectedCore != null && DeviceSelector.SelectedCore.Name == endPoint && DeviceSelector.SelectedDevice != null, 20, "the simulated pump");
             return workbench;
@@ -52,7 +53,7 @@ namespace Selronex.Toolkit.Tests.Feuu
             byte[] firmware = K70Image(300);
             byte[] plc = Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray();
             using (var ftp = new LocalFtpServer())
-            using (Workbench workbench = StartWithPump("127.0.0.1:47031"))
+            using (Workbench workbench = StartWithPump("127.0.0.1:47031", "SimulatedPump=127.0.0.1:47031"))
             {
                 var labels = workbench.ViewMenu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToList();
                 Assert.DoesNotContain("FEUU", labels);
@@ -84,10 +85,8 @@ namespace Selronex.Toolkit.Tests.Feuu
             using (var pump = new SimulatedPump.SimulatedPump("127.0.0.1:47032"))
             {
                 pump.Start();
-                using (Workbench workbench = TestProgram.Start("CommsCores=TCP/IP|127.0.0.1:47032"))
+                using (Workbench workbench = StartWithPump("127.0.0.1:47032"))
                 {
-                    workbench.Show();
-                    UiWait.Until(() => DeviceSelector.SelectedCore != null && DeviceSelector.SelectedCore.Name == "127.0.0.1:47032" && DeviceSelector.SelectedDevice != null, 20, "the simulated pump");
                     CatalogueSeed.Generation(42, "k70.bin", firmware);
 
                     var pad = (FEUUPad)workbench.ShowPad(typeof(FEUUPad));
