@@ -59,8 +59,8 @@ namespace Selronex.Toolkit.Addins.Feuu
             // branches.
             feuuPanel.ModbusController = null;
             SetWizardButtons(WizardButtons.Back);
-            FindDevices();
             timerDiscovery.Enabled = true;
+            FindDevices();
         }
 
         private void timerDiscovery_Tick(object sender, EventArgs e)
