@@ -375,20 +375,25 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
             this.myModbus.ReadInputRegisters(true, this.SlaveAddress, register, (ushort)(this.IdLength / 2));
         }
 
+        /// <summary>
+        /// The text of an ID string read as input registers: two ASCII characters a register, high
+        /// byte first, without its trailing NULs and spaces.
+        /// </summary>
+        public static string IdText(ushort[] registers)
+        {
+            var bytes = new byte[registers.Length * 2];
+            for (int i = 0; i < registers.Length; i++)
+            {
+                bytes[i * 2] = (byte)(registers[i] >> 8);
+                bytes[(i * 2) + 1] = (byte)registers[i];
+            }
+
+            return Encoding.ASCII.GetString(bytes).TrimEnd('\0', ' ');
+        }
+
         private void IdReplyIn()
         {
-            string text = null;
-            if (this.replyState == ReplyState.OK)
-            {
-                var bytes = new byte[this.replyRegisters.Length * 2];
-                for (int i = 0; i < this.replyRegisters.Length; i++)
-                {
-                    bytes[i * 2] = (byte)(this.replyRegisters[i] >> 8);
-                    bytes[(i * 2) + 1] = (byte)this.replyRegisters[i];
-                }
-
-                text = Encoding.ASCII.GetString(bytes).TrimEnd('\0', ' ');
-            }
+            string text = this.replyState == ReplyState.OK ? IdText(this.replyRegisters) : null;
 
             switch (this.myState)
             {
@@ -505,116 +510,70 @@ namespace Selronex.Toolkit.Modbus.FeuuEngine
             this.attachedModbus = null;
         }
 
-        private void OnGotInputRegisters(object sender, ReadWriteMultiEventArgs e)
+        /// <summary>
+        /// Takes up a reply meant for this device (its slave address, while it waits) under the
+        /// lock, noting it as heard where one came in, and raises the events it queued after it.
+        /// </summary>
+        private void ReplyIn(byte slave, bool heard, Action handle)
         {
             lock (this.sync)
             {
-                if (this.Mine(e.SlaveAddress))
+                if (this.Mine(slave))
                 {
-                    this.Heard();
-                    this.replyRegisters = e.RegValues;
-                    this.Reply(ReplyState.OK, null);
+                    if (heard)
+                    {
+                        this.Heard();
+                    }
+
+                    handle();
                 }
             }
 
             this.RaiseQueued();
+        }
+
+        private void OnGotInputRegisters(object sender, ReadWriteMultiEventArgs e)
+        {
+            this.ReplyIn(e.SlaveAddress, true, () =>
+            {
+                this.replyRegisters = e.RegValues;
+                this.Reply(ReplyState.OK, null);
+            });
         }
 
         private void OnErrorReply(object sender, ErrorReplyEventArgs e)
         {
-            lock (this.sync)
-            {
-                if (this.Mine(e.SlaveAddress))
-                {
-                    this.Heard();
-                    this.Reply(ReplyState.Error, e.ErrorMessage);
-                }
-            }
-
-            this.RaiseQueued();
+            this.ReplyIn(e.SlaveAddress, true, () => this.Reply(ReplyState.Error, e.ErrorMessage));
         }
 
         private void OnNoReply(object sender, NoReplyEventArgs e)
         {
-            lock (this.sync)
-            {
-                if (this.Mine(e.SlaveAddress))
-                {
-                    this.Reply(ReplyState.None, "No reply from slave " + e.SlaveAddress + ".");
-                }
-            }
-
-            this.RaiseQueued();
+            this.ReplyIn(e.SlaveAddress, false, () => this.Reply(ReplyState.None, "No reply from slave " + e.SlaveAddress + "."));
         }
 
         private void OnGotFileRecords(object sender, FileRecordEventArgs e)
         {
-            lock (this.sync)
-            {
-                if (this.Mine(e.SlaveAddress))
-                {
-                    this.Heard();
-                    this.HandleGotFileRecords(sender, e);
-                }
-            }
-
-            this.RaiseQueued();
+            this.ReplyIn(e.SlaveAddress, true, () => this.HandleGotFileRecords(sender, e));
         }
 
         private void OnWroteFileRecords(object sender, FileRecordEventArgs e)
         {
-            lock (this.sync)
-            {
-                if (this.Mine(e.SlaveAddress))
-                {
-                    this.Heard();
-                    this.HandleWroteFileRecords(sender, e);
-                }
-            }
-
-            this.RaiseQueued();
+            this.ReplyIn(e.SlaveAddress, true, () => this.HandleWroteFileRecords(sender, e));
         }
 
         private void OnWroteHoldingRegister(object sender, ReadWriteEventArgs e)
         {
-            lock (this.sync)
-            {
-                if (this.Mine(e.SlaveAddress))
-                {
-                    this.Heard();
-                    this.HandleWroteHoldingRegister(sender, e);
-                }
-            }
-
-            this.RaiseQueued();
+            this.ReplyIn(e.SlaveAddress, true, () => this.HandleWroteHoldingRegister(sender, e));
         }
 
         private void OnWroteHoldingRegisters(object sender, ReadWriteMultiEventArgs e)
         {
-            lock (this.sync)
-            {
-                if (this.Mine(e.SlaveAddress))
-                {
-                    this.Heard();
-                    this.HandleWroteHoldingRegisters(sender, e);
-                }
-            }
-
-            this.RaiseQueued();
+            this.ReplyIn(e.SlaveAddress, true, () => this.HandleWroteHoldingRegisters(sender, e));
         }
 
         private void OnFileWriteError(object sender, FileWriteErrorEventArgs e)
         {
-            lock (this.sync)
-            {
-                if (this.Mine(e.SlaveAddress))
-                {
-                    this.Heard();
-                    this.HandleFileWriteError(sender, e);
-                }
-            }
-
-            this.RaiseQueued();
+            this.ReplyIn(e.SlaveAddress, true, () => this.HandleFileWriteError(sender, e));
         }
 
         #endregion
