@@ -22,27 +22,27 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
         private const string ProductCategoryText = "Product";
 
         /// <summary>
-        /// Reads the generation ("Gen") and name of a generation file in the repository's Exml folder.
+        /// A generation file in the repository's Exml folder.
         /// </summary>
         internal DeviceType(string xmlFileName, ICfgOptions cfgOptions, ILoggingService logger)
         {
             this.cfgOptions = cfgOptions;
             this.logger = logger;
             this.xmlFileName = xmlFileName;
-            XmlElement root = this.Load().DocumentElement;
-            this.generation = RepositoryXml.Int(root, GenerationTag, null, -1);
-            this.name = RepositoryXml.Text(root, NameTag, null);
         }
 
         /// <summary>
-        /// Reads the parameters ("Params"/"Param"), configuration items ("CfgParams"/"CfItem") and
-        /// variants ("Variants") of the file, then raises DataFileParsed.
+        /// Reads the generation ("Gen"), name, parameters ("Params"/"Param"), configuration items
+        /// ("CfgParams"/"CfItem") and variants ("Variants") of the file, then raises DataFileParsed.
         /// </summary>
         internal void Parse()
         {
-            XmlDocument doc = this.Load();
+            var doc = new XmlDocument();
+            doc.Load(this.FullXmlFileName);
             XmlNamespaceManager ns = RepositoryXml.Namespaces(doc);
             XmlElement root = doc.DocumentElement;
+            this.generation = RepositoryXml.Int(root, GenerationTag, null, -1);
+            this.name = RepositoryXml.Text(root, NameTag, null);
 
             var details = new ParameterDetails(this.logger);
             XmlNode parameters = root.SelectSingleNode(ParametersTag);
@@ -159,13 +159,6 @@ namespace Selronex.Toolkit.Plf.DeviceInfo
                     yield return variant;
                 }
             }
-        }
-
-        private XmlDocument Load()
-        {
-            var doc = new XmlDocument();
-            doc.Load(this.FullXmlFileName);
-            return doc;
         }
     }
 }
