@@ -23,18 +23,6 @@ namespace Selronex.Toolkit.Plf.Controls
             this.configSelector1.SelectionChanged += (s, e) => this.readButton.Enabled = this.configSelector1.SelectedConfiguration != null;
         }
 
-        /// <summary>Gets the selector of the configurations.</summary>
-        public ConfigSelector Selector
-        {
-            get { return this.configSelector1; }
-        }
-
-        /// <summary>Gets the editor of the configuration read.</summary>
-        public ConfigEditor Editor
-        {
-            get { return this.configEditor; }
-        }
-
         /// <summary>Reads the selected configuration from its device into the editor.</summary>
         public void ReadSelected()
         {

@@ -28,24 +28,10 @@ namespace Selronex.Toolkit.Plf.Controls
             this.deviceSelector.RegisterLister(this);
         }
 
-        /// <summary>Gets the number of configurations listed.</summary>
-        public int Count
-        {
-            get { return this.dataGridView1.Rows.Count; }
-        }
-
         /// <summary>Lists the configurations again, as the filters now say.</summary>
         public void LoadConfigGrid()
         {
             this.deviceSelector.RebuildLister(this);
-        }
-
-        /// <summary>Selects the listed configuration at a row.</summary>
-        public void SelectRow(int index)
-        {
-            this.dataGridView1.ClearSelection();
-            this.dataGridView1.Rows[index].Selected = true;
-            this.OnSelectionChanged(this, EventArgs.Empty);
         }
 
         public void BeforeRebuildList()

@@ -26,18 +26,6 @@ namespace Selronex.Toolkit.Plf.Controls
             this.FillList();
         }
 
-        /// <summary>Gets the cores listed.</summary>
-        public AbstractCommsCore[] Cores
-        {
-            get { return this.coreList.Items.Cast<AbstractCommsCore>().ToArray(); }
-        }
-
-        /// <summary>Selects a core of the list.</summary>
-        public void Select(AbstractCommsCore core)
-        {
-            this.coreList.SelectedItem = core;
-        }
-
         protected override void Dispose(bool disposing)
         {
             if (disposing)

@@ -28,22 +28,6 @@ namespace Selronex.Toolkit.Plf.Controls
             this.deviceSelector.RegisterLister(this);
         }
 
-        /// <summary>Gets the number of parameters listed.</summary>
-        public int RowCount
-        {
-            get { return this.dataGridView1.Rows.Count; }
-        }
-
-        /// <summary>Selects the listed parameters at some rows (up to SelectionLimit).</summary>
-        public void SelectRows(params int[] indexes)
-        {
-            this.dataGridView1.ClearSelection();
-            foreach (int index in indexes.Take(this.SelectionLimit))
-            {
-                this.dataGridView1.Rows[index].Selected = true;
-            }
-        }
-
         /// <summary>Gets the selected parameters.</summary>
         public ParameterReferences GetSelection()
         {

@@ -31,12 +31,6 @@ namespace Selronex.Toolkit.Plf.Controls
             get { return this.tabControl.TabPages.Cast<TabPage>().Select(p => p.Tag).OfType<IControlPerCore>().ToArray(); }
         }
 
-        /// <summary>Gets the manager of the tabs' visibility.</summary>
-        public TabsPerCoreManager Manager
-        {
-            get { return this.manager; }
-        }
-
         /// <summary>Makes one tab for each core that has none.</summary>
         public void RebuildTabs()
         {
