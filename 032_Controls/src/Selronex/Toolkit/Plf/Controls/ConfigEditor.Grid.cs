@@ -56,12 +56,11 @@ namespace Selronex.Toolkit.Plf.Controls
                 this.valueDataColumn, this.actualDataHexColumn, this.flaggedConfigIdHexColumn);
         }
 
+        /// <summary>
+        /// Adds nothing: the Config setter refills the whole grid (RefreshGridFromData) right after.
+        /// </summary>
         protected override void AddRow(ConfigurationField f)
         {
-            if (this.Initialized)
-            {
-                this.AddGridRow(f);
-            }
         }
 
         private void AddGridRow(ConfigurationField f)
