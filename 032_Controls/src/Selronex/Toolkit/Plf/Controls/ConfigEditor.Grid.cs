@@ -65,17 +65,28 @@ namespace Selronex.Toolkit.Plf.Controls
 
         private void AddGridRow(ConfigurationField f)
         {
+            bool readOnly = f.Element.ReadOnly || this.config.ConfigurationId == systemTypeConfig;
             int index = this.configGrid.Rows.Add(
                 this.config.ConfigurationId,
-                f.Element.ReadOnly || this.config.ConfigurationId == systemTypeConfig,
+                readOnly,
                 f.Element.Resolution,
                 f.Name,
                 Convert.ToString((object)f.Value, CultureInfo.InvariantCulture),
-                BitConverter.ToString(this.config.RawData, ConfigurationMessage.HeaderLength + f.StartByte, Math.Min(f.Size, this.config.RawData.Length - ConfigurationMessage.HeaderLength - f.StartByte)),
+                this.RawHex(f),
                 f.Units);
             DataGridViewRow row = this.configGrid.Rows[index];
             row.Tag = f;
-            row.Cells[this.valueDataColumn.Index].ReadOnly = f.Element.ReadOnly || this.config.ConfigurationId == systemTypeConfig;
+            row.Cells[this.valueDataColumn.Index].ReadOnly = readOnly;
+        }
+
+        /// <summary>
+        /// The bytes of a field in the configuration's raw data, as hex.
+        /// </summary>
+        private string RawHex(ConfigurationField f)
+        {
+            byte[] raw = this.config.RawData;
+            int start = ConfigurationMessage.HeaderLength + f.StartByte;
+            return BitConverter.ToString(raw, start, Math.Min(f.Size, raw.Length - start));
         }
 
         private void OnCellValueChanged(object sender, DataGridViewCellEventArgs e)
@@ -100,8 +111,7 @@ namespace Selronex.Toolkit.Plf.Controls
                 this.loggingService?.Warn(ex.Message);
             }
 
-            byte[] raw = this.config.RawData;
-            row.Cells[this.actualDataHexColumn.Index].Value = BitConverter.ToString(raw, ConfigurationMessage.HeaderLength + field.StartByte, Math.Min(field.Size, raw.Length - ConfigurationMessage.HeaderLength - field.StartByte));
+            row.Cells[this.actualDataHexColumn.Index].Value = this.RawHex(field);
         }
     }
 }
