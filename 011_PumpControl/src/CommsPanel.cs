@@ -30,9 +30,6 @@ internal sealed class CommsPanel : UserControl
 		RefreshDevices();
 	}
 
-	/// <summary>The connection panels, one for each identified device.</summary>
-	internal PumpConnectionPanel[] Connections => tableLayoutPanel1.Controls.OfType<PumpConnectionPanel>().ToArray();
-
 	private void OnDevicesChanged(object sender, CoreDeviceEventArgs e)
 	{
 		if (IsDisposed)

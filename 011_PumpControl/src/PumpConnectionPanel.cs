@@ -75,9 +75,6 @@ internal sealed class PumpConnectionPanel : UserControl
 		labelSerialSerial.Text = device.Name;
 	}
 
-	/// <summary>The device the panel works on.</summary>
-	public Device Device => theDevice;
-
 	/// <summary>Makes the pump flash its lights, so that it can be found.</summary>
 	private void OnIdentifyClick(object sender, EventArgs e)
 	{

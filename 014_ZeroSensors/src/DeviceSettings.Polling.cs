@@ -44,9 +44,6 @@ internal sealed partial class DeviceSettings
         Started?.Invoke();
     }
 
-    /// <summary>Gets the device.</summary>
-    public Device Device => m_SdsDevice;
-
     public void Dispose()
     {
         m_Core.GotParameter -= OnGotParameter;

@@ -36,11 +36,6 @@ internal sealed partial class CommsPoller
         commsCore.GotParameter += this.OnGotParameter;
     }
 
-    /// <summary>
-    /// Gets the process controls of the device
-    /// </summary>
-    public ProcessControls Process => this.processControls[0];
-
     public void Dispose()
     {
         this.commsCore.GotParameter -= this.OnGotParameter;

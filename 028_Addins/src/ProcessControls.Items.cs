@@ -48,11 +48,6 @@ internal sealed partial class ProcessControls
     }
 
     /// <summary>
-    /// Gets the device
-    /// </summary>
-    public Device Device => this.device;
-
-    /// <summary>
     /// Gets the parameters (without the device's offset) that hold the controls
     /// </summary>
     public IEnumerable<int> Parameters => this.paramBasesByName.Values.Select(i => i.ParameterId).Distinct();
