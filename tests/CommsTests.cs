@@ -3,8 +3,6 @@ namespace Selronex.Toolkit.Tests
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using System.Net;
-    using System.Net.Sockets;
     using System.Threading;
     using CommonServiceLocator;
     using Selronex.Toolkit.Plf.CommsCore;
@@ -23,10 +21,7 @@ namespace Selronex.Toolkit.Tests
         /// <summary>Starts the program with a simulated pump and a TCP/IP core to it; returns the core.</summary>
         private static Workbench StartWithPump(out AbstractCommsCore core, out Device device)
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            string endPoint = "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            string endPoint = TestProgram.FreeEndPoint();
             Workbench workbench = TestProgram.Start("SimulatedPump=" + endPoint, "CommsCores=TCP/IP|" + endPoint);
             core = CommsCores.GetItemByName(endPoint);
             AbstractCommsCore started = core;

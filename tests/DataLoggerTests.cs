@@ -4,8 +4,6 @@ namespace Selronex.Toolkit.Tests
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
-    using System.Net;
-    using System.Net.Sockets;
     using System.Reflection;
     using System.Windows.Forms;
     using CommonServiceLocator;
@@ -34,7 +32,7 @@ namespace Selronex.Toolkit.Tests
         [Fact]
         public void NormalModeLogsTheSimulatedPumpsParameters()
         {
-            string endPoint = "127.0.0.1:" + FreePort();
+            string endPoint = TestProgram.FreeEndPoint();
             using (Workbench workbench = TestProgram.Start("SimulatedPump=" + endPoint, "CommsCores=TCP/IP|" + endPoint))
             {
                 LiveLogger.LogMode = LogMode.Normal;
@@ -63,7 +61,7 @@ namespace Selronex.Toolkit.Tests
         [Fact]
         public void InternalLogWizardStoresThePumpsDownloadedLog()
         {
-            string endPoint = "127.0.0.1:" + FreePort();
+            string endPoint = TestProgram.FreeEndPoint();
             using (Workbench workbench = TestProgram.Start("SimulatedPump=" + endPoint, "CommsCores=TCP/IP|" + endPoint))
             {
                 var store = ServiceLocator.Current.GetInstance<IParameterDataService>();
@@ -298,14 +296,6 @@ namespace Selronex.Toolkit.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         /// <summary>Answers yes to every question, so the pads' confirmations go on.</summary>
         private sealed class AnsweringMessageService : IMessageService

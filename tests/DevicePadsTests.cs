@@ -3,8 +3,6 @@ namespace Selronex.Toolkit.Tests
     using System;
     using System.ComponentModel;
     using System.Linq;
-    using System.Net;
-    using System.Net.Sockets;
     using System.Threading;
     using System.Windows.Forms;
     using Selronex.Toolkit.Addins.ForelineDisplay;
@@ -15,6 +13,7 @@ namespace Selronex.Toolkit.Tests
     using Selronex.Toolkit.Addins.ZeroSensors;
     using Selronex.Toolkit.Plf.Controls;
     using Selronex.Toolkit.SimulatedPump;
+    using Selronex.Toolkit.Tests.Feuu;
     using Xunit;
 
     /// <summary>
@@ -29,10 +28,7 @@ namespace Selronex.Toolkit.Tests
 
         public DevicePadsTests()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            string endPoint = "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            string endPoint = TestProgram.FreeEndPoint();
             this.pump = new SimulatedPump(endPoint);
             this.pump.Start();
             this.workbench = TestProgram.Start("CommsCores=TCP/IP|" + endPoint);
@@ -49,14 +45,14 @@ namespace Selronex.Toolkit.Tests
         public void PumpControlListsThePumpAndSendsItsCommands()
         {
             var pad = (PumpControlPad)this.OpenFromMenu("Pump Control");
-            Assert.True(Until(() => Find<Button>(pad, "buttonIdentify") != null));
+            UiWait.Until(() => UiWait.Find<Button>(pad, "buttonIdentify") != null, 20, "the pad's expected state");
 
-            Find<Button>(pad, "buttonIdentify").PerformClick();
-            Find<Button>(pad, "button2").PerformClick();
+            UiWait.Find<Button>(pad, "buttonIdentify").PerformClick();
+            UiWait.Find<Button>(pad, "button2").PerformClick();
 
             Assert.Single(pad.Controls.Find("labelSerialSerial", true));
-            Assert.Equal("SIM-PUMP", Find<Label>(pad, "labelSerialSerial").Text);
-            Assert.True(Until(() => this.pump.Running));
+            Assert.Equal("SIM-PUMP", UiWait.Find<Label>(pad, "labelSerialSerial").Text);
+            UiWait.Until(() => this.pump.Running, 20, "the pad's expected state");
             Assert.Contains("1012 RQ_SET_VALUE 1", this.pump.Commands);
         }
 
@@ -64,13 +60,13 @@ namespace Selronex.Toolkit.Tests
         public void OverViewShowsTheSelectedPumpsGaugesControlsAndSerialNumber()
         {
             var pad = (OverViewPad)this.OpenFromMenu("OverView");
-            var info = Find<ExtraControlInformation>(pad, "extraControlInformation");
-            var viewer = Find<Viewer>(pad, "serialNumberViewer");
+            var info = UiWait.Find<ExtraControlInformation>(pad, "extraControlInformation");
+            var viewer = UiWait.Find<Viewer>(pad, "serialNumberViewer");
             bool? anyControlOn = null;
             info.ControlChanged += (s, e) => anyControlOn = e.Flag;
 
-            Assert.True(Until(() => anyControlOn == true && pad.Panel.Gauges[10].Value > 0 && pad.Panel.Gauges[20].Value > 0 && info.Values["gasballast"] == "On"
-                && viewer.Rows.Any(r => r.Value == "SP0001234L")));
+            UiWait.Until(() => anyControlOn == true && pad.Panel.Gauges[10].Value > 0 && pad.Panel.Gauges[20].Value > 0 && info.Values["gasballast"] == "On"
+                && viewer.Rows.Any(r => r.Value == "SP0001234L"), 20, "the pad's expected state");
             Assert.Equal(900, pad.Panel.Gauges[10].Value, 6);
             Assert.Equal(4321, pad.Panel.Gauges[20].Value, 6);
             Assert.Equal("On", info.Values["runtilcrash"]);
@@ -83,14 +79,14 @@ namespace Selronex.Toolkit.Tests
         public void VacuumLayoutShowsOneTabPerCoreWithTheLayoutsCells()
         {
             var pad = this.OpenFromMenu("Vacuum Layout");
-            var view = Find<VacuumLayoutView>(pad, "vacuumLayoutView1");
+            var view = UiWait.Find<VacuumLayoutView>(pad, "vacuumLayoutView1");
 
-            Assert.Single(Find<TabPerCore>(pad, "tabPerCore1").CoreControls);
-            Assert.True(Until(() => view.Settings != null));
+            Assert.Single(UiWait.Find<TabPerCore>(pad, "tabPerCore1").CoreControls);
+            UiWait.Until(() => view.Settings != null, 20, "the pad's expected state");
             Assert.Equal(4, view.PumpCells.Count);
             Assert.Single(view.ChamberCells);
             Assert.Single(view.BoosterCells);
-            Assert.True(Until(() => view.Controls.Cast<Control>().All(c => c.Visible)));
+            UiWait.Until(() => view.Controls.Cast<Control>().All(c => c.Visible), 20, "the pad's expected state");
             Assert.Equal(6, view.Controls.Count);
         }
 
@@ -98,9 +94,9 @@ namespace Selronex.Toolkit.Tests
         public void PortLayoutShowsTheControllersPorts()
         {
             var pad = this.OpenFromMenu("Port Layout");
-            var view = Find<PortLayoutView>(pad, "portLayoutView1");
+            var view = UiWait.Find<PortLayoutView>(pad, "portLayoutView1");
 
-            Assert.True(Until(() => view.Settings != null));
+            UiWait.Until(() => view.Settings != null, 20, "the pad's expected state");
             Assert.Equal(new[] { 0, 0, 0, 1, 2, 3, -1, -1 }, PortLayoutView.PortGroups(view.Settings));
         }
 
@@ -110,9 +106,9 @@ namespace Selronex.Toolkit.Tests
             Assert.DoesNotContain("TimIO", this.MenuLabels());
             var pad = (TimIOPad)this.workbench.ShowPad(typeof(TimIOPad));
 
-            Assert.True(Until(() => Find<Label>(pad, "statusLabel")?.Text.StartsWith("TIM_STATUS_6 SIM-PUMP", StringComparison.Ordinal) == true));
+            UiWait.Until(() => UiWait.Find<Label>(pad, "statusLabel")?.Text.StartsWith("TIM_STATUS_6 SIM-PUMP", StringComparison.Ordinal) == true, 20, "the pad's expected state");
             Assert.Single(pad.Controls.Find("tableLayoutPanel", true));
-            var speed = Find<ParameterDisplay>(pad, "parameterDisplay1");
+            var speed = UiWait.Find<ParameterDisplay>(pad, "parameterDisplay1");
             Assert.StartsWith("900 ", speed.SecondLine);
             Assert.Equal(2, speed.ImageIndex);
             Assert.Equal("TIM_IMAGE_2 Pump speed", speed.FirstLine);
@@ -124,9 +120,9 @@ namespace Selronex.Toolkit.Tests
             Assert.DoesNotContain("Zero Sensors", this.MenuLabels());
             var pad = (ZeroSensorsPad)this.workbench.ShowPad(typeof(ZeroSensorsPad));
 
-            Assert.True(Until(() => Find<Label>(pad, "statusLabel")?.Text == "Ready"));
+            UiWait.Until(() => UiWait.Find<Label>(pad, "statusLabel")?.Text == "Ready", 20, "the pad's expected state");
             Assert.Single(pad.Controls.Find("groupBox", true));
-            Assert.Contains("FS: 1000", Find<TextBox>(pad, "textBox").Lines);
+            Assert.Contains("FS: 1000", UiWait.Find<TextBox>(pad, "textBox").Lines);
         }
 
         [Fact]
@@ -206,28 +202,7 @@ namespace Selronex.Toolkit.Tests
             return new Plf.MessageParser.ParameterMessage(200, 42, new byte[] { 0, (byte)parameterIdWithOffset, (byte)priority, 0, 0, 0, 0, 0, 1 }, null);
         }
 
-        private static bool Until(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!condition())
-            {
-                if (DateTime.Now > end)
-                {
-                    return false;
-                }
 
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-
-            return true;
-        }
-
-        private static T Find<T>(Control root, string name)
-            where T : Control
-        {
-            return root.Controls.Find(name, true).OfType<T>().FirstOrDefault();
-        }
 
         private string[] MenuLabels()
         {

@@ -4,12 +4,27 @@ namespace Selronex.Toolkit.Tests
 {
     using System;
     using System.IO;
+    using System.Net;
+    using System.Net.Sockets;
 
     /// <summary>
     /// Starts the program as Main does, over settings that point into a new temporary folder.
     /// </summary>
     public static class TestProgram
     {
+        /// <summary>A TCP port on this machine that nothing listens on now.</summary>
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>An end point ("127.0.0.1:port") for a simulated pump, on a free port.</summary>
+        public static string FreeEndPoint() => "127.0.0.1:" + FreePort();
+
         public static string NewFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "selronex-tests", Guid.NewGuid().ToString("N"));

@@ -4,8 +4,6 @@ namespace Selronex.Toolkit.Tests
     using System.Diagnostics;
     using System.IO;
     using System.Linq;
-    using System.Net;
-    using System.Net.Sockets;
     using System.Windows.Forms;
     using Selronex.Toolkit.Addins.XmlSync;
     using Selronex.Toolkit.Addins.XmlSync.Helper;
@@ -25,7 +23,7 @@ namespace Selronex.Toolkit.Tests
         public void WizardFetchesNewAndChangedFilesAndLeavesTheEqualOne()
         {
             string served = Served(("Pumps", "New.xml", "<New />"), ("Pumps", "Changed.xml", "<Changed v='2' />"), ("", "Equal.exml", "<Equal />"));
-            int port = FreePort();
+            int port = TestProgram.FreePort();
             using (new SyncServiceStandIn(served, port))
             using (Workbench workbench = TestProgram.Start("SyncEndPoint.xml.Internal=" + Address(port)))
             {
@@ -56,7 +54,7 @@ namespace Selronex.Toolkit.Tests
             string broken = Path.Combine(served, "Broken.xml");
             // A link to nothing: the service lists it but cannot read it.
             Process.Start("ln", "-s " + Path.Combine(served, "nowhere") + " " + broken).WaitForExit();
-            int port = FreePort();
+            int port = TestProgram.FreePort();
             using (new SyncServiceStandIn(served, port))
             using (Workbench workbench = TestProgram.Start("SyncEndPoint.xml.Internal=" + Address(port)))
             {
@@ -82,8 +80,8 @@ namespace Selronex.Toolkit.Tests
         public void ConnectionCheckFailsOverToTheNextEndPoint()
         {
             string served = Served(("", "A.xml", "<A />"));
-            int down = FreePort();
-            int up = FreePort();
+            int down = TestProgram.FreePort();
+            int up = TestProgram.FreePort();
             using (new SyncServiceStandIn(served, up))
             using (Workbench workbench = TestProgram.Start("SyncEndPoint.xml.Internal=" + Address(down), "SyncEndPoint.xml.External=" + Address(up)))
             {
@@ -98,14 +96,14 @@ namespace Selronex.Toolkit.Tests
         [Fact]
         public void UserConfigurationAppliesASettingAndChecksItsEndPoint()
         {
-            int up = FreePort();
+            int up = TestProgram.FreePort();
             string folder = TestProgram.NewFolder();
             string settings = Path.Combine(folder, "test.settings");
             File.WriteAllLines(settings, new[]
             {
                 "UserConfigFile=" + Path.Combine(folder, "user", "user.settings"),
                 "UserConfig.XmlSyncEndpointSelection=Internal",
-                "SyncEndPoint.xml.Internal=" + Address(FreePort()),
+                "SyncEndPoint.xml.Internal=" + Address(TestProgram.FreePort()),
                 "SyncEndPoint.xml.External=" + Address(up),
             });
             var logging = new NlogProvider(Path.Combine(folder, "logs"));
@@ -156,14 +154,6 @@ namespace Selronex.Toolkit.Tests
 
         private static string Address(int port) => "http://127.0.0.1:" + port + "/XmlSync/ServiceNew.asmx";
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
     }
 }

@@ -52,8 +52,9 @@ namespace Selronex.Toolkit.Tests.Feuu
         {
             byte[] firmware = K70Image(300);
             byte[] plc = Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray();
+            string endPoint = TestProgram.FreeEndPoint();
             using (var ftp = new LocalFtpServer())
-            using (Workbench workbench = StartWithPump("127.0.0.1:47031", "SimulatedPump=127.0.0.1:47031"))
+            using (Workbench workbench = StartWithPump(endPoint, "SimulatedPump=" + endPoint))
             {
                 var labels = workbench.ViewMenu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToList();
                 Assert.DoesNotContain("FEUU", labels);
@@ -81,11 +82,12 @@ namespace Selronex.Toolkit.Tests.Feuu
         public void FtpFlashPageUploadsTheDefaultImageAndRebootsThePumpOnce()
         {
             byte[] firmware = K70Image(1000);
+            string endPoint = TestProgram.FreeEndPoint();
             using (var ftp = new LocalFtpServer())
-            using (var pump = new SimulatedPump.SimulatedPump("127.0.0.1:47032"))
+            using (var pump = new SimulatedPump.SimulatedPump(endPoint))
             {
                 pump.Start();
-                using (Workbench workbench = StartWithPump("127.0.0.1:47032"))
+                using (Workbench workbench = StartWithPump(endPoint))
                 {
                     CatalogueSeed.Generation(42, "k70.bin", firmware);
 

@@ -23,7 +23,7 @@ namespace Selronex.Toolkit.Tests.Feuu
         public static T Find<T>(Control root, string name)
             where T : Control
         {
-            return root.Controls.Find(name, true).OfType<T>().First();
+            return root.Controls.Find(name, true).OfType<T>().FirstOrDefault();
         }
     }
 }
