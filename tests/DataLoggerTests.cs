@@ -88,7 +88,7 @@ namespace Selronex.Toolkit.Tests
                 nextTo("WizardComplete");
 
                 // The entries read are stored as they are taken from the queue, which may run on after the read ends.
-                UiWait.Until(() => store.GetLoggerDataBySerialNumbers().Single().LogFromInternalCount == SimulatedPump.SimulatedPump.LoggedRecords, 10, "the stored log entries");
+                UiWait.Until(() => store.GetLoggerDataBySerialNumbers().Any(s => s.LogFromInternalCount == SimulatedPump.SimulatedPump.LoggedRecords), 10, "the stored log entries");
                 LoggerDeviceData set = store.GetLoggerDataBySerialNumbers().Single();
                 Assert.Equal("Pump download", set.Name);
                 Assert.Equal(SimulatedPump.SimulatedPump.LoggedRecords, set.LogFromInternalCount);
