@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using Selronex.Toolkit.Common.Enumerations;
 using Selronex.Toolkit.Common.Extensions;
-using Selronex.Toolkit.Common.Utility;
 using Selronex.Toolkit.Logging;
-using Selronex.Toolkit.Plf.CommandCore;
 using Selronex.Toolkit.Plf.DeviceIdentifier;
-using Selronex.Toolkit.Plf.DeviceIdentifier.HostInformation;
 using Selronex.Toolkit.Plf.MessageParser;
 
 namespace Selronex.Toolkit.Data.Services

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using Selronex.Toolkit.Common.Utility;
 using Selronex.Toolkit.Logging;
 
 namespace Selronex.Toolkit.Data.Services

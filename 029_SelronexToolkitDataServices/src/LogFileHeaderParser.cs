@@ -1,7 +1,6 @@
 namespace Selronex.Toolkit.Data.Services
 {
     using DataLogger.DataObjects;
-    using static DataLogger.DataObjects.LogFileHeader;
 
     /// <summary>
     /// Reads the file header from the raw bytes of a log file.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using Selronex.Toolkit.Common.Enumerations;
 using System.Linq;
-using Selronex.Toolkit.Common.Utility;
 using Selronex.Toolkit.DataLogger.DataObjects;
 
 namespace Selronex.Toolkit.Data.Services
@@ -71,5 +70,19 @@ namespace Selronex.Toolkit.Data.Services
         /// split.
         /// </summary>
         public LogHeader LogHeader { get; private set; }
+
+        /// <summary>
+        /// Releases the buffered file bytes.
+        /// </summary>
+        public void Dispose()
+        {
+            if (this.disposed)
+            {
+                return;
+            }
+
+            this.recordBuffer = null;
+            this.disposed = true;
+        }
     }
 }

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using Selronex.Toolkit.Common.Enumerations;
 using Selronex.Toolkit.Logging;
 using System.Threading;
-using Selronex.Toolkit.Common.Threading;
-using Selronex.Toolkit.Common.Utility;
 
 namespace Selronex.Toolkit.Data.Services
 {
