@@ -10,6 +10,7 @@ using Selronex.Toolkit.Plf.CommsCore;
 using Selronex.Toolkit.Plf.DeviceIdentifier;
 using Selronex.Toolkit.Plf.DeviceInfo;
 using Selronex.Toolkit.Plf.MessageParser;
+using Device = Selronex.Toolkit.Plf.DeviceIdentifier.Device;
 
 namespace Selronex.Toolkit.Addins.DataLogger.Internal
 {

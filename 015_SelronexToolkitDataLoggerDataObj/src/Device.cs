@@ -1,3 +1,4 @@
+using System.Data;
 using Selronex.Toolkit.DataAccess.Converter;
 
 namespace Selronex.Toolkit.DataLogger.DataObjects
@@ -38,5 +39,17 @@ namespace Selronex.Toolkit.DataLogger.DataObjects
         /// <value>The base parameter number.</value>
         public int BaseParameterNumber { get; set; }
         #endregion
+
+        /// <summary>
+        /// Fills this object from a row whose columns carry the property names.
+        /// </summary>
+        public void HydrateObject(IDataRecord Row)
+        {
+            this.ID = Helper.GetField<int>(Row, "ID");
+            this.SystemID = Helper.GetField<int>(Row, "SystemID");
+            this.Generation = Helper.GetField<int>(Row, "Generation");
+            this.PumpSet = Helper.GetField<string>(Row, "PumpSet");
+            this.BaseParameterNumber = Helper.GetField<int>(Row, "BaseParameterNumber");
+        }
     }
 }

@@ -11,6 +11,7 @@ using Selronex.Toolkit.Plf.DeviceIdentifier;
 using Selronex.Toolkit.Plf.DeviceInfo;
 using Selronex.Toolkit.Plf.MessageParser;
 using Selronex.Toolkit.Plf.Services;
+using Device = Selronex.Toolkit.Plf.DeviceIdentifier.Device;
 using System.Diagnostics.Contracts;
 
 namespace Selronex.Toolkit.Data.Services

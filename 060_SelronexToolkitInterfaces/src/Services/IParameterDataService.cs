@@ -8,6 +8,7 @@ namespace Selronex.Toolkit.Interfaces.Services
     using Selronex.Toolkit.Plf.DeviceIdentifier;
     using Selronex.Toolkit.Plf.MessageParser;
     using Selronex.Toolkit.Plf.Services;
+    using Device = Selronex.Toolkit.Plf.DeviceIdentifier.Device;
 
     /// <summary>
     /// The data logger's store: logged systems (sets), their devices, and the parameter values
