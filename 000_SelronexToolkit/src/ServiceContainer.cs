@@ -32,8 +32,6 @@ namespace Selronex.Toolkit
             this.registrations[typeof(TService)] = () => instance.Value;
         }
 
-        public bool IsRegistered(Type serviceType) => this.registrations.ContainsKey(serviceType);
-
         protected override object DoGetInstance(Type serviceType, string key)
         {
             if (this.registrations.TryGetValue(serviceType, out Func<object> factory))

@@ -29,11 +29,5 @@ namespace Selronex.Toolkit.Plf.CommsCore
 
         /// <summary>Gets or sets when the alert ended, or null while it is live.</summary>
         public DateTime? Ended { get; set; }
-
-        /// <summary>Gets a value indicating whether the alert is live.</summary>
-        public bool IsLive
-        {
-            get { return this.Ended == null; }
-        }
     }
 }

@@ -30,19 +30,6 @@ namespace Selronex.Toolkit.Graphing
 
         #endregion
 
-        #region Public Properties
-
-        public AbstractAxis XAxis
-        {
-            get { return xAxis; }
-        }
-        public AbstractAxis YAxis
-        {
-            get { return yAxis; }
-        }
-
-        #endregion
-
         #region AbstractGraphPlotter Members
 
         protected override void AutoScaleAll()

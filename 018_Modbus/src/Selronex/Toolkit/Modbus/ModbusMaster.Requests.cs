@@ -35,18 +35,6 @@ namespace Selronex.Toolkit.Modbus
 			get { return serialPort.Parity; }
 		}
 
-		/// <summary>MODBUS function 1, read coils.</summary>
-		public void ReadCoils(bool stopOnFirstReply, byte slave, ushort address, ushort count)
-		{
-			Send(new e { FunctionCode = 1, SlaveAddress = slave, Address = address, Count = count, StopOnFirstReply = stopOnFirstReply }, Words(address, count));
-		}
-
-		/// <summary>MODBUS function 2, read discrete inputs.</summary>
-		public void ReadDiscreteInputs(bool stopOnFirstReply, byte slave, ushort address, ushort count)
-		{
-			Send(new e { FunctionCode = 2, SlaveAddress = slave, Address = address, Count = count, StopOnFirstReply = stopOnFirstReply }, Words(address, count));
-		}
-
 		/// <summary>MODBUS function 3 for one register: the reply raises <see cref="GotHoldingRegister"/>.</summary>
 		public void ReadHoldingRegister(bool stopOnFirstReply, byte slave, ushort address)
 		{
@@ -57,12 +45,6 @@ namespace Selronex.Toolkit.Modbus
 		public void ReadHoldingRegisters(bool stopOnFirstReply, byte slave, ushort address, ushort count)
 		{
 			Send(new e { FunctionCode = 3, SlaveAddress = slave, Address = address, Count = count, StopOnFirstReply = stopOnFirstReply }, Words(address, count));
-		}
-
-		/// <summary>MODBUS function 4 for one register: the reply raises <see cref="GotInputRegister"/>.</summary>
-		public void ReadInputRegister(bool stopOnFirstReply, byte slave, ushort address)
-		{
-			Send(new e { FunctionCode = 4, SlaveAddress = slave, Address = address, Count = 1, Single = true, StopOnFirstReply = stopOnFirstReply }, Words(address, 1));
 		}
 
 		/// <summary>MODBUS function 4, read input registers.</summary>

@@ -24,32 +24,5 @@ namespace Selronex.Toolkit.Plf.Controls
             this._tabVisibilityMap.Remove(page);
             this._tabControl.TabPages.Remove(page);
         }
-
-        /// <summary>Shows or hides a tab: a hidden tab is taken off the tab control but kept.</summary>
-        public void SetState(TabPage page, TabState state)
-        {
-            TabState current;
-            if (!this._tabVisibilityMap.TryGetValue(page, out current) || current == state)
-            {
-                return;
-            }
-
-            this._tabVisibilityMap[page] = state;
-            if (state == TabState.Hide)
-            {
-                this._tabControl.TabPages.Remove(page);
-            }
-            else
-            {
-                this._tabControl.TabPages.Add(page);
-            }
-        }
-
-        /// <summary>Gets whether a tab is shown or hidden.</summary>
-        public TabState GetState(TabPage page)
-        {
-            TabState state;
-            return this._tabVisibilityMap.TryGetValue(page, out state) ? state : TabState.Hide;
-        }
     }
 }
