@@ -56,7 +56,7 @@ namespace Selronex.Toolkit.Addins.DataLogger.Internal
 
             if (device != null && (device.Status == DeviceStatus.Identified || device.Status == DeviceStatus.Unknown))
             {
-                // Any status other than Ok or Unknown skips the module scan and the waits, and
+                // Any status other than Identified or Unknown skips the module scan and the waits, and
                 // ValidData stays false.
                 DeviceType dType = RepositoryData.DeviceTypes[device.Generation];
                 VariantIdentifiers vIds = device.IdentifiedVariant;
