@@ -5,6 +5,7 @@ namespace Selronex.Toolkit
     using System.Windows.Forms;
     using CommonServiceLocator;
     using ICSharpCode.Core;
+    using Selronex.Toolkit.Addins.ImportExport.ImportExportBuilder;
     using Selronex.Toolkit.Common;
     using Selronex.Toolkit.LicenceServer;
     using Selronex.Toolkit.Logging;
@@ -46,6 +47,7 @@ namespace Selronex.Toolkit
             LoggingService.Instance = logging;
             container.RegisterInstance<ILoggingService>(logging);
             Databases.Open(settings, logging);
+            container.RegisterInstance<IDatabaseManagementProvider>(new DatabaseManagement(settings.Get("DatabaseFolder")));
             container.RegisterInstance<ISystemConfigProvider>(settings);
             container.RegisterInstance(ResourceService.Instance);
             container.RegisterInstance<IMessageService>(new MessageService());

@@ -1,6 +1,9 @@
 #pragma warning disable 1591
 
+using System;
+using System.IO;
 using System.Windows.Forms;
+using ICSharpCode.Core;
 using Selronex.Toolkit.Addins.ImportExport.ImportExportBuilder;
 using Selronex.Toolkit.Common;
 using Selronex.Toolkit.Wizard.Ui;
@@ -12,6 +15,9 @@ namespace Selronex.Toolkit.Addins.ImportExport
     /// </summary>
     public partial class ImportExportPanel : UserControl
     {
+        /// <summary>The database a package carries: the FEUU catalogue (FeuuData.db in the DatabaseFolder).</summary>
+        public const string CatalogueDatabase = "FeuuData";
+
         private readonly ISystemConfigProvider systemConfigProvider;
         private TransferType transferType;
         private ImportExportBuilder.DataTransferOptions transferOptions;
@@ -27,6 +33,9 @@ namespace Selronex.Toolkit.Addins.ImportExport
         {
             this.InitializeComponent();
             this.systemConfigProvider = SystemConfigProvider.Instance;
+            this.WizardSheet.Pages.Add(new TransferChoicePage(this));
+            this.WizardSheet.Pages.Add(new TransferProgressPage(this));
+            this.WizardSheet.Pages.Add(new TransferResultPage(this));
         }
 
         #endregion
@@ -77,5 +86,26 @@ namespace Selronex.Toolkit.Addins.ImportExport
         }
         #endregion
 
+        /// <summary>
+        /// Exports or imports the package as chosen, reporting each step to progress; sets
+        /// ExceptionCount.
+        /// </summary>
+        /// <returns>True when no exception occurred.</returns>
+        public bool Transfer(Action<object, ProgressEventArgs> progress)
+        {
+            var provider = (IDatabaseManagementProvider)ServiceManager.Instance.GetService(typeof(IDatabaseManagementProvider));
+            var manager = new DataTransferManager(new ArchiveManager(this.packageFileName), provider)
+            {
+                DatabaseName = CatalogueDatabase,
+                ExmlRepositoryLocation = this.systemConfigProvider[SystemConfigProvider.SystemSetting.ExmlRepoFolder],
+                WorkingFolder = new DirectoryInfo(Path.Combine(Path.GetTempPath(), "selronex-transfer-" + Guid.NewGuid().ToString("N"))),
+            };
+            manager.ProgressChanged += progress;
+            bool done = this.transferType == TransferType.Export
+                ? manager.Export(this.transferOptions)
+                : manager.Import(this.transferOptions);
+            this.ExceptionCount = manager.Exceptions.Count;
+            return done;
+        }
     }
 }
