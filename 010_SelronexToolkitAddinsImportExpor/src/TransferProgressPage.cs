@@ -22,6 +22,7 @@ namespace Selronex.Toolkit.Addins.ImportExport
             this.Dock = DockStyle.Fill;
             this.Controls.Add(this.listBoxMessages);
             this.Controls.Add(this.progressBar);
+            this.progressBar.BringToFront();
             this.listBoxMessages.BringToFront();
             this.SetActive += this.OnSetActive;
         }
