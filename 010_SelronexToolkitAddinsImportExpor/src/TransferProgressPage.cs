@@ -31,6 +31,7 @@ namespace Selronex.Toolkit.Addins.ImportExport
         {
             this.Banner.Title = (this.panel.TransferType == TransferType.Export ? "Exporting to " : "Importing from ") + this.panel.PackageFileName;
             this.listBoxMessages.Items.Clear();
+            this.panel.ExceptionCount = 0;
             this.progressBar.Style = ProgressBarStyle.Marquee;
             this.SetWizardButtons(WizardButtons.None);
             this.EnableCancelButton(false);

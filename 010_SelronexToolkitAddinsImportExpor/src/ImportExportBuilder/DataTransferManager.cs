@@ -114,7 +114,11 @@ namespace Selronex.Toolkit.Addins.ImportExport.ImportExportBuilder
         public bool Export(DataTransferOptions options)
         {
             this.workingFolder.Create();
-            File.Delete(this.archiveManager.ArchiveFileName);
+            if (File.Exists(this.archiveManager.ArchiveFileName))
+            {
+                File.Delete(this.archiveManager.ArchiveFileName);
+            }
+
             if ((options & DataTransferOptions.Database) != 0)
             {
                 this.backupFile = new FileInfo(Path.Combine(this.workingFolder.FullName, this.databaseName + this.backupFileExtension));
