@@ -1,4 +1,11 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Selronex.Toolkit.Addins.ConfigHandler;
 using Selronex.Toolkit.Logging;
+using Selronex.Toolkit.Plf.MessageParser;
 
 /// <summary>
 /// Reads and writes configuration sets and groups as XML files built from the element and attribute
@@ -60,4 +67,66 @@ internal static class ConfigSetFileHandler
     public static string GroupFolderPath { get; }
 
     #endregion
+
+    static ConfigSetFileHandler()
+    {
+        _logging = LoggingService.Instance;
+        SetFolderPath = ConfigHandlerFileManager.ConfigSetsFolder;
+        GroupFolderPath = ConfigHandlerFileManager.ConfigSetsFolder;
+    }
+
+    /// <summary>
+    /// Reads a set or group file: one set per Equipment element.
+    /// </summary>
+    public static ConfigSetMulti Read(string path)
+    {
+        var result = new ConfigSetMulti();
+        foreach (XElement equipment in XDocument.Load(path).Root.Elements(NODE_EQUIPMENT))
+        {
+            var set = new ConfigSetSingle
+            {
+                SetName = (string)equipment.Attribute(ATTR_SET_NAME) ?? Path.GetFileNameWithoutExtension(path),
+                DeviceType = (int)equipment.Attribute(ATTR_ELEMENT_TYPE),
+                ParameterOffset = (int)equipment.Attribute(ATTR_OFFSET),
+            };
+            foreach (XElement item in equipment.Elements(NODE_CITEM))
+            {
+                Dictionary<string, string> values = item.Elements(NODE_CELEMENT)
+                    .ToDictionary(e => (string)e.Attribute(ATTR_NAME), e => (string)e.Element(NODE_VALUE));
+                set.Configurations.Add(new ConfigurationMessage(set.DeviceType, (int)item.Attribute(ATTR_PARAM_NUMBER) + set.ParameterOffset, (int)item.Attribute(ATTR_CONFIG_TYPE), values, _logging));
+            }
+            result.Sets.Add(set);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Writes the sets to a file; its extension says whether it is one set or a group.
+    /// </summary>
+    public static void Write(string path, ConfigSetMulti sets)
+    {
+        var root = new XElement(ROOT, new XAttribute(ATTR_SET_NAME, Path.GetFileNameWithoutExtension(path)));
+        foreach (ConfigSetSingle set in sets.Sets)
+        {
+            var equipment = new XElement(NODE_EQUIPMENT,
+                new XAttribute(ATTR_ELEMENT_TYPE, set.DeviceType),
+                new XAttribute(ATTR_SET_NAME, set.SetName ?? Path.GetFileNameWithoutExtension(path)),
+                new XAttribute(ATTR_OFFSET, set.ParameterOffset));
+            foreach (ConfigurationMessage config in set.Configurations)
+            {
+                equipment.Add(new XElement(NODE_CITEM,
+                    new XAttribute(ATTR_ID, config.Item?.ID ?? string.Empty),
+                    new XAttribute(ATTR_PARAM_NUMBER, config.ParameterIdWithOffset - set.ParameterOffset),
+                    new XAttribute(ATTR_CONFIG_TYPE, config.ConfigurationId),
+                    new XAttribute(ATTR_NAME, config.Item?.Name ?? string.Empty),
+                    (config.Fields ?? new ConfigurationFields()).Select(f => new XElement(NODE_CELEMENT,
+                        new XAttribute(ATTR_NAME, f.Name),
+                        new XAttribute(ATTR_UNIT, f.Units ?? string.Empty),
+                        new XElement(NODE_VALUE, System.Convert.ToString((object)f.Value, CultureInfo.InvariantCulture))))));
+            }
+            root.Add(equipment);
+        }
+        File.WriteAllText(path, SHEBANG + "\r\n" + root);
+        _logging?.InfoFormatted("Configuration set written: {0}", path);
+    }
 }

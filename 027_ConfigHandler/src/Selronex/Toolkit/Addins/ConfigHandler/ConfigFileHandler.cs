@@ -92,19 +92,27 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
         #endregion
     }
     /// <summary>
-    /// Collects transfer errors; Count throws if the list has not been created.
+    /// Collects the errors of a transfer.
     /// </summary>
-    public class TransferErrors
+    public class TransferErrors : IEnumerable<TransferError>
     {
         #region properties
 
-        private List<TransferError> _errors;
+        private List<TransferError> _errors = new List<TransferError>();
 
         #endregion
 
         #region public API
 
         public int Count => _errors.Count;
+
+        public void Add(TransferError error) => _errors.Add(error);
+
+        public void Clear() => _errors.Clear();
+
+        public IEnumerator<TransferError> GetEnumerator() => _errors.GetEnumerator();
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 
         #endregion
     }
