@@ -8,7 +8,7 @@ using Selronex.Toolkit.Plf.MessageParser;
 
 #endregion Using Directives
 
-internal class ConfigEditForm : Form
+internal partial class ConfigEditForm : Form
 {
     #region Private Members
 

@@ -17,7 +17,7 @@ using Selronex.Toolkit.Plf.Controls;
 /// A form to allow config to be checked, acquired and applied to/from
 /// system devices
 /// </summary>
-internal sealed class ConfigTransferForm : Form
+internal sealed partial class ConfigTransferForm : Form
 {
     #region [==== Member Variables  ====]
 

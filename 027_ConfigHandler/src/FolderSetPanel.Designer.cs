@@ -88,6 +88,52 @@ partial class FolderSetPanel
         }
     }
 
+    private void OnNewFolder(object sender, EventArgs e)
+    {
+        string parent = selectedPath ?? rootPath;
+        string folder = Path.Combine(parent, "New Folder");
+        for (int i = 2; Directory.Exists(folder); i++)
+        {
+            folder = Path.Combine(parent, "New Folder " + i);
+        }
+        Directory.CreateDirectory(folder);
+        ShowFolders(rootPath);
+    }
+
+    private void OnRename(object sender, EventArgs e)
+    {
+        if (selectedNode != null && selectedNode.Parent != null)
+        {
+            isRenaming = true;
+            selectedNode.BeginEdit();
+        }
+    }
+
+    private void OnAfterLabelEdit(object sender, NodeLabelEditEventArgs e)
+    {
+        isRenaming = false;
+        if (string.IsNullOrWhiteSpace(e.Label) || e.Node.Parent == null)
+        {
+            e.CancelEdit = true;
+            return;
+        }
+        string oldPath = (string)e.Node.Tag;
+        string newPath = Path.Combine(Path.GetDirectoryName(oldPath), e.Label);
+        Directory.Move(oldPath, newPath);
+        e.Node.Tag = newPath;
+        selectedPath = newPath;
+        NameChanged?.Invoke(this, new Selronex.Toolkit.Addins.ConfigHandler.NameChangedEventArgs(oldPath, newPath));
+    }
+
+    private void OnDelete(object sender, EventArgs e)
+    {
+        if (selectedNode != null && selectedNode.Parent != null)
+        {
+            Directory.Delete(selectedPath, true);
+            ShowFolders(rootPath);
+        }
+    }
+
     private void InitializeComponent()
     {
         this.components = new System.ComponentModel.Container();
@@ -108,10 +154,13 @@ partial class FolderSetPanel
         //
         this.newFolderMenuItem.Name = "newFolderMenuItem";
         this.newFolderMenuItem.Text = "New Folder";
+        this.newFolderMenuItem.Click += OnNewFolder;
         this.renameMenuItem.Name = "renameMenuItem";
         this.renameMenuItem.Text = "Rename";
+        this.renameMenuItem.Click += OnRename;
         this.deleteMenuItem.Name = "deleteMenuItem";
         this.deleteMenuItem.Text = "Delete";
+        this.deleteMenuItem.Click += OnDelete;
         this.refreshMenuItem.Name = "refreshMenuItem";
         this.refreshMenuItem.Text = "Refresh";
         this.refreshMenuItem.Click += OnRefresh;
@@ -133,6 +182,9 @@ partial class FolderSetPanel
         this.folderTreeView.ImageList = this.folderImageList;
         this.folderTreeView.ContextMenuStrip = this.contextMenu;
         this.folderTreeView.AfterSelect += OnAfterSelect;
+        this.folderTreeView.LabelEdit = true;
+        this.folderTreeView.BeforeLabelEdit += (s, e) => e.CancelEdit = !isRenaming;
+        this.folderTreeView.AfterLabelEdit += OnAfterLabelEdit;
         //
         // folderWatcher
         //

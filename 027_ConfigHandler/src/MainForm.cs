@@ -18,7 +18,7 @@ using Selronex.Toolkit.Plf.MessageParser;
 /// Main acquisition form. Its fields track progress counts and protocol codes for reading
 /// configuration items.
 /// </summary>
-internal sealed class MainForm : Form
+internal sealed partial class MainForm : Form
 {
     #region Private Enums
 

@@ -31,6 +31,22 @@ partial class SetListPanel
     }
 
     /// <summary>
+    /// Full paths of the selected sets.
+    /// </summary>
+    internal System.Collections.Generic.List<string> SelectedSets
+    {
+        get
+        {
+            return selectedSets;
+        }
+    }
+
+    /// <summary>
+    /// Sets copied with Copy, which Paste copies into the current folder.
+    /// </summary>
+    private readonly System.Collections.Generic.List<string> copiedSets = new System.Collections.Generic.List<string>();
+
+    /// <summary>
     /// Lists the set files of a folder, and follows the folder's changes on disk.
     /// </summary>
     internal void ShowSets(string folder)
@@ -114,6 +130,64 @@ partial class SetListPanel
         }
     }
 
+    private void OnRename(object sender, EventArgs e)
+    {
+        setListView.SelectedItems.Cast<ListViewItem>().FirstOrDefault()?.BeginEdit();
+    }
+
+    private void OnAfterLabelEdit(object sender, LabelEditEventArgs e)
+    {
+        if (string.IsNullOrWhiteSpace(e.Label))
+        {
+            e.CancelEdit = true;
+            return;
+        }
+        string oldPath = (string)setListView.Items[e.Item].Tag;
+        string newPath = Path.Combine(currentFolder, e.Label + Path.GetExtension(oldPath));
+        File.Move(oldPath, newPath);
+        setListView.Items[e.Item].Tag = newPath;
+    }
+
+    private void OnDelete(object sender, EventArgs e)
+    {
+        foreach (string set in selectedSets.ToList())
+        {
+            File.Delete(set);
+        }
+        ShowSets(currentFolder);
+    }
+
+    private void OnPaste(object sender, EventArgs e)
+    {
+        foreach (string set in copiedSets.Where(File.Exists))
+        {
+            string name = Path.GetFileNameWithoutExtension(set);
+            string target = Path.Combine(currentFolder, name + Path.GetExtension(set));
+            while (File.Exists(target))
+            {
+                name += " - Copy";
+                target = Path.Combine(currentFolder, name + Path.GetExtension(set));
+            }
+            File.Copy(set, target);
+        }
+        ShowSets(currentFolder);
+    }
+
+    private void OnSendToUsb(object sender, EventArgs e)
+    {
+        if (SelectedSet == null)
+        {
+            return;
+        }
+        using (var form = new FolderSelectForm(null, Path.GetFileName(SelectedSet)))
+        {
+            if (form.ShowDialog(this) == DialogResult.OK && form.SelectedPath != null)
+            {
+                UsbSendRequested?.Invoke(this, new UsbSetEventArgs(SelectedSet, form.SelectedPath));
+            }
+        }
+    }
+
     private void InitializeComponent()
     {
         this.components = new System.ComponentModel.Container();
@@ -162,12 +236,20 @@ partial class SetListPanel
         this.newSetMenuItem.Click += (s, e) => NewSetRequested?.Invoke(this, EventArgs.Empty);
         this.renameMenuItem.Name = "renameMenuItem";
         this.renameMenuItem.Text = "Rename";
+        this.renameMenuItem.Click += OnRename;
         this.deleteMenuItem.Name = "deleteMenuItem";
         this.deleteMenuItem.Text = "Delete";
+        this.deleteMenuItem.Click += OnDelete;
         this.copyMenuItem.Name = "copyMenuItem";
         this.copyMenuItem.Text = "Copy";
+        this.copyMenuItem.Click += (s, e) =>
+        {
+            copiedSets.Clear();
+            copiedSets.AddRange(selectedSets);
+        };
         this.pasteMenuItem.Name = "pasteMenuItem";
         this.pasteMenuItem.Text = "Paste";
+        this.pasteMenuItem.Click += OnPaste;
         this.saveMenuItem.Name = "saveMenuItem";
         this.saveMenuItem.Text = "Save";
         this.saveMenuItem.Click += (s, e) =>
@@ -179,6 +261,7 @@ partial class SetListPanel
         };
         this.sendToUsbMenuItem.Name = "sendToUsbMenuItem";
         this.sendToUsbMenuItem.Text = "Send to USB";
+        this.sendToUsbMenuItem.Click += OnSendToUsb;
         this.contextMenu.Name = "contextMenu";
         this.contextMenu.Items.AddRange(new ToolStripItem[]
         {
@@ -218,6 +301,8 @@ partial class SetListPanel
         this.setListView.ListViewItemSorter = this.sorter;
         this.setListView.Columns.AddRange(new[] { this.nameColumn, this.dateColumn, this.sizeColumn, this.typeColumn, this.commentColumn });
         this.setListView.ColumnClick += OnColumnClick;
+        this.setListView.LabelEdit = true;
+        this.setListView.AfterLabelEdit += OnAfterLabelEdit;
         this.setListView.ItemActivate += OnOpen;
         this.setListView.SelectedIndexChanged += (s, e) =>
         {

@@ -6,7 +6,7 @@ using Selronex.Toolkit.Addins.ConfigHandler;
 
 #endregion Using Directives
 
-internal class TransferErrorForm : Form
+internal partial class TransferErrorForm : Form
 {
     #region Private Enums
 

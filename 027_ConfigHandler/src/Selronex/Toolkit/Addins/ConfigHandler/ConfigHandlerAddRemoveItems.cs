@@ -11,7 +11,7 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
     /// <summary>
     /// Form to allow inclusion/exclusion of a config parameter
     /// </summary>
-    public class ConfigHandlerAddRemoveItems : Form
+    public partial class ConfigHandlerAddRemoveItems : Form
     {
         #region [ ===== Member Variables ===== ]
 

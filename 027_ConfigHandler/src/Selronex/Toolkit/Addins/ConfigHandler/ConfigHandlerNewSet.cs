@@ -11,7 +11,7 @@ using Selronex.Toolkit.Logging;
 
 namespace Selronex.Toolkit.Addins.ConfigHandler
 {
-    public class ConfigHandlerNewSet : Form
+    public partial class ConfigHandlerNewSet : Form
     {
         #region Private Members
 

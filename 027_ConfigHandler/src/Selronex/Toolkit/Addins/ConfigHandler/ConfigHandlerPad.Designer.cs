@@ -33,7 +33,7 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
             this.acquireButton = NewButton("acquireButton", AcquireTag);
             this.applyButton = NewButton("applyButton", ApplyTag);
             this.separator4 = new ToolStripSeparator { Name = "separator4" };
-            this.transferButton = new ToolStripButton { Name = "transferButton" };
+            this.transferButton = new ToolStripButton { Name = "transferButton", Text = "Transfer", Tag = ApplyTag };
             this.separator5 = new ToolStripSeparator { Name = "separator5" };
             this.applySplitButton = new ToolStripSplitButton { Name = "applySplitButton", Text = ApplyTag, Tag = ApplyTag };
             this.advancedSeparator1 = new ToolStripSeparator { Name = "advancedSeparator1" };

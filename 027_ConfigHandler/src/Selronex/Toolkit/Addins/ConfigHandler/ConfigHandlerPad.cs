@@ -147,6 +147,7 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
             this.padState = PadState.Docked;
             InitializeComponent();
             this.setManager.RootPath = this.rootPath;
+            JoinActions();
         }
 
         #endregion

@@ -84,12 +84,12 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
         /// <summary>
         /// Folder path relative to the root - what's selected in tree pane
         /// </summary>
-        public string SelectedFolder { get; }
+        public string SelectedFolder => this.folderSetPanel.SelectedPath;
 
         /// <summary>
         /// What SET's are selected in the viewer - because can be multiple
         /// </summary>
-        public List<string> SelectedSets { get; }
+        public List<string> SelectedSets => this.setListPanel.SelectedSets;
 
         /// <summary>
         /// Which panel last had user input
@@ -122,6 +122,8 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
         public event EventHandler<EventArgs> CompareSets;
 
         public event EventHandler<EventArgs> NewSet;
+
+        public event EventHandler<SetEventArgs> SaveSet;
         #endregion
     }
 

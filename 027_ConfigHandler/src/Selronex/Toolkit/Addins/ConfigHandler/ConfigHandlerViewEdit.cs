@@ -16,7 +16,7 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
 {
     [SuppressMessage("StyleCop.CSharp.DocumentationRules", "SA1642:ConstructorSummaryDocumentationMustBeginWithStandardText", Justification = "<Pending>")]
     [SuppressMessage("StyleCop.CSharp.DocumentationRules", "SA1649:FileHeaderFileNameDocumentationMustMatchTypeName", Justification = "<Pending>")]
-    public class ConfigHandlerViewEdit : Form
+    public partial class ConfigHandlerViewEdit : Form
     {
         #region Private Enums
 

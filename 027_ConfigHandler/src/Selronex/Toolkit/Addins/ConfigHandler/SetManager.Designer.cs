@@ -31,6 +31,7 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
             this.setListPanel.UsbSendRequested += (s, e) => SendSetToUsb?.Invoke(this, e);
             this.setListPanel.CompareRequested += (s, e) => CompareSets?.Invoke(this, e);
             this.setListPanel.NewSetRequested += (s, e) => NewSet?.Invoke(this, e);
+            this.setListPanel.SaveRequested += (s, e) => SaveSet?.Invoke(this, e);
             this.setListColumns.Click += (s, e) => currentRegion = SelectedRegion.SetDetails;
         }
 

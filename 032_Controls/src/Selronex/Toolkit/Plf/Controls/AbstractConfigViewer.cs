@@ -24,8 +24,6 @@ namespace Selronex.Toolkit.Plf.Controls
             set
             {
                 this.config = value;
-                foreach (ConfigurationField f in this.Config.Fields ?? new ConfigurationFields()) this.AddRow(f);
-
                 if (!this.InvokeRequired)
                 {
                     this.SetupGrid();
@@ -36,6 +34,9 @@ namespace Selronex.Toolkit.Plf.Controls
                     this.SetupDelegate(this.SetupGrid);
                     this.disposed = false;
                 }
+
+                this.configGrid.Rows.Clear();
+                foreach (ConfigurationField f in this.Config.Fields ?? new ConfigurationFields()) this.AddRow(f);
             }
         }
 

@@ -61,8 +61,83 @@ namespace Selronex.Toolkit.Addins.ConfigHandler.Acquire
 
         #region Constructor
 
+        /// <summary>
+        /// Reads the configurations that the description of a module's generation lists, from the
+        /// node (the device's parameter offset) on a core.
+        /// </summary>
+        public ChangedConfigs(AbstractCommsCore core, ushort nodeAddress, int moduleAddress, ConfigHandlerSettings settings, ILoggingService logging)
+        {
+            _core = core;
+            _nodeAddress = nodeAddress;
+            _moduleAddress = moduleAddress;
+            _logging = logging;
+            _retries = 2;
+            _timeoutMilliseconds = settings.Acquire_TimeoutMsecs;
+            _maxConfigurations = (ushort)settings.Acquire_SYS_MaxCfgReqs;
+            _source = new CancellationTokenSource();
+            _errors = new List<string>();
+            _configurations = new List<ConfigurationMessage>();
+            _fsm = new StateMachine<AcquireState, AcquireTrigger>(() => _currentState, s => _currentState = s);
+            _fsm.Configure(AcquireState.Idle).Permit(AcquireTrigger.Start, AcquireState.Starting);
+            _fsm.Configure(AcquireState.Starting).Permit(AcquireTrigger.Continue, AcquireState.Requesting).Permit(AcquireTrigger.Fail, AcquireState.Failed);
+            _fsm.Configure(AcquireState.Requesting).Permit(AcquireTrigger.Continue, AcquireState.Receiving)
+                .Permit(AcquireTrigger.Complete, AcquireState.Finishing).Permit(AcquireTrigger.Cancel, AcquireState.Failed);
+            _fsm.Configure(AcquireState.Receiving).Permit(AcquireTrigger.Continue, AcquireState.Requesting);
+        }
 
         #endregion
+
+        /// <summary>
+        /// Starts the acquire on its own thread; Completed is raised there.
+        /// </summary>
+        public void Start()
+        {
+            new Thread(Run) { IsBackground = true, Name = "Acquire" }.Start();
+        }
+
+        public void Cancel()
+        {
+            _source.Cancel();
+        }
+
+        private void Run()
+        {
+            _fsm.Fire(AcquireTrigger.Start);
+            Plf.DeviceInfo.ConfigurationItems items = Descriptions.Find(_moduleAddress)?.ConfigurationItems;
+            _fsm.Fire(items == null ? AcquireTrigger.Fail : AcquireTrigger.Continue);
+            for (int i = 0; items != null && i < Math.Min(items.Count, _maxConfigurations); i++)
+            {
+                if (_source.IsCancellationRequested)
+                {
+                    _fsm.Fire(AcquireTrigger.Cancel);
+                    break;
+                }
+                ushort param = (ushort)(items[i].ParameterId + _nodeAddress);
+                int configId = items[i].ConfigurationType;
+                ConfigurationMessage reply = null;
+                for (_retryCount = 0; reply == null && _retryCount <= _retries; _retryCount++)
+                {
+                    reply = _core.DeviceIdentifier.AwaitableConfiguration(c => c.ParameterIdWithOffset == param && c.ConfigurationId == configId,
+                        TimeSpan.FromMilliseconds(_timeoutMilliseconds), () => _core.PollForConfiguration(param, configId));
+                }
+                _fsm.Fire(AcquireTrigger.Continue);
+                if (reply != null)
+                {
+                    _configurations.Add(reply);
+                }
+                else
+                {
+                    _errors.Add(string.Format("No reply: parameter {0}, configuration {1}", param, configId));
+                }
+                _fsm.Fire(AcquireTrigger.Continue);
+            }
+            if (_currentState == AcquireState.Requesting)
+            {
+                _fsm.Fire(AcquireTrigger.Complete);
+            }
+            _logging?.InfoFormatted("Acquire: {0} configurations, {1} errors", _configurations.Count, _errors.Count);
+            Completed?.Invoke(this, new ChangedConfigsEventArgs(_source.IsCancellationRequested, _currentState == AcquireState.Failed && !_source.IsCancellationRequested, _errors, _configurations));
+        }
 
         #region Events
 
