@@ -73,7 +73,7 @@ internal sealed partial class MainForm
     private void OnItemSelected(object sender, EventArgs e)
     {
         var config = dataGridViewItems.CurrentRow?.Tag as ConfigurationMessage;
-        if (config != null)
+        if (config != null && !Disposing)
         {
             configViewer.Config = config;
         }

@@ -26,17 +26,19 @@ partial class SetListPanel
     {
         get
         {
-            return selectedSets.FirstOrDefault();
+            return SelectedSets.FirstOrDefault();
         }
     }
 
     /// <summary>
-    /// Full paths of the selected sets.
+    /// Full paths of the selected sets, as the list shows them now.
     /// </summary>
     internal System.Collections.Generic.List<string> SelectedSets
     {
         get
         {
+            selectedSets.Clear();
+            selectedSets.AddRange(setListView.SelectedItems.Cast<ListViewItem>().Select(i => (string)i.Tag));
             return selectedSets;
         }
     }
@@ -150,7 +152,7 @@ partial class SetListPanel
 
     private void OnDelete(object sender, EventArgs e)
     {
-        foreach (string set in selectedSets.ToList())
+        foreach (string set in SelectedSets.ToList())
         {
             File.Delete(set);
         }
@@ -245,7 +247,7 @@ partial class SetListPanel
         this.copyMenuItem.Click += (s, e) =>
         {
             copiedSets.Clear();
-            copiedSets.AddRange(selectedSets);
+            copiedSets.AddRange(SelectedSets);
         };
         this.pasteMenuItem.Name = "pasteMenuItem";
         this.pasteMenuItem.Text = "Paste";

@@ -43,6 +43,7 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
             foreach (ListViewItem item in from.SelectedItems.Cast<ListViewItem>().ToList())
             {
                 from.Items.Remove(item);
+                item.Selected = false;
                 to.Items.Add(item);
             }
         }

@@ -50,7 +50,7 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
         {
             m_currentRow = dataGridViewItems.CurrentRow?.Index ?? -1;
             buttonEdit.Enabled = m_currentRow >= 0;
-            if (m_currentRow >= 0)
+            if (m_currentRow >= 0 && !Disposing)
             {
                 configViewer.Config = m_configSetSingle.Configurations[m_currentRow];
             }
@@ -98,7 +98,13 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
             this.dataGridViewProducts = MainForm.NewGrid("dataGridViewProducts", kTableDataProductName, kTableDataNumItems, kTableDataOffset);
             this.dataGridViewProducts.Dock = DockStyle.Top;
             this.dataGridViewProducts.Height = 80;
-            this.dataGridViewProducts.SelectionChanged += (s, e) => ShowItems(dataGridViewProducts.CurrentRow?.Index ?? 0);
+            this.dataGridViewProducts.SelectionChanged += (s, e) =>
+            {
+                if (!Disposing)
+                {
+                    ShowItems(dataGridViewProducts.CurrentRow?.Index ?? 0);
+                }
+            };
             this.dataGridViewItems = MainForm.NewGrid("dataGridViewItems", kTDataConfigItem, kTDataParamID, kTDataConfigID);
             this.dataGridViewItems.SelectionChanged += (s, e) => ShowItem();
             this.configViewer = new ConfigViewer { Name = "configViewer", Dock = DockStyle.Fill };
