@@ -1,5 +1,6 @@
 #region Using Directives
 
+using System;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -16,4 +17,19 @@ internal class CancellableTask
     private CancellationTokenSource m_cancellationTokenSource;
 
     #endregion Private Members
+
+    /// <summary>
+    /// Starts the work on a worker thread with a new token source.
+    /// </summary>
+    internal void Run(Action<CancellationToken> work)
+    {
+        m_cancellationTokenSource = new CancellationTokenSource();
+        CancellationToken token = m_cancellationTokenSource.Token;
+        m_task = Task.Run(() => work(token), token);
+    }
+
+    internal void Cancel()
+    {
+        m_cancellationTokenSource?.Cancel();
+    }
 }

@@ -1,5 +1,6 @@
 #region Using Directives
 
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Selronex.Toolkit.Logging;
@@ -27,5 +28,24 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
         private WizardExportPanel wizardExportPanel;
 
         #endregion Designer Members
+
+        /// <summary>
+        /// The wizard over the sets to export, starting from the folder given.
+        /// </summary>
+        public ConfigHandlerExportWizard(ILicenceService licenceService, ILoggingService logService, List<string> sets, string directoryPath)
+        {
+            r_licenceService = licenceService;
+            r_logService = logService;
+            components = new Container();
+            wizardExportPanel = new WizardExportPanel(licenceService, logService) { Name = "wizardExportPanel", Dock = DockStyle.Fill, FileNameAndPathList = sets, DirectoryPath = directoryPath };
+            Text = "Export";
+            ClientSize = new System.Drawing.Size(480, 320);
+            Controls.Add(wizardExportPanel);
+        }
+
+        /// <summary>
+        /// The folder and the sets chosen, read when the wizard ends with OK.
+        /// </summary>
+        public WizardExportPanel ExportPanel => wizardExportPanel;
     }
 }

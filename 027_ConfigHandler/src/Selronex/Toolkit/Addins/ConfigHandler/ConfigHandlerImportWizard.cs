@@ -1,5 +1,6 @@
 #region Using Directives
 
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Selronex.Toolkit.Logging;
@@ -31,5 +32,25 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
         private WizardImportPanel wizardImportPanel;
 
         #endregion Designer Members
+
+        /// <summary>
+        /// The wizard importing the file given into the target folder.
+        /// </summary>
+        public ConfigHandlerImportWizard(ILicenceService licenceService, ILoggingService logService, string filePath, string targetFolderPath)
+        {
+            r_licenceService = licenceService;
+            r_logService = logService;
+            m_filePath = filePath;
+            components = new Container();
+            wizardImportPanel = new WizardImportPanel(licenceService, logService, targetFolderPath) { Name = "wizardImportPanel", Dock = DockStyle.Fill, FileNameAndPathList = new List<string> { m_filePath } };
+            Text = "Import";
+            ClientSize = new System.Drawing.Size(480, 320);
+            Controls.Add(wizardImportPanel);
+        }
+
+        /// <summary>
+        /// The files and the target folder, read when the wizard ends with OK.
+        /// </summary>
+        public WizardImportPanel ImportPanel => wizardImportPanel;
     }
 }

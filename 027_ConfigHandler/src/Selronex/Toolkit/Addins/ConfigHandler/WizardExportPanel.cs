@@ -38,5 +38,33 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
         public string Format { get; set; }
 
         #endregion
+
+        /// <summary>
+        /// One page: the folder the sets are exported to, kept in DirectoryPath on Finish. Finish
+        /// and Cancel end the form that holds the panel.
+        /// </summary>
+        public WizardExportPanel(ILicenceService licence, ILoggingService logging)
+        {
+            _licence = licence;
+            _logging = logging;
+            var page = new InternalWizardPage { Name = "exportPage" };
+            page.Banner.Title = "Export";
+            var directoryTextBox = new TextBox { Name = "directoryTextBox", Dock = DockStyle.Top };
+            page.Controls.Add(directoryTextBox);
+            page.SetActive += (s, e) =>
+            {
+                directoryTextBox.Text = DirectoryPath;
+                wizardSheet.SetWizardButtons(WizardButtons.Finish | WizardButtons.Cancel);
+            };
+            page.WizardFinish += (s, e) =>
+            {
+                DirectoryPath = directoryTextBox.Text;
+                FindForm().DialogResult = DialogResult.OK;
+            };
+            page.WizardCancelled += (s, e) => FindForm().DialogResult = DialogResult.Cancel;
+            wizardSheet = new WizardSheet { Name = "wizardSheet", Dock = DockStyle.Fill };
+            wizardSheet.Pages.Add(page);
+            Controls.Add(wizardSheet);
+        }
     }
 }

@@ -45,5 +45,30 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
         public string TargetFolderPath { get => _targetFolderPath; }
 
         #endregion
+
+        /// <summary>
+        /// One page: the files to import and the folder they go to. Finish and Cancel end the
+        /// form that holds the panel.
+        /// </summary>
+        public WizardImportPanel(ILicenceService licence, ILoggingService logging, string targetFolderPath)
+        {
+            _licence = licence;
+            _logging = logging;
+            _targetFolderPath = targetFolderPath;
+            var page = new InternalWizardPage { Name = "importPage" };
+            page.Banner.Title = "Import";
+            var filesLabel = new Label { Name = "filesLabel", Dock = DockStyle.Fill };
+            page.Controls.Add(filesLabel);
+            page.SetActive += (s, e) =>
+            {
+                filesLabel.Text = string.Join(System.Environment.NewLine, FileNameAndPathList) + System.Environment.NewLine + "> " + _targetFolderPath;
+                wizardSheet.SetWizardButtons(WizardButtons.Finish | WizardButtons.Cancel);
+            };
+            page.WizardFinish += (s, e) => FindForm().DialogResult = DialogResult.OK;
+            page.WizardCancelled += (s, e) => FindForm().DialogResult = DialogResult.Cancel;
+            wizardSheet = new WizardSheet { Name = "wizardSheet", Dock = DockStyle.Fill };
+            wizardSheet.Pages.Add(page);
+            Controls.Add(wizardSheet);
+        }
     }
 }
