@@ -25,4 +25,83 @@ internal class FolderTreePanel : UserControl
     #endregion
 
     public event EventHandler<EventArgs> FilesChanged;
+
+    public FolderTreePanel(ILoggingService logging)
+    {
+        loggingService = logging;
+        components = new Container();
+        folderImageList = new ImageList(components);
+        titleLabel = new Label { Name = "titleLabel", Text = "Folders", AutoSize = true };
+        folderTreeView = new TreeView { Name = "folderTreeView", Dock = DockStyle.Fill, HideSelection = false, ImageList = folderImageList };
+        folderTreeView.AfterSelect += (s, e) => FilesChanged?.Invoke(this, EventArgs.Empty);
+        folderWatcher = new FileSystemWatcher { IncludeSubdirectories = true };
+        folderWatcher.Created += OnFolderWatcherChanged;
+        folderWatcher.Deleted += OnFolderWatcherChanged;
+        folderWatcher.Renamed += OnFolderWatcherChanged;
+        layoutPanel = new TableLayoutPanel { Name = "layoutPanel", Dock = DockStyle.Fill, ColumnCount = 1, RowCount = 2 };
+        layoutPanel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+        layoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+        layoutPanel.Controls.Add(titleLabel, 0, 0);
+        layoutPanel.Controls.Add(folderTreeView, 0, 1);
+        Controls.Add(layoutPanel);
+    }
+
+    /// <summary>
+    /// The set files of the selected folder.
+    /// </summary>
+    public List<string> SelectedFiles
+    {
+        get
+        {
+            string folder = folderTreeView.SelectedNode?.Tag as string;
+            var files = new List<string>();
+            if (folder != null && Directory.Exists(folder))
+            {
+                foreach (string file in Directory.GetFiles(folder))
+                {
+                    if (Array.IndexOf(Selronex.Toolkit.Addins.ConfigHandler.ConfigHandlerFileManager.SetExtensions, Path.GetExtension(file)) >= 0)
+                    {
+                        files.Add(file);
+                    }
+                }
+            }
+            files.Sort();
+            return files;
+        }
+    }
+
+    /// <summary>
+    /// Shows the folders under the root, and follows their changes on disk.
+    /// </summary>
+    public void ShowFolders(string root)
+    {
+        folders = new List<string>();
+        folderTreeView.Nodes.Clear();
+        if (root != null && Directory.Exists(root))
+        {
+            folderTreeView.Nodes.Add(AddFolder(root));
+            folderTreeView.Nodes[0].Expand();
+            folderWatcher.Path = root;
+            folderWatcher.EnableRaisingEvents = true;
+        }
+    }
+
+    private TreeNode AddFolder(string folder)
+    {
+        folders.Add(folder);
+        var node = new TreeNode(Path.GetFileName(folder)) { Tag = folder, Name = folder };
+        foreach (string sub in Directory.GetDirectories(folder))
+        {
+            node.Nodes.Add(AddFolder(sub));
+        }
+        return node;
+    }
+
+    private void OnFolderWatcherChanged(object sender, FileSystemEventArgs e)
+    {
+        if (!IsDisposed && IsHandleCreated)
+        {
+            BeginInvoke(new MethodInvoker(() => FilesChanged?.Invoke(this, EventArgs.Empty)));
+        }
+    }
 }
