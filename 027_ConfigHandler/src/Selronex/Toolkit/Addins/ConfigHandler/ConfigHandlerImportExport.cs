@@ -93,10 +93,13 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
             };
         }
 
-        protected override void OnLoad(EventArgs e)
+        /// <summary>
+        /// The target side shows the remote root; set before the set managers load their folders.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
         {
             targetSetManager.RootPath = RemoteRootPath;
-            base.OnLoad(e);
+            base.OnHandleCreated(e);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

@@ -2,6 +2,7 @@ using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Modules.Core;
 using Selronex.Toolkit.Modules.Licensing;
 using ICSharpCode.Core;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
@@ -147,6 +148,27 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
             this.padState = PadState.Docked;
             InitializeComponent();
             this.setManager.RootPath = this.rootPath;
+            this.compareButton.Click += (s, e) => ShowCompare();
+            this.advancedCompareButton.Click += (s, e) => ShowCompare();
+            this.importExportButton.Click += (s, e) => ShowImportExport();
+            this.advancedImportExportButton.Click += (s, e) => ShowImportExport();
+        }
+
+        /// <summary>
+        /// Compares the selected sets, or the sets of a folder chosen in the form.
+        /// </summary>
+        private void ShowCompare()
+        {
+            new CompareForm(this.loggingService, this.setManager.SelectedSets ?? new List<string>(), this.rootPath).Show(FindForm());
+        }
+
+        /// <summary>
+        /// Imports and exports sets between the SET folders and a remote root; here, with no
+        /// remote system, the SET folders themselves.
+        /// </summary>
+        private void ShowImportExport()
+        {
+            new ConfigHandlerImportExport(this.licenceService, this.loggingService) { RemoteRootPath = this.rootPath }.Show(FindForm());
         }
 
         #endregion

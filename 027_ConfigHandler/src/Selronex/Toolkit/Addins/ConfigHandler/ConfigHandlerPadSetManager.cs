@@ -84,7 +84,7 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
         /// <summary>
         /// Folder path relative to the root - what's selected in tree pane
         /// </summary>
-        public string SelectedFolder { get; }
+        public string SelectedFolder => folderSetPanel.SelectedPath;
 
         /// <summary>
         /// What SET's are selected in the viewer - because can be multiple
