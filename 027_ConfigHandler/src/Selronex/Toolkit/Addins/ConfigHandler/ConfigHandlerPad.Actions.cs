@@ -106,17 +106,20 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
         }
 
         /// <summary>
-        /// Compares the selected sets.
+        /// Compares the selected sets, or the sets of a folder chosen in the form.
         /// </summary>
         private void ShowCompare()
         {
+            this.ShowForm(new CompareForm(this.loggingService, this.setManager.SelectedSets.ToList(), this.rootPath));
         }
 
         /// <summary>
-        /// Imports or exports sets.
+        /// Imports or exports sets between the SET folders and a remote root; here, with no remote
+        /// system, the SET folders themselves.
         /// </summary>
         private void ShowImportExport()
         {
+            this.ShowForm(new ConfigHandlerImportExport(this.licenceService, this.loggingService) { RemoteRootPath = this.rootPath });
         }
 
         private void ShowForm(Form form)
