@@ -178,6 +178,8 @@ namespace Selronex.Toolkit.Tests
             {
                 string path = WriteSet(folder, "Pump1", "900");
                 SelectSet(pad, "Pump1");
+                var details = UiWait.Find<ListView>(pad, "detailsListView");
+                Assert.Equal("900 hertz", details.Items.Cast<ListViewItem>().Single(i => i.Text == "Setpoint").SubItems[1].Text);
                 Click(pad, "viewEditButton");
                 ConfigHandlerViewEdit form = OpenForm<ConfigHandlerViewEdit>();
                 var items = UiWait.Find<DataGridView>(form, "dataGridViewItems");

@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using Selronex.Toolkit.Addins.ConfigHandler;
 
@@ -7,6 +9,28 @@ partial class SetListColumns
     {
         this.sorter = new ConfigHandlerListViewSorter();
         InitializeComponent();
+    }
+
+    /// <summary>
+    /// Lists each field of each configuration of the set file (none for no file): its name, its
+    /// value with units, and the configuration it belongs to.
+    /// </summary>
+    internal void ShowSet(string path)
+    {
+        this.detailsListView.Items.Clear();
+        if (path == null)
+        {
+            return;
+        }
+
+        foreach (var config in ConfigSetFileHandler.Read(path).Sets.SelectMany(s => s.Configurations))
+        {
+            foreach (var field in config.Fields)
+            {
+                string value = (System.Convert.ToString((object)field.Value, CultureInfo.InvariantCulture) + " " + field.Units).Trim();
+                this.detailsListView.Items.Add(new ListViewItem(new[] { field.Name, value, config.Item?.Name ?? config.ParameterIdWithOffset + "/" + config.ConfigurationId }));
+            }
+        }
     }
 
     protected override void Dispose(bool disposing)

@@ -95,6 +95,7 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
             this.setManager.Name = "setManager";
             this.setManager.Dock = DockStyle.Fill;
             this.setManager.SetImageList = this.smallImageList;
+            this.setManager.ShowSetDetails = true;
             //
             // mainLayoutPanel
             //

@@ -25,6 +25,11 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
             this.setListPanel.SelectionChanged += (s, e) =>
             {
                 currentRegion = SelectedRegion.SetBrowser;
+                if (ShowSetDetails)
+                {
+                    this.setListColumns.ShowSet(this.setListPanel.SelectedSet);
+                }
+
                 SelectionChanged?.Invoke(this, e);
             };
             this.setListPanel.ApplyRequested += (s, e) => ApplySet?.Invoke(this, new SetEventArgs(this.setListPanel.SelectedSet));
