@@ -450,20 +450,25 @@ namespace Selronex.Toolkit.Addins.DataLogger.Internal
                 // before the end are still stored.
                 while (logger.Status != LogAcquisitionStatus.Cancelled)
                 {
-                    if (!logger.LogAccessResponses.Any() &&
-                        (logger.IsAcquisitionFinished ||
+                    // The status is read before the queue, so entries queued just before the
+                    // end are still seen.
+                    if ((logger.IsAcquisitionFinished ||
                          logger.Status == LogAcquisitionStatus.Cancelled ||
-                         logger.Status == LogAcquisitionStatus.Error))
+                         logger.Status == LogAcquisitionStatus.Error) &&
+                        !logger.LogAccessResponses.Any())
                     {
                         return;
                     }
 
                     EnvtLogAccessResponse envtAccessResponse;
 
-                    // An empty queue while acquisition is still running loops straight back, so
-                    // this thread polls without waiting.
+                    // An empty queue while acquisition is still running waits a moment before
+                    // polling again.
                     if (!logger.LogAccessResponses.TryDequeue(out envtAccessResponse))
+                    {
+                        Thread.Sleep(10);
                         continue;
+                    }
 
                     switch (envtAccessResponse.EntryType)
                     {
