@@ -79,6 +79,29 @@ namespace Selronex.Toolkit.Tests.Feuu
         }
 
         [Fact]
+        public void FtpPadShowsTheErrorAndOffersNextWhenNoFtpServerAnswers()
+        {
+            // A loopback address of its own for the pump: nothing listens on its port 21 (the
+            // tests' FTP server is on 127.0.0.1).
+            string endPoint = "127.0.0.2:" + TestProgram.FreePort();
+            using (Workbench workbench = StartWithPump(endPoint, "SimulatedPump=" + endPoint))
+            {
+                CatalogueSeed.Generation(42, "firmware.bin", K70Image(300));
+                var pad = (FtpPad)workbench.ShowPad(typeof(FtpPad));
+                WizardSheet sheet = UiWait.Find<WizardSheet>(pad, "_wizard");
+                UiWait.Until(() => UiWait.Find<CheckBox>(pad, "_checkBoxUpgradeMain").Checked, 10, "the catalogue's firmware");
+
+                Next(sheet);
+                Assert.Equal("FtpUpgradingPage", sheet.ActivePage.Name);
+                UiWait.Until(() => UiWait.Find<Button>(sheet, "nextButton").Enabled, 20, "Next after the error");
+                // Mono's binding doesn't follow INotifyPropertyChanged: the label reads the model as .NET would.
+                Label error = UiWait.Find<Label>(sheet.ActivePage, "_error");
+                error.DataBindings[0].ReadValue();
+                Assert.Contains("connect", error.Text);
+            }
+        }
+
+        [Fact]
         public void FtpFlashPageUploadsTheDefaultImageAndRebootsThePumpOnce()
         {
             byte[] firmware = K70Image(1000);

@@ -65,9 +65,17 @@ namespace Selronex.Toolkit.Addins.Feuu.FtpUpgrade
             _ftp.ContentLength = data.Length;
             _ftp.KeepAlive = false;
 
-            // Blocks until the data connection opens. Failures here throw to the caller instead of
-            // reaching OnError.
-            var stream = _ftp.GetRequestStream();
+            // Blocks until the data connection opens.
+            Stream stream;
+            try
+            {
+                stream = _ftp.GetRequestStream();
+            }
+            catch (Exception ex)
+            {
+                OnError(ex.Message);
+                return;
+            }
             stream.BeginWrite(data, 0, data.Length, OnWriteComplete, new AsynchObject { PostSendDelay = postSendDelay, File = file, Stream = stream, Request = _ftp});
         }
 

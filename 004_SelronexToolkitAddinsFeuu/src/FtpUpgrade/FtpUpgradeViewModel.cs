@@ -178,9 +178,9 @@ namespace Selronex.Toolkit.Addins.Feuu.FtpUpgrade
                 // SendFile still reaches it.
                 client.OnUploaded += uploadCallback;
                 client.Connect(address.ToString(), "root", "<device-ftp-password>");
+                Running = true;
                 client.SendFile(data.FileName, data.Data, delay);
                 SelectedFile = data.FileName;
-                Running = true;
             }
         }
 
