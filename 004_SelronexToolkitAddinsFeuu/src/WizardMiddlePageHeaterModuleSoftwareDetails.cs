@@ -102,8 +102,7 @@ namespace Selronex.Toolkit.Addins.Feuu
             selectedData = feuuPanel.SelectedDeviceInformation;
             modbusController = feuuPanel.ModbusController;
             flashType = feuuPanel.FlashInverterType;
-            // Only Back is enabled on this page.
-            SetWizardButtons(WizardButtons.Back);
+            SetWizardButtons(WizardButtons.Next);
 
             //Display software information
             supportEmbeddedSoftware = Business.SupportEmbeddedSoftwareBL.GetSupportEmbeddedSoftwareByID(selectedData.SupportEmbeddedSoftwareID);

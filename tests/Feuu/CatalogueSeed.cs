@@ -5,7 +5,7 @@ namespace Selronex.Toolkit.Tests.Feuu
 
     /// <summary>
     /// Puts a generation's firmware into the FEUU catalogue through the BL, as the FTP and FEUU
-    /// pads read it: a generation, its D-number, a file type, the executive firmware (with its
+    /// pads read it: a generation, its D-number (of the equipment given), a file type, the executive firmware (with its
     /// file) and, when given, a PLC program as support software (with its file).
     /// Call after TestProgram.Start(), which creates the empty database.
     /// </summary>
@@ -21,10 +21,10 @@ namespace Selronex.Toolkit.Tests.Feuu
             public Guid PlcFileID;
         }
 
-        public static Seeded Generation(int generationNumber, string firmwareFileName, byte[] firmware, string plcFileName = null, byte[] plc = null)
+        public static Seeded Generation(int generationNumber, string firmwareFileName, byte[] firmware, string plcFileName = null, byte[] plc = null, string equipment = "controller")
         {
             var seeded = new Seeded();
-            Guid equipmentID = EquipmentTypeBL.CreateEquipmentType("controller", "controller");
+            Guid equipmentID = EquipmentTypeBL.CreateEquipmentType(equipment, equipment);
             seeded.GenerationID = GenerationBL.CreateGeneration(Guid.Empty, generationNumber, "Generation " + generationNumber, "seeded");
             seeded.DNumberID = DNumberBL.CreateDNumber(equipmentID, seeded.GenerationID, "D" + generationNumber + "001", "A");
             Guid executiveType = FileTypeBL.CreateFileType("executive processor").ID;
