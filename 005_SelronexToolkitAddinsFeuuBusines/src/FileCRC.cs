@@ -246,6 +246,7 @@ namespace Selronex.Toolkit.Addins.Feuu.Business
                         break;
                     default:
                         bFileType = false;
+                        bResult = false;
                         break;
                 }
                 if (bFileType)

@@ -61,6 +61,7 @@ namespace Selronex.Toolkit.Tests.Feuu
             Assert.True(FileCRC.GetCheckSumForFile(k70, "plc program", out _));
             k70[84] ^= 1;
             Assert.False(FileCRC.ValidateK70Crc32(k70));
+            Assert.False(FileCRC.GetCheckSumForFile(k70, "plc program", out _));
         }
     }
 }
