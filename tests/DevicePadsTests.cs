@@ -52,7 +52,7 @@ namespace Selronex.Toolkit.Tests
 
             Assert.Single(pad.Controls.Find("labelSerialSerial", true));
             Assert.Equal("SIM-PUMP", UiWait.Find<Label>(pad, "labelSerialSerial").Text);
-            UiWait.Until(() => this.pump.Running, 20, "the pad's expected state");
+            UiWait.Until(() => this.pump.Commands.Contains("200 DEVICE_ON 0"), 20, "the pad's expected state");
             Assert.Contains("1012 RQ_SET_VALUE 1", this.pump.Commands);
         }
 

@@ -44,7 +44,7 @@ namespace Selronex.Toolkit.SimulatedPump
         /// <summary>The raw values of the parameters (description ids): the bytes the SNVT describes.</summary>
         private readonly Dictionary<int, byte[]> parameters = new Dictionary<int, byte[]>
         {
-            { 10, new byte[] { 0x23, 0x28 } },             // Pump speed: 9000 x 0.1 Hz
+            { 10, new byte[] { 0x23, 0x28 } },             // Pump speed: 9000 x 0.1 Hz (the setpoint while running, else 0)
             { 11, new byte[] { 0x11, 0xAB } },             // Motor temperature: 4523 x 0.01 °C
             { 12, BitConverter.IsLittleEndian ? Reverse(BitConverter.GetBytes(0.5f)) : BitConverter.GetBytes(0.5f) }, // Inlet pressure: 0.5 mbar
             { 13, new byte[] { 0x0C, 0x80 } },             // Bearing temperature: 3200 x 0.1 - 274 °C
@@ -105,8 +105,8 @@ namespace Selronex.Toolkit.SimulatedPump
             }
         }
 
-        /// <summary>Gets a value indicating whether the pump is running (DEVICE_ON / DEVICE_OFF).</summary>
-        public bool Running { get; private set; }
+        /// <summary>Gets a value indicating whether the pump is running (DEVICE_ON / DEVICE_OFF); it starts running.</summary>
+        public bool Running { get; private set; } = true;
 
         /// <summary>Starts listening.</summary>
         public void Start()
@@ -269,6 +269,7 @@ namespace Selronex.Toolkit.SimulatedPump
 
                 this.configurations[key] = data;
                 this.TookConfiguration(parameterId, configId, data);
+                this.FollowSpeed();
             }
         }
 
@@ -285,7 +286,15 @@ namespace Selronex.Toolkit.SimulatedPump
                 {
                     this.Running = false;
                 }
+
+                this.FollowSpeed();
             }
+        }
+
+        /// <summary>Sets the speed (parameter 10): the speed setpoint (configuration 10/1) while running, else 0.</summary>
+        private void FollowSpeed()
+        {
+            this.parameters[10] = this.Running ? (byte[])this.configurations[Tuple.Create(10, 1)].Clone() : new byte[2];
         }
 
         private static byte[] Identity()
