@@ -94,10 +94,7 @@ namespace Selronex.Toolkit.Tests.Feuu
                 Next(sheet);
                 Assert.Equal("FtpUpgradingPage", sheet.ActivePage.Name);
                 UiWait.Until(() => UiWait.Find<Button>(sheet, "nextButton").Enabled, 20, "Next after the error");
-                // Mono's binding doesn't follow INotifyPropertyChanged: the label reads the model as .NET would.
-                Label error = UiWait.Find<Label>(sheet.ActivePage, "_error");
-                error.DataBindings[0].ReadValue();
-                Assert.Contains("connect", error.Text);
+                Assert.Contains("connect", UiWait.Find<Label>(sheet.ActivePage, "_error").Text);
             }
         }
 

@@ -32,9 +32,13 @@ namespace Selronex.Toolkit.Addins.Feuu.FtpUpgrade
             labelFile.DataBindings.Add("Text", _model, "SelectedFile");
             // Running is write-only, so it cannot be data-bound; it is forwarded from the change
             // event here.
+            // Mono's bindings don't follow the change event either, so the bound controls read the
+            // model again on each change.
             _model.PropertyChanged += (s, p) =>
             {
                 if (p.PropertyName == "Running") Running = _model.Running;
+                foreach (Control bound in new Control[] { labelFile, _error, textBoxFirmware, textBoxPlc })
+                    bound.DataBindings[0].ReadValue();
             };
             _error.DataBindings.Add("Text", _model, "Error");
             textBoxFirmware.DataBindings.Add("Text", _model, "SelectedFirmwareDNumber");
