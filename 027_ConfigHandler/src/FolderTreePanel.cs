@@ -53,20 +53,7 @@ internal class FolderTreePanel : UserControl
     {
         get
         {
-            string folder = folderTreeView.SelectedNode?.Tag as string;
-            var files = new List<string>();
-            if (folder != null && Directory.Exists(folder))
-            {
-                foreach (string file in Directory.GetFiles(folder))
-                {
-                    if (Array.IndexOf(Selronex.Toolkit.Addins.ConfigHandler.ConfigHandlerFileManager.SetExtensions, Path.GetExtension(file)) >= 0)
-                    {
-                        files.Add(file);
-                    }
-                }
-            }
-            files.Sort();
-            return files;
+            return Selronex.Toolkit.Addins.ConfigHandler.ConfigHandlerFileManager.SetFilesIn(folderTreeView.SelectedNode?.Tag as string);
         }
     }
 

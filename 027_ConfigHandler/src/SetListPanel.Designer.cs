@@ -59,8 +59,7 @@ partial class SetListPanel
         setListView.Items.Clear();
         if (folder != null && Directory.Exists(folder))
         {
-            foreach (string file in Directory.GetFiles(folder)
-                .Where(f => ConfigHandlerFileManager.SetExtensions.Contains(Path.GetExtension(f), StringComparer.OrdinalIgnoreCase)))
+            foreach (string file in ConfigHandlerFileManager.SetFilesIn(folder))
             {
                 var info = new FileInfo(file);
                 var item = new ListViewItem(Path.GetFileNameWithoutExtension(file)) { Tag = file };

@@ -68,5 +68,25 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
                 return new[] { KcConfigSetExtension, KcConfigSetMultiExtension };
             }
         }
+
+        /// <summary>
+        /// The set files of a folder (none where the folder is missing), sorted by path.
+        /// </summary>
+        public static System.Collections.Generic.List<string> SetFilesIn(string folder)
+        {
+            var files = new System.Collections.Generic.List<string>();
+            if (folder != null && System.IO.Directory.Exists(folder))
+            {
+                foreach (string file in System.IO.Directory.GetFiles(folder))
+                {
+                    if (Array.Exists(SetExtensions, e => StringComparer.OrdinalIgnoreCase.Equals(e, System.IO.Path.GetExtension(file))))
+                    {
+                        files.Add(file);
+                    }
+                }
+            }
+            files.Sort();
+            return files;
+        }
     }
 }
