@@ -147,6 +147,38 @@ namespace Selronex.Toolkit.Tests
 
         private static void PressButton(Control form, string name) => UiWait.Find<Button>(form, name).PerformClick();
 
+        /// <summary>Selects the set, opens Apply on it and starts the transfer.</summary>
+        private static Form StartApply(Control pad, string set)
+        {
+            SelectSet(pad, set);
+            Click(pad, "applyButton");
+            Form form = OpenForm<ConfigHandler::ConfigTransferForm>();
+            PressButton(form, "applyButton");
+            return form;
+        }
+
+        /// <summary>Makes a New Set of the simulated pump's type.</summary>
+        private static void NewSimulatedPumpSet(Control pad)
+        {
+            Click(pad, "newSetButton");
+            Form form = OpenForm<ConfigHandlerNewSet>();
+            var hosts = UiWait.Find<DataGridView>(form, "dataGridViewHosts");
+            hosts.CurrentCell = hosts.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "SIM-PUMP").Cells[0];
+            PressButton(form, "buttonOk");
+        }
+
+        /// <summary>Acquires the pump's configurations and saves them as a set of that name.</summary>
+        private static Form Acquire(Control pad, string name)
+        {
+            Click(pad, "acquireButton");
+            Form form = OpenForm<ConfigHandler::MainForm>();
+            PressButton(form, "buttonAcquire");
+            UiWait.Until(() => UiWait.Find<Button>(form, "buttonSave").Enabled, 30, "the acquire");
+            UiWait.Find<TextBox>(form, "textBoxFileName").Text = name;
+            PressButton(form, "buttonSave");
+            return form;
+        }
+
         [Fact]
         public void AcquireSavesThePumpsConfigurationsAsASet()
         {
@@ -154,12 +186,7 @@ namespace Selronex.Toolkit.Tests
             string folder;
             using (OpenPad(true, out pad, out folder))
             {
-                Click(pad, "acquireButton");
-                ConfigHandler::MainForm form = OpenForm<ConfigHandler::MainForm>();
-                PressButton(form, "buttonAcquire");
-                UiWait.Until(() => UiWait.Find<Button>(form, "buttonSave").Enabled, 30, "the acquire");
-                UiWait.Find<TextBox>(form, "textBoxFileName").Text = "Acquired";
-                PressButton(form, "buttonSave");
+                Form form = Acquire(pad, "Acquired");
 
                 ConfigSetSingle set = ReadSet(Path.Combine(folder, "Acquired.ConfigSet"));
                 Assert.Equal(8, set.Configurations.Count);
@@ -232,10 +259,7 @@ namespace Selronex.Toolkit.Tests
             using (OpenPad(true, out pad, out folder))
             {
                 WriteSet(folder, "TooFast", "1500");
-                SelectSet(pad, "TooFast");
-                Click(pad, "applyButton");
-                Form form = OpenForm<ConfigHandler::ConfigTransferForm>();
-                PressButton(form, "applyButton");
+                Form form = StartApply(pad, "TooFast");
                 var results = UiWait.Find<DataGridView>(form, "resultsGridView");
                 UiWait.Until(() => UiWait.Find<Button>(form, "applyButton").Enabled, 60, "the transfer");
 
@@ -243,6 +267,101 @@ namespace Selronex.Toolkit.Tests
                 Click(pad, "errorReportButton");
                 DataGridView errors = UiWait.Find<DataGridView>(OpenForm<ConfigHandler::TransferErrorForm>(), "dataGridViewErrors");
                 Assert.Equal(new object[] { "TooFast", "10", "1" }, errors.Rows.Cast<DataGridViewRow>().Single().Cells.Cast<DataGridViewCell>().Take(3).Select(c => c.Value));
+                form.Close();
+
+                // With the report left open, a second apply (of a renamed set, as one failure again) replaces its rows.
+                WriteSet(folder, "AlsoTooFast", "1300");
+                SelectSet(pad, "AlsoTooFast");
+                var list = UiWait.Find<ListView>(pad, "setListView");
+                MenuClick(pad, "setListView", "renameMenuItem");
+                Raise(list, "OnAfterLabelEdit", new LabelEditEventArgs(list.SelectedIndices[0], "Renamed"));
+                StartApply(pad, "Renamed");
+                UiWait.Until(() => errors.Rows.Count == 1 && (string)errors.Rows[0].Cells[0].Value == "Renamed", 60, "the second apply's failure");
+            }
+        }
+
+        [Fact]
+        public void ClosingApplyOrAcquireWhileItRunsStopsIt()
+        {
+            Control pad;
+            string folder;
+            using (OpenPad(true, out pad, out folder))
+            {
+                WriteSet(folder, "TooFast", "1500");
+                Form apply = StartApply(pad, "TooFast");
+                var results = UiWait.Find<DataGridView>(apply, "resultsGridView");
+                apply.Close();
+                Click(pad, "acquireButton");
+                Form acquire = OpenForm<ConfigHandler::MainForm>();
+                PressButton(acquire, "buttonAcquire");
+                acquire.Close();
+
+                // The writer and the acquire see the close and end within a few seconds; the program goes on.
+                DateTime end = DateTime.Now.AddSeconds(6);
+                UiWait.Until(() => DateTime.Now > end, 10, "the end of the transfers");
+                Assert.All(results.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(string.Empty, r.Cells[4].Value));
+            }
+        }
+
+        [Fact]
+        public void ASetWithoutADescriptionKeepsTheValuesItsFileHolds()
+        {
+            Control pad;
+            string folder;
+            using (OpenPad(false, out pad, out folder))
+            {
+                string path = Path.Combine(folder, "Other.ConfigSet");
+                File.WriteAllText(path, "<PUMP-SET><Equipment EType='77' ParameterOffset='0'><CfItem PNum='3' CTp='1'><CfEl Name='Gain'><Val>5</Val></CfEl></CfItem>"
+                    + "<CfItem PNum='4' CTp='2'><CfEl Name='Limit'><Val>70</Val></CfEl></CfItem></Equipment></PUMP-SET>");
+                SelectSet(pad, "Other");
+                var details = UiWait.Find<ListView>(pad, "detailsListView");
+                Assert.Equal(new[] { "Gain 5", "Limit 70" }, details.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text).OrderBy(t => t));
+
+                Click(pad, "addRemoveButton");
+                PressButton(OpenForm<ConfigHandlerAddRemoveItems>(), "okButton");
+                Assert.Equal(new object[] { "5", "70" }, ReadSet(path).Configurations.Select(c => c.FieldsOrGivenValues.Single().Value));
+            }
+        }
+
+        [Fact]
+        public void ANewSetIsAppliedToThePumpAndComparedWithAnAcquiredOne()
+        {
+            Control pad;
+            string folder;
+            using (OpenPad(true, out pad, out folder))
+            {
+                NewSimulatedPumpSet(pad);
+                string path = Path.Combine(folder, "SIM-PUMP.ConfigSet");
+                ConfigSetMulti sets = ConfigHandler::ConfigSetFileHandler.Read(path);
+                sets.Sets.Single().Configurations.Single(c => c.ConfigurationId == 1).Fields.Single(f => f.Name == "Setpoint").Value = 1000.0;
+                ConfigHandler::ConfigSetFileHandler.Write(path, sets);
+
+                Form apply = StartApply(pad, "SIM-PUMP");
+                UiWait.Until(() => UiWait.Find<Button>(apply, "applyButton").Enabled, 60, "the transfer");
+                DataGridViewRow setpoint = UiWait.Find<DataGridView>(apply, "resultsGridView").Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells[2].Value == 1);
+                Assert.Equal(new object[] { 210, "OK" }, new[] { setpoint.Cells[1].Value, setpoint.Cells[4].Value });
+
+                Acquire(pad, "Acquired");
+                Assert.Equal(1000.0, Value(ReadSet(Path.Combine(folder, "Acquired.ConfigSet")), 1, "Setpoint"));
+
+                // Compared: items match by id less each set's offset, the first row's fields show at once,
+                // and a file made under the form's root (no folder chosen in its tree) leaves the sets.
+                SelectSet(pad, "Acquired");
+                UiWait.Find<ListView>(pad, "setListView").Items.Cast<ListViewItem>().Single(i => i.Text == "SIM-PUMP").Selected = true;
+                Click(pad, "compareButton");
+                Form compare = OpenForm<CompareForm>();
+                string made = Path.Combine(ConfigHandlerFileManager.ConfigSetsFolder, Guid.NewGuid().ToString("N") + ".txt");
+                File.WriteAllText(made, string.Empty);
+                File.Delete(made);
+                DateTime end = DateTime.Now.AddSeconds(2);
+                UiWait.Until(() => DateTime.Now > end, 5, "the folder watcher");
+                PressButton(compare, "buttonCompare");
+                var rows = UiWait.Find<DataGridView>(compare, "dgv_Compare");
+                UiWait.Until(() => rows.Rows.Count == 8, 20, "the comparison rows");
+                Assert.DoesNotContain(rows.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells[3].Value == "Result.NotInAll");
+                Assert.Equal("Result.Identical", rows.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Speed setpoint").Cells[3].Value);
+                Assert.NotEmpty(UiWait.Find<DataGridView>(UiWait.Find<Control>(compare, "gridControl"), "dataGridView").Rows.Cast<DataGridViewRow>());
+                compare.Close();
             }
         }
 
@@ -253,11 +372,7 @@ namespace Selronex.Toolkit.Tests
             string folder;
             using (OpenPad(false, out pad, out folder))
             {
-                Click(pad, "newSetButton");
-                Form form = OpenForm<ConfigHandlerNewSet>();
-                var hosts = UiWait.Find<DataGridView>(form, "dataGridViewHosts");
-                hosts.CurrentCell = hosts.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "SIM-PUMP").Cells[0];
-                PressButton(form, "buttonOk");
+                NewSimulatedPumpSet(pad);
                 MenuClick(pad, "folderTreeView", "newFolderMenuItem");
 
                 Assert.Equal(8, ReadSet(Path.Combine(folder, "SIM-PUMP.ConfigSet")).Configurations.Count);

@@ -51,6 +51,7 @@ namespace Selronex.Toolkit.Tests
                 ImportExportPanel panel = Transfer(importer, "radioButtonImport", package);
 
                 Assert.Equal(0, panel.ExceptionCount);
+                Assert.Contains("from now on", UiWait.Find<Label>(panel, "labelResult").Text);
                 Assert.Equal("<made/>", File.ReadAllText(Path.Combine(emptyRepository, "Exml", "made.exml")));
                 var feuu = (FEUUPad)importer.ShowPad(typeof(FEUUPad));
                 WizardSheet sheet = UiWait.Find<WizardSheet>(feuu, "wizardSheet1");
@@ -82,7 +83,9 @@ namespace Selronex.Toolkit.Tests
                 Assert.Equal("TransferChoicePage", UiWait.Find<WizardSheet>(pad, "WizardSheet").ActivePage.Name);
                 Assert.Contains("missing.zip", UiWait.Find<Label>(pad, "labelError").Text);
 
-                Assert.Equal(1, Transfer(workbench, "radioButtonImport", corrupt).ExceptionCount);
+                ImportExportPanel panel = Transfer(workbench, "radioButtonImport", corrupt);
+                Assert.Equal(1, panel.ExceptionCount);
+                Assert.Equal("Exceptions: 1", UiWait.Find<Label>(panel, "labelResult").Text);
                 Assert.Single(ExecutiveEmbeddedSoftwareBL.GetExecutiveEmbeddedSoftwareList());
             }
         }

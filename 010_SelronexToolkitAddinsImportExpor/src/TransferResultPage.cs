@@ -5,7 +5,8 @@ namespace Selronex.Toolkit.Addins.ImportExport
     using Selronex.Toolkit.Wizard.Ui;
 
     /// <summary>
-    /// The last page of the data transfer: the result and the number of exceptions.
+    /// The last page of the data transfer: the result and the number of exceptions, and after a
+    /// good import what it changes.
     /// </summary>
     public class TransferResultPage : InternalWizardPage
     {
@@ -28,12 +29,13 @@ namespace Selronex.Toolkit.Addins.ImportExport
             this.Banner.Title = (export ? "Export" : "Import") + (this.panel.ExceptionCount == 0 ? " complete" : " failed");
             this.Banner.Subtitle = this.panel.PackageFileName;
             string text = "Exceptions: " + this.panel.ExceptionCount;
-            if (!export && (this.panel.TransferOptions & DataTransferOptions.Database) != 0)
+            bool imported = !export && this.panel.ExceptionCount == 0;
+            if (imported && (this.panel.TransferOptions & DataTransferOptions.Database) != 0)
             {
                 text += "\r\n\r\nThe FEUU pads use the imported database from now on.";
             }
 
-            if (!export && (this.panel.TransferOptions & DataTransferOptions.ExmlRepository) != 0)
+            if (imported && (this.panel.TransferOptions & DataTransferOptions.ExmlRepository) != 0)
             {
                 text += "\r\n\r\nThe imported device descriptions (Exml repository) are read at the next start of the program.";
             }

@@ -46,8 +46,8 @@ internal class ComparisonLoader
     }
 
     /// <summary>
-    /// Reads each set file, then builds one comparison for each configuration (parameter and
-    /// configuration id) in the order first met.
+    /// Reads each set file, then builds one comparison for each configuration (parameter id less
+    /// the set's offset, and configuration id) in the order first met.
     /// </summary>
     public void Load(List<string> paths)
     {
@@ -58,7 +58,7 @@ internal class ComparisonLoader
         totalCount = paths.Count;
         foreach (string path in setPaths)
         {
-            messagesBySet[path] = ConfigSetFileHandler.Read(path).Sets.SelectMany(s => s.Configurations).ToList();
+            messagesBySet[path] = ConfigSetFileHandler.Read(path, 0).Sets.SelectMany(s => s.Configurations).ToList();
             processedCount++;
             Progress?.Invoke(this, new ProgressEventArgs(processedCount, totalCount, Path.GetFileNameWithoutExtension(path)));
         }

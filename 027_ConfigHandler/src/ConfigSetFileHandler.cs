@@ -76,18 +76,19 @@ internal static class ConfigSetFileHandler
     }
 
     /// <summary>
-    /// Reads a set or group file: one set per Equipment element.
+    /// Reads a set or group file: one set per Equipment element; a set file's set is named by the
+    /// file. The configurations' parameter ids take the given offset, else the set's own.
     /// </summary>
-    public static ConfigSetMulti Read(string path)
+    public static ConfigSetMulti Read(string path, int? parameterOffset = null)
     {
         var result = new ConfigSetMulti();
         foreach (XElement equipment in XDocument.Load(path).Root.Elements(NODE_EQUIPMENT))
         {
             var set = new ConfigSetSingle
             {
-                SetName = (string)equipment.Attribute(ATTR_SET_NAME) ?? Path.GetFileNameWithoutExtension(path),
+                SetName = path.EndsWith(SET_EXT, System.StringComparison.OrdinalIgnoreCase) ? Path.GetFileNameWithoutExtension(path) : (string)equipment.Attribute(ATTR_SET_NAME) ?? Path.GetFileNameWithoutExtension(path),
                 DeviceType = (int)equipment.Attribute(ATTR_ELEMENT_TYPE),
-                ParameterOffset = (int)equipment.Attribute(ATTR_OFFSET),
+                ParameterOffset = parameterOffset ?? (int)equipment.Attribute(ATTR_OFFSET),
             };
             foreach (XElement item in equipment.Elements(NODE_CITEM))
             {
@@ -119,7 +120,7 @@ internal static class ConfigSetFileHandler
                     new XAttribute(ATTR_PARAM_NUMBER, config.ParameterIdWithOffset - set.ParameterOffset),
                     new XAttribute(ATTR_CONFIG_TYPE, config.ConfigurationId),
                     new XAttribute(ATTR_NAME, config.Item?.Name ?? string.Empty),
-                    (config.Fields ?? new ConfigurationFields()).Select(f => new XElement(NODE_CELEMENT,
+                    config.FieldsOrGivenValues.Select(f => new XElement(NODE_CELEMENT,
                         new XAttribute(ATTR_NAME, f.Name),
                         new XAttribute(ATTR_UNIT, f.Units ?? string.Empty),
                         new XElement(NODE_VALUE, System.Convert.ToString((object)f.Value, CultureInfo.InvariantCulture))))));

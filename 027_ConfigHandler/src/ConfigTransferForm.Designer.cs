@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Selronex.Toolkit.Addins.ConfigHandler;
+using Selronex.Toolkit.Common.Extensions;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Plf.CommsCore;
 using Selronex.Toolkit.Plf.Controls;
@@ -27,7 +28,7 @@ internal sealed partial class ConfigTransferForm
         this.errors = errors;
         this.loggingService = loggingService;
         this.setFolderName = Path.GetDirectoryName(setPath);
-        this.configSet = ConfigSetFileHandler.Read(setPath);
+        this.configSet = ConfigSetFileHandler.Read(setPath, DeviceSelector.SelectedDevice?.BaseParameterID);
         this.configMessages = this.configSet.Sets.SelectMany(s => s.Configurations).ToList();
         InitializeComponent();
         titleLabel.Text = Path.GetFileNameWithoutExtension(setPath);
@@ -58,8 +59,8 @@ internal sealed partial class ConfigTransferForm
             return;
         }
         writer = new ConfigWriter();
-        writer.Passed += (s, e) => BeginInvoke(new MethodInvoker(() => Written(true)));
-        writer.Failed += (s, e) => BeginInvoke(new MethodInvoker(() => Written(false)));
+        writer.Passed += (s, e) => this.BeginInvokeIfOpen(() => Written(true));
+        writer.Failed += (s, e) => this.BeginInvokeIfOpen(() => Written(false));
         phase = TransferPhase.AwaitingReply;
         writer.WriteConfig(commsCore, configMessages[currentCount]);
     }

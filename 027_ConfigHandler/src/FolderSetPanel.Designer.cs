@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Selronex.Toolkit.Addins.ConfigHandler;
+using Selronex.Toolkit.Common.Extensions;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Modules.Licensing;
 
@@ -29,8 +31,7 @@ partial class FolderSetPanel
         selectedPath = null;
         if (root != null && Directory.Exists(root))
         {
-            var rootNode = new TreeNode(Path.GetFileName(root)) { Tag = root };
-            AddFolders(rootNode, root);
+            TreeNode rootNode = ConfigHandlerFileManager.FolderNode(root);
             folderTreeView.Nodes.Add(rootNode);
             rootNode.Expand();
             folderWatcher.Path = root;
@@ -53,16 +54,6 @@ partial class FolderSetPanel
         base.Dispose(disposing);
     }
 
-    private static void AddFolders(TreeNode node, string folder)
-    {
-        foreach (string child in Directory.GetDirectories(folder).OrderBy(d => d, StringComparer.CurrentCultureIgnoreCase))
-        {
-            var childNode = new TreeNode(Path.GetFileName(child)) { Tag = child };
-            AddFolders(childNode, child);
-            node.Nodes.Add(childNode);
-        }
-    }
-
     private void OnAfterSelect(object sender, TreeViewEventArgs e)
     {
         if (isRefreshing)
@@ -82,10 +73,7 @@ partial class FolderSetPanel
 
     private void OnFolderWatcherChanged(object sender, FileSystemEventArgs e)
     {
-        if (!IsDisposed)
-        {
-            BeginInvoke(new MethodInvoker(() => ShowFolders(rootPath)));
-        }
+        this.BeginInvokeIfOpen(() => ShowFolders(rootPath));
     }
 
     private void OnNewFolder(object sender, EventArgs e)

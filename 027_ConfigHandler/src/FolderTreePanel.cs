@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
+using Selronex.Toolkit.Common.Extensions;
 using Selronex.Toolkit.Logging;
 
 /// <summary>
@@ -62,33 +63,24 @@ internal class FolderTreePanel : UserControl
     /// </summary>
     public void ShowFolders(string root)
     {
-        folders = new List<string>();
         folderTreeView.Nodes.Clear();
         if (root != null && Directory.Exists(root))
         {
-            folderTreeView.Nodes.Add(AddFolder(root));
+            folderTreeView.Nodes.Add(Selronex.Toolkit.Addins.ConfigHandler.ConfigHandlerFileManager.FolderNode(root));
             folderTreeView.Nodes[0].Expand();
             folderWatcher.Path = root;
             folderWatcher.EnableRaisingEvents = true;
         }
     }
 
-    private TreeNode AddFolder(string folder)
-    {
-        folders.Add(folder);
-        var node = new TreeNode(Path.GetFileName(folder)) { Tag = folder, Name = folder };
-        foreach (string sub in Directory.GetDirectories(folder))
-        {
-            node.Nodes.Add(AddFolder(sub));
-        }
-        return node;
-    }
-
     private void OnFolderWatcherChanged(object sender, FileSystemEventArgs e)
     {
-        if (!IsDisposed && IsHandleCreated)
+        this.BeginInvokeIfOpen(() =>
         {
-            BeginInvoke(new MethodInvoker(() => FilesChanged?.Invoke(this, EventArgs.Empty)));
-        }
+            if (folderTreeView.SelectedNode != null)
+            {
+                FilesChanged?.Invoke(this, EventArgs.Empty);
+            }
+        });
     }
 }

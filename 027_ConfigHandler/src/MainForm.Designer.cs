@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Selronex.Toolkit.Addins.ConfigHandler;
 using Selronex.Toolkit.Addins.ConfigHandler.Acquire;
+using Selronex.Toolkit.Common.Extensions;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Plf.CommsCore;
 using Selronex.Toolkit.Plf.Controls;
@@ -41,7 +42,7 @@ internal sealed partial class MainForm
         buttonAcquire.Enabled = buttonSave.Enabled = false;
         dataGridViewItems.Rows.Clear();
         m_changedConfigs = new ChangedConfigs(m_commsCore, (ushort)r_device.BaseParameterID, r_device.Generation, r_settings, r_logging);
-        m_changedConfigs.Completed += (s, args) => BeginInvoke(new MethodInvoker(() => OnAcquired(args)));
+        m_changedConfigs.Completed += (s, args) => this.BeginInvokeIfOpen(() => OnAcquired(args));
         m_changedConfigs.Start();
     }
 
@@ -54,6 +55,7 @@ internal sealed partial class MainForm
             int row = dataGridViewItems.Rows.Add(config.Item?.Name, config.ParameterIdWithOffset, config.ConfigurationId, kResultOk);
             dataGridViewItems.Rows[row].Tag = config;
         }
+        OnItemSelected(this, EventArgs.Empty);
         richTextBoxInfo.Text = string.Join(kCrLf, e.Errors);
         buttonAcquire.Enabled = true;
         buttonSave.Enabled = m_configurationMessages.Count > 0;

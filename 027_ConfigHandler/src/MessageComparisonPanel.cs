@@ -76,11 +76,7 @@ internal class MessageComparisonPanel : UserControl
             AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
         };
         dgv_Compare.Columns.AddRange(col_Name, col_First, col_Second, col_Result);
-        dgv_Compare.SelectionChanged += (s, e) =>
-        {
-            _selectedComparison = dgv_Compare.CurrentRow?.Tag as MessageComparison;
-            SelectionChanged?.Invoke(this, EventArgs.Empty);
-        };
+        dgv_Compare.SelectionChanged += (s, e) => OnRowSelected();
         Controls.Add(dgv_Compare);
     }
 
@@ -126,5 +122,16 @@ internal class MessageComparisonPanel : UserControl
             row.DefaultCellStyle.BackColor = comparison.GetBackColor();
             row.DefaultCellStyle.ForeColor = comparison.GetForeColor();
         }
+        OnRowSelected();
+    }
+
+    /// <summary>
+    /// Takes the current row's comparison as the selected one (also once the rows are shown, as the
+    /// first row is made current before its comparison is set).
+    /// </summary>
+    private void OnRowSelected()
+    {
+        _selectedComparison = dgv_Compare.CurrentRow?.Tag as MessageComparison;
+        SelectionChanged?.Invoke(this, EventArgs.Empty);
     }
 }

@@ -2,6 +2,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Selronex.Toolkit.Addins.ConfigHandler;
+using Selronex.Toolkit.Plf.MessageParser;
 
 partial class SetListColumns
 {
@@ -25,7 +26,7 @@ partial class SetListColumns
 
         foreach (var config in ConfigSetFileHandler.Read(path).Sets.SelectMany(s => s.Configurations))
         {
-            foreach (var field in config.Fields)
+            foreach (MessageField field in config.FieldsOrGivenValues)
             {
                 string value = (System.Convert.ToString((object)field.Value, CultureInfo.InvariantCulture) + " " + field.Units).Trim();
                 this.detailsListView.Items.Add(new ListViewItem(new[] { field.Name, value, config.Item?.Name ?? config.ParameterIdWithOffset + "/" + config.ConfigurationId }));

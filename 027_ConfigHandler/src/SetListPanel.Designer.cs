@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Selronex.Toolkit.Addins.ConfigHandler;
+using Selronex.Toolkit.Common.Extensions;
 using Selronex.Toolkit.Logging;
 using Selronex.Toolkit.Modules.Licensing;
 
@@ -100,10 +101,7 @@ partial class SetListPanel
 
     private void OnSetWatcherChanged(object sender, FileSystemEventArgs e)
     {
-        if (!IsDisposed)
-        {
-            BeginInvoke(new MethodInvoker(() => ShowSets(currentFolder)));
-        }
+        this.BeginInvokeIfOpen(() => ShowSets(currentFolder));
     }
 
     private void OnColumnClick(object sender, ColumnClickEventArgs e)

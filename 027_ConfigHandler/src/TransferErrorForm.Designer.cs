@@ -18,14 +18,14 @@ internal partial class TransferErrorForm
 
     private void RefreshErrors()
     {
-        if (dataGridViewErrors.Rows.Count == m_transferErrors.Count)
+        if (dataGridViewErrors.Rows.Cast<DataGridViewRow>().Select(r => r.Tag).SequenceEqual(m_transferErrors))
         {
             return;
         }
         dataGridViewErrors.Rows.Clear();
         foreach (TransferError error in m_transferErrors)
         {
-            dataGridViewErrors.Rows.Add(error.SetName, error.ParamID, error.ConfigID, error.ErrorMessage);
+            dataGridViewErrors.Rows[dataGridViewErrors.Rows.Add(error.SetName, error.ParamID, error.ConfigID, error.ErrorMessage)].Tag = error;
         }
     }
 

@@ -17,10 +17,12 @@ namespace Selronex.Toolkit.Plf.MessageParser
 
         private readonly byte[] data;
 
+        private readonly List<MessageField> givenFields = new List<MessageField>();
+
         /// <summary>
         /// Builds a configuration to write: its fields come from the device description, with the
         /// values given by element name (the others zero). Fields is null when the description has no
-        /// such configuration.
+        /// such configuration; the values are then kept as given.
         /// </summary>
         public ConfigurationMessage(int deviceType, int paramIdWithOffset, int configId, Dictionary<string, string> fieldValues, ILoggingService loggingService)
         {
@@ -40,6 +42,10 @@ namespace Selronex.Toolkit.Plf.MessageParser
                         f.Value = ConfigurationField.Parse(f.ValueType, text);
                     }
                 }
+            }
+            else if (fieldValues != null)
+            {
+                this.givenFields.AddRange(fieldValues.Select(v => new MessageField(v.Key, v.Value, null)));
             }
         }
 
@@ -78,6 +84,9 @@ namespace Selronex.Toolkit.Plf.MessageParser
 
         /// <summary>Gets the fields, or null when the description has no such configuration.</summary>
         public ConfigurationFields Fields { get; }
+
+        /// <summary>Gets the fields, or without a description the values given by element name, as given.</summary>
+        public IEnumerable<MessageField> FieldsOrGivenValues => (IEnumerable<MessageField>)this.Fields ?? this.givenFields;
 
         /// <summary>Gets the bytes of the configuration with the current field values: header, then data.</summary>
         public byte[] RawData

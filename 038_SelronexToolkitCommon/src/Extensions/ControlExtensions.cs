@@ -35,5 +35,24 @@ namespace Selronex.Toolkit.Common.Extensions
                 // The control went away while the call was on its way.
             }
         }
+    
+        /// <summary>
+        /// Queues the action on the control's thread, for events raised on other threads that may
+        /// come after the control has closed: nothing is queued once it has no window, and the action
+        /// runs only while the control is still open.
+        /// </summary>
+        public static void BeginInvokeIfOpen(this Control control, Action action)
+        {
+            if (!control.IsDisposed && control.IsHandleCreated)
+            {
+                control.BeginInvoke(new MethodInvoker(() =>
+                {
+                    if (!control.IsDisposed)
+                    {
+                        action();
+                    }
+                }));
+            }
+        }
     }
 }

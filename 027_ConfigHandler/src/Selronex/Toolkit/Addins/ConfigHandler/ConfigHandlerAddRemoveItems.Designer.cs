@@ -52,7 +52,8 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
         {
             ConfigSetSingle set = this.sets.Sets.First();
             var kept = includesListView.Items.Cast<ListViewItem>().Select(i => (ConfigurationItem)i.Tag).ToList();
-            set.Configurations.RemoveAll(c => !kept.Any(k => c.ParameterIdWithOffset == k.ParameterId + set.ParameterOffset && c.ConfigurationId == k.ConfigurationType));
+            var excluded = excludesListView.Items.Cast<ListViewItem>().Select(i => (ConfigurationItem)i.Tag).ToList();
+            set.Configurations.RemoveAll(c => excluded.Any(k => c.ParameterIdWithOffset == k.ParameterId + set.ParameterOffset && c.ConfigurationId == k.ConfigurationType));
             foreach (ConfigurationItem item in kept.Where(k => !set.Configurations.Any(c => c.ParameterIdWithOffset == k.ParameterId + set.ParameterOffset && c.ConfigurationId == k.ConfigurationType)))
             {
                 set.Configurations.Add(new ConfigurationMessage(set.DeviceType, item.ParameterId + set.ParameterOffset, item.ConfigurationType, null, loggingService));

@@ -1,6 +1,7 @@
 #region Using Directives
 
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Selronex.Toolkit.Modules.Core;
@@ -87,6 +88,20 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
             }
             files.Sort();
             return files;
+        }
+
+        /// <summary>
+        /// A tree node for the folder (its path as Tag and Name), with a node for each sub-folder,
+        /// sorted by name.
+        /// </summary>
+        public static TreeNode FolderNode(string folder)
+        {
+            var node = new TreeNode(System.IO.Path.GetFileName(folder)) { Tag = folder, Name = folder };
+            foreach (string sub in System.IO.Directory.GetDirectories(folder).OrderBy(d => d, StringComparer.CurrentCultureIgnoreCase))
+            {
+                node.Nodes.Add(FolderNode(sub));
+            }
+            return node;
         }
     }
 }

@@ -24,11 +24,6 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
             ShowHosts();
         }
 
-        /// <summary>
-        /// The file the last OK wrote.
-        /// </summary>
-        public string FileName { get; private set; }
-
         private void ShowHosts()
         {
             dataGridViewHosts.Rows.Clear();
@@ -61,8 +56,7 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
             {
                 name = type.Name + " " + n;
             }
-            FileName = Path.Combine(folder, name + ConfigHandlerFileManager.SetExtensions[0]);
-            ConfigSetFileHandler.Write(FileName, sets);
+            ConfigSetFileHandler.Write(Path.Combine(folder, name + ConfigHandlerFileManager.SetExtensions[0]), sets);
             Close();
         }
 

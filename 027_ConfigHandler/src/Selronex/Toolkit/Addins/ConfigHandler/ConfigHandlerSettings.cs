@@ -6,14 +6,12 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
     public class ConfigHandlerSettings
     {
         /// <summary>
-        /// The handler's timings and limits: two seconds per reply, at most 200 requests.
+        /// The acquire's timings and limits: two seconds per reply, at most 200 requests.
         /// </summary>
         public ConfigHandlerSettings()
         {
             Acquire_TimeoutMsecs = 2000;
             Acquire_SYS_MaxCfgReqs = 200;
-            Apply_TimeoutMsecs = 2000;
-            Apply_MaxCfgReqs = 200;
         }
 
         #region Method - Observers
