@@ -86,7 +86,7 @@ internal static class ConfigSetFileHandler
         {
             var set = new ConfigSetSingle
             {
-                SetName = path.EndsWith(SET_EXT, System.StringComparison.OrdinalIgnoreCase) ? Path.GetFileNameWithoutExtension(path) : (string)equipment.Attribute(ATTR_SET_NAME) ?? Path.GetFileNameWithoutExtension(path),
+                SetName = (path.EndsWith(SET_EXT, System.StringComparison.OrdinalIgnoreCase) ? null : (string)equipment.Attribute(ATTR_SET_NAME)) ?? Path.GetFileNameWithoutExtension(path),
                 DeviceType = (int)equipment.Attribute(ATTR_ELEMENT_TYPE),
                 ParameterOffset = parameterOffset ?? (int)equipment.Attribute(ATTR_OFFSET),
             };

@@ -35,7 +35,7 @@ namespace Selronex.Toolkit.Common.Extensions
                 // The control went away while the call was on its way.
             }
         }
-    
+
         /// <summary>
         /// Queues the action on the control's thread, for events raised on other threads that may
         /// come after the control has closed: nothing is queued once it has no window, and the action
