@@ -106,13 +106,17 @@ namespace Selronex.Toolkit.Tests
                 Seed(store, "1111L", 1, 2);
                 Seed(store, "2222L", 3);
                 ((ServiceContainer)ServiceLocator.Current).RegisterInstance<IMessageService>(new AnsweringMessageService());
-                LiveLogger.LogMode = LogMode.Normal;
+                LiveLogger.LogMode = LogMode.Intensive;
                 try
                 {
                     workbench.Show();
                     var pad = (DataLoggerDeletePad)workbench.ShowPad(typeof(DataLoggerDeletePad));
                     var grid = Field<DataGridView>(pad, "dataGridViewSetList");
-                    UiWait.Until(() => grid.Rows.Count == 2 && Field<Button>(pad, "buttonDelete").Enabled, 10, "the two sets");
+                    // Deleting waits for the normal log mode, also once the sets are listed.
+                    UiWait.Until(() => grid.Rows.Count == 2 && Field<Label>(pad, "labelSelect").Text.StartsWith("Select"), 10, "the two sets");
+                    Assert.False(Field<Button>(pad, "buttonDelete").Enabled);
+                    LiveLogger.LogMode = LogMode.Normal;
+                    Assert.True(Field<Button>(pad, "buttonDelete").Enabled);
 
                     grid.Rows[0].Selected = true;
                     Field<Button>(pad, "buttonDelete").PerformClick();

@@ -121,7 +121,17 @@ namespace Selronex.Toolkit.Addins.DataLogger.Delete
             // The result is stored first. The binding and PostPopulate are then handed to
             // Dispatcher with this control, in that order, so PostPopulate clears the selection
             // only after the rows exist.
-            worker.ContinueWith(t => this.loggerData = t.Result)
+            worker.ContinueWith(t =>
+                {
+                    if (t.IsFaulted)
+                    {
+                        new Dispatcher(this, () => this.messageService.ShowMessage(t.Exception.GetBaseException().Message, "EST Logger"));
+                    }
+                    else
+                    {
+                        this.loggerData = t.Result;
+                    }
+                })
                 .ContinueWith(t => new Dispatcher(this, () => this.bindingSourceSet.DataSource = this.loggerData))
                 .ContinueWith(t => new Dispatcher(this, this.PostPopulate));
 
@@ -145,8 +155,8 @@ namespace Selronex.Toolkit.Addins.DataLogger.Delete
 
         private void EnableButtons()
         {
-            this.buttonDelete.Enabled = true;
-            this.buttonDeleteAll.Enabled = true;
+            this.buttonDelete.Enabled = this.currentLogMode == LogMode.Normal;
+            this.buttonDeleteAll.Enabled = this.currentLogMode == LogMode.Normal;
             this.buttonSelectAll.Enabled = true;
             this.buttonSelectNone.Enabled = true;
         }
@@ -264,7 +274,13 @@ namespace Selronex.Toolkit.Addins.DataLogger.Delete
             // RunSynchronously runs the deletes on the calling UI thread, so the grid stays
             // unchanged until they finish. The token only stops the task if it has not started
             // yet.
-            new Task(() => idscopy.ForEach(this.DeleteRecord), cts.Token).RunSynchronously();
+            var deleteTask = new Task(() => idscopy.ForEach(this.DeleteRecord), cts.Token);
+            deleteTask.RunSynchronously();
+            if (deleteTask.IsFaulted)
+            {
+                this.messageService.ShowMessage(deleteTask.Exception.GetBaseException().Message, "EST Logger");
+                ids.Clear();
+            }
 
             // remove from list
             while (ids.Any())
