@@ -173,21 +173,24 @@ namespace Selronex.Toolkit.Addins.DataLogger.Engine
 
     private static void PollNextItem()
     {
-      // Nothing is polled while disabled or with no cores, and the index is kept as it is.
-      if (LogMode == LogMode.Disabled || Cores.Count == 0) return;
-
-      // Resets the index when cores were removed since the last tick, so it never points past the
-      // end of the list.
-      if (_pollIndex >= Cores.Count) _pollIndex = 0;
-
-      // The count can change between the reset above and here, since cores are added and removed
-      // from event handlers on other threads.
-      if (Cores.Count > _pollIndex)
+      lock (Cores)
       {
-        // Stays on the same core while it reports more items to dump; only when it returns false
-        // does polling move on, so one busy core can hold the loop.
-        if (!Cores[_pollIndex].PollNextItem())
-          _pollIndex++;
+        // Nothing is polled while disabled or with no cores, and the index is kept as it is.
+        if (LogMode == LogMode.Disabled || Cores.Count == 0) return;
+
+        // Resets the index when cores were removed since the last tick, so it never points past the
+        // end of the list.
+        if (_pollIndex >= Cores.Count) _pollIndex = 0;
+
+        // Cores are added and removed from event handlers on other threads, so the list is only
+        // read under the lock.
+        if (Cores.Count > _pollIndex)
+        {
+          // Stays on the same core while it reports more items to dump; only when it returns false
+          // does polling move on, so one busy core can hold the loop.
+          if (!Cores[_pollIndex].PollNextItem())
+            _pollIndex++;
+        }
       }
     }
 
@@ -226,22 +229,28 @@ namespace Selronex.Toolkit.Addins.DataLogger.Engine
     {
       if (core == null) return;
 
-      CoreLogList thisItem = FindListForCore(core);
-      // Adding a core that is already tracked is ignored, so each core has at most one list.
-      if (thisItem == null) Cores.Add(new CoreLogList(core, loggingService));
+      lock (Cores)
+      {
+        CoreLogList thisItem = FindListForCore(core);
+        // Adding a core that is already tracked is ignored, so each core has at most one list.
+        if (thisItem == null) Cores.Add(new CoreLogList(core, loggingService));
+      }
     }
 
     private static void RemoveCore(AbstractCommsCore core)
     {
       if (core == null) return;
 
-      CoreLogList dispItem = FindListForCore(core);
-      if (dispItem == null) return;
+      lock (Cores)
+      {
+        CoreLogList dispItem = FindListForCore(core);
+        if (dispItem == null) return;
 
-      // Removed from the poll list before disposal, so the loop does not pick up a disposed list
-      // afterwards.
-      Cores.Remove(dispItem);
-      dispItem.Dispose();
+        // Removed from the poll list before disposal, so the loop does not pick up a disposed list
+        // afterwards.
+        Cores.Remove(dispItem);
+        dispItem.Dispose();
+      }
     }
 
     private static CoreLogList FindListForCore(AbstractCommsCore core)
