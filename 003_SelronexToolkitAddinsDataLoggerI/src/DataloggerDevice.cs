@@ -144,6 +144,8 @@ namespace Selronex.Toolkit.Addins.DataLogger.Internal
                     Application.DoEvents();
                 }
             }
+
+            timerLoading.Enabled = false;
         }
 
         private void timerLoading_Tick(Object sender, EventArgs e)
