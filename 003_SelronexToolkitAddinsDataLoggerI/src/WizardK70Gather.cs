@@ -338,8 +338,8 @@ namespace Selronex.Toolkit.Addins.DataLogger.Internal
         /// <summary>
         /// Starts one log's download and, alongside it, a consumer that stores the entries as they
         /// arrive. Both tasks share the current token, so cancelling stops the pair together. Any
-        /// exception here is logged and swallowed, which leaves the queue waiting for a completion
-        /// event that may never come.
+        /// exception here is logged, the log is marked as failed and the queue moves on to the
+        /// next log.
         /// </summary>
         private void AcquireLogs(DeviceLogSummary summary)
         {
@@ -384,6 +384,9 @@ namespace Selronex.Toolkit.Addins.DataLogger.Internal
             catch (Exception e)
             {
                 loggingService.Error(GetType(), nameof(AcquireLogs), e);
+                summary.Status = LogAcquisitionStatus.Error;
+                ChangeProgressColour(summary);
+                AcquireNextLog();
             }
         }
 
