@@ -50,7 +50,15 @@ namespace Selronex.Toolkit.Addins.DataLogger.Internal
             // checked device and the page stays put. The log is saved on the following Next.
             if (groupBoxEquipmentList.Visible)
             {
-                DisplayLogDetails();
+                if (equipList.Any(el => el.Checked))
+                {
+                    DisplayLogDetails();
+                }
+                else
+                {
+                    MessageBox.Show("Please select the equipment you wish to gather data from.");
+                }
+
                 e.Cancel = true;
             }
             else
