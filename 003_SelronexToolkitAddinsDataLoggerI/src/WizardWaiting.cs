@@ -223,10 +223,11 @@ namespace Selronex.Toolkit.Addins.DataLogger.Internal
             this.requiredConfigs.Clear();
             this.requiredConfigs.Add(DataloggerStatusConfigID);
             this.dldList.Clear();
+            this.parameterList.Clear();
 
             // Parameters are listed for every matching core before any devices are built, and only
-            // cores whose name equals the panel's CommsName are used. parameterList is not cleared
-            // here, so it grows each time it is rebuilt.
+            // cores whose name equals the panel's CommsName are used. parameterList is cleared
+            // first, so it holds only the ids from this scan.
             for (var i = 0; i < CommsCores.Count; i++)
             {
                 var commsCore = CommsCores.GetItemByIndex(i);
@@ -247,11 +248,11 @@ namespace Selronex.Toolkit.Addins.DataLogger.Internal
                     if (commsCore.Name == this.commsName)
                     {
                         // False means a device without variants gave invalid data. Scanning stops,
-                        // block sizes are not set and only Next is enabled. The waiting indicator
+                        // block sizes are not set and Cancel and Next are enabled. The waiting indicator
                         // stays visible and the grid stays hidden.
                         if (this.AddDldsForCore(commsCore) == false)
                         {
-                            this.SetWizardButtons(WizardButtons.Next);
+                            this.SetWizardButtons(WizardButtons.Cancel | WizardButtons.Next);
                             return;
                         }
                     }
@@ -566,7 +567,13 @@ namespace Selronex.Toolkit.Addins.DataLogger.Internal
             // The list is built again from the comms cores instead of reusing the one sent to the
             // block size operator. Devices reported since the scan then appear, and each gets a
             // new UniqueID. The new list is the one handed on at WizardNext.
+            foreach (var dld in this.dldList)
+            {
+                dld.Close();
+            }
+
             this.dldList.Clear();
+            this.parameterList.Clear();
 
             // recheck the device list incase we recieved any extra events in
             for (var i = 0; i < CommsCores.Count; i++)
