@@ -12,7 +12,7 @@ namespace Selronex.Toolkit.Addins.Feuu
     {
         #region Members
         
-        readonly CancellationTokenSource tokenSource = new CancellationTokenSource();
+        CancellationTokenSource tokenSource = new CancellationTokenSource();
         private IPAddress endPoint;
         private NetworkCredential credentials;
 
@@ -75,6 +75,11 @@ namespace Selronex.Toolkit.Addins.Feuu
                 throw new ArgumentException("filename");
             }
 
+            if (tokenSource.IsCancellationRequested)
+            {
+                tokenSource = new CancellationTokenSource();
+            }
+
             using (FTPSClient client = new FTPSClient())
             {
                 try
@@ -94,17 +99,26 @@ namespace Selronex.Toolkit.Addins.Feuu
 
                 OnStarting(new UploadStartingEventArgs(filename));
 
+                string filePath = null;
+
                 try
                 {
                     client.PushCurrentDirectory();
 
                     if (!string.IsNullOrEmpty(targetPath))
                     {
-                        client.MakeDir(targetPath);
+                        try
+                        {
+                            client.MakeDir(targetPath);
+                        }
+                        catch (FTPCommandException)
+                        {
+                            // The directory may already exist on the server.
+                        }
                         client.SetCurrentDirectory(targetPath);
                     }
 
-                    var filePath = WriteToLocalStorage(data);
+                    filePath = WriteToLocalStorage(data);
 
                     client.LogServerReply += Client_LogServerReply;
                     client.SetTransferMode(ETransferMode.Binary);
@@ -119,6 +133,13 @@ namespace Selronex.Toolkit.Addins.Feuu
                 {
                     OnError(new UploadErrorEventArgs(ex));
                     return;
+                }
+                finally
+                {
+                    if (filePath != null)
+                    {
+                        File.Delete(filePath);
+                    }
                 }
             }
 

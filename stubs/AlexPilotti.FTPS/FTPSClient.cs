@@ -172,7 +172,7 @@ namespace AlexPilotti.FTPS.Client
             OnLogServerReply(reply);
             if (!reply.Success)
             {
-                throw new FTPException(reply.Code + " " + reply.Message);
+                throw new FTPCommandException(reply.Code + " " + reply.Message);
             }
         }
 
@@ -194,6 +194,15 @@ namespace AlexPilotti.FTPS.Common
     public class FTPException : Exception
     {
         public FTPException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>Thrown when the server refuses a command.</summary>
+    public class FTPCommandException : FTPException
+    {
+        public FTPCommandException(string message)
             : base(message)
         {
         }
