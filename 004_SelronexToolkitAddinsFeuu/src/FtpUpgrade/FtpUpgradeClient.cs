@@ -47,7 +47,7 @@ namespace Selronex.Toolkit.Addins.Feuu.FtpUpgrade
             }
 
             string filename = Path.GetFileName(file);
-            var reader = new BinaryReader(new FileStream(file, FileMode.Open));
+            var reader = new BinaryReader(new FileStream(file, FileMode.Open, FileAccess.Read));
             var buf = reader.ReadBytes((int)reader.BaseStream.Length);
             reader.Close();
 
