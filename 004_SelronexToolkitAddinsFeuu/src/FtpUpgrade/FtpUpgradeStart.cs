@@ -67,6 +67,8 @@ namespace Selronex.Toolkit.Addins.Feuu.FtpUpgrade
         private void FtpUpgradeStartSetActive(object sender, System.ComponentModel.CancelEventArgs e)
         {
             _model.Refresh();
+            bindingSourceFirmware.DataSource = _model.FirmwareList;
+            bindingSourcePlc.DataSource = _model.PlcList;
             this.Dock = DockStyle.Fill;
             EnableCancelButton(true);
             CheckProceedAllowed();
