@@ -123,7 +123,7 @@ namespace Selronex.Toolkit.Addins.Feuu
 
         private void radioButtonSelectSoftware_Click(object sender, EventArgs e)
         {
-            if (this.radioButtonDefaultSoftware.Checked)
+            if (this.radioButtonSelectSoftware.Checked)
             {
                 this._SelectedData.FlashDefault = false;
             }
