@@ -82,8 +82,8 @@ namespace Selronex.Toolkit.Addins.Feuu
 
         private void WizardMiddlePageGasModuleSoftwareDetails_WizardBack(object sender, WizardPageEventArgs e)
         {
-            // An empty BackPage leaves the wizard's default previous page in place.
-            if (this.feuuPanel.BackPage != string.Empty)
+            // An empty BackPage, or one naming this page, leaves the wizard's default previous page in place.
+            if (this.feuuPanel.BackPage != string.Empty && this.feuuPanel.BackPage != this.Name)
             {
                 e.NewPage = this.feuuPanel.BackPage;
             }
@@ -130,7 +130,7 @@ namespace Selronex.Toolkit.Addins.Feuu
             this.textBoxSoftwareDate.Text = supportEmbeddedSoftware.GeneratedOn;
             this.textBoxSoftwareInfo.Text = supportEmbeddedSoftware.Description;
             this.textBoxSoftwareName.Text = supportEmbeddedSoftware.Name;
-            this.textBoxSoftwareVersion.Text = _DNumber.NumberAndIssue;
+            this.textBoxSoftwareVersion.Text = _DNumber != null ? _DNumber.NumberAndIssue : string.Empty;
             this.textBoxSoftwareHardware.Text = _Generation.Name;
             GetFileDataForSoftware();
         }
