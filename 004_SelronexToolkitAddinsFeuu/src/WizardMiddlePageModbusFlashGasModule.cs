@@ -358,8 +358,9 @@ namespace Selronex.Toolkit.Addins.Feuu
             {
             }
 
-            // An empty back page leaves the wizard's own choice of the previous page in place.
-            if (!string.IsNullOrEmpty(this.feuuPanel.BackPage))
+            // An empty back page, or this page's own, leaves the wizard's own choice of the previous
+            // page in place.
+            if (!string.IsNullOrEmpty(this.feuuPanel.BackPage) && this.feuuPanel.BackPage != this.Name)
             {
                 e.NewPage = this.feuuPanel.BackPage;
             }
@@ -396,6 +397,7 @@ namespace Selronex.Toolkit.Addins.Feuu
             this.pictureBoxErasing.Visible = false;
             this.labelError.Text = "";
             this.labelError.Visible = false;
+            this._error = false;
             this._tmrComError.Enabled = false;
             this._tmrProcessMessageQueue.Enabled = false;
             this._DeviceDataList = this.feuuPanel.DeviceList;   
@@ -404,6 +406,7 @@ namespace Selronex.Toolkit.Addins.Feuu
             this._FlashType = this.feuuPanel.FlashInverterType;
 
             // find the checked device data
+            this._modDevice = null;
             foreach (DeviceData dd in this._DeviceDataList)
             {
                 if (dd.Checked)
@@ -475,8 +478,7 @@ namespace Selronex.Toolkit.Addins.Feuu
                         // that window.
                         _ModbusController.ModbusTimerEnabled = false;
                         // Up to 9 attempts, 30 ms apart, about 270 ms in total. If the device is
-                        // still busy after that, no upgrade starts and no error is shown, so the
-                        // page just waits.
+                        // still busy after that, no upgrade starts and an error is shown.
                         while (tries++ < 10)
                         {
                             if (!this._modDevice.IsBusy)
@@ -490,6 +492,13 @@ namespace Selronex.Toolkit.Addins.Feuu
                         // Polling is switched back on in every case, including when the device
                         // stayed busy.
                         _ModbusController.ModbusTimerEnabled = true;
+
+                        if (tries > 10)
+                        {
+                            this.UnSubscribeEvents();
+                            this.EnableCancelButton(true);
+                            this.DisplayError("The device is busy, please try again.");
+                        }
                     }
                     else
                     {
@@ -542,8 +551,8 @@ namespace Selronex.Toolkit.Addins.Feuu
         /// <param name="e">The <see cref="Selronex.Toolkit.Modbus.FeuuEngine.PassFailEventArgs"/> instance containing the event data.</param>
         private void ModbusCompleted(object sender, PassFailEventArgs e)
         {
-            // On success the bar is forced to 100 using the last known per-file counts. The page
-            // completes either way, so Next is always offered at the end.
+            // On success the bar is forced to 100 using the last known per-file counts and the page
+            // completes; a failure leaves the error shown, with Next offered.
             if (e.Success)
             {
                 this.SetCheckBoxFlashingComplete(true);
@@ -563,7 +572,10 @@ namespace Selronex.Toolkit.Addins.Feuu
             // The handlers are detached before completing, so later events from this device no
             // longer reach this page.
             this.UnSubscribeEvents();
-            this.Complete();
+            if (e.Success)
+            {
+                this.Complete();
+            }
         }
 
         /// <summary>
@@ -623,7 +635,7 @@ namespace Selronex.Toolkit.Addins.Feuu
             // the panel's cores so the user can retry.
             this.SetWaitingVisibleOrNot(false);
             this.SetlabelError("Error: " + error);
-            this.SetWizardButtons(WizardButtons.Next);
+            this.TryInvoke(() => this.SetWizardButtons(WizardButtons.Next));
             this._error = true;
             this.feuuPanel.RestoreCores();
         }
@@ -633,12 +645,13 @@ namespace Selronex.Toolkit.Addins.Feuu
         /// </summary>
         private void Complete()
         {
-            // Complete also runs after a failure, so it sets the bar to 100 and changes the
-            // subtitle even after an error.
             this.SetWaitingVisibleOrNot(false);
             this.UpdateProgressBar(100, this._fileBlockCount, this._fileBlockCount, this._currentBlockSize);
-            this.Banner.Subtitle = "Upgrade Complete press next to continue.";
-            this.SetWizardButtons(WizardButtons.Next);
+            this.TryInvoke(() =>
+            {
+                this.Banner.Subtitle = "Upgrade Complete press next to continue.";
+                this.SetWizardButtons(WizardButtons.Next);
+            });
         }
 
         /// <summary>
