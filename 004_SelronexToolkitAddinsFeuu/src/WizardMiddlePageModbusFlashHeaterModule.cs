@@ -274,6 +274,7 @@ namespace Selronex.Toolkit.Addins.Feuu
             pictureBoxErasing.Visible = false;
             labelError.Text = "";
             labelError.Visible = false;
+            _error = false;
 
             _tmrComError.Enabled = false;
             _tmrProcessMessageQueue.Enabled = false;
@@ -282,6 +283,7 @@ namespace Selronex.Toolkit.Addins.Feuu
             _SelectedData = feuuPanel.SelectedDeviceInformation;
             _ModbusController = feuuPanel.ModbusController;
             _FlashType = feuuPanel.FlashInverterType;
+            _modDevice = null;
 
             foreach (DeviceData item in _DeviceDataList)
             {
@@ -304,7 +306,7 @@ namespace Selronex.Toolkit.Addins.Feuu
                         }
                     }
                     // Only the first checked item is matched. If no device matches it, _modDevice
-                    // keeps whatever it held from an earlier activation.
+                    // stays null.
                     break;
                 }
             }
@@ -350,13 +352,14 @@ namespace Selronex.Toolkit.Addins.Feuu
                         SubscribeEvents();
 
                         int i = 1;
+                        bool started = false;
                         // Polling is off while the flash is started and is turned back on
                         // afterwards, even when the device stayed busy.
                         _ModbusController.ModbusTimerEnabled = false;
 
                         // i starts at 1, so this makes at most 9 attempts, about 270 ms in total.
-                        // If the device stays busy throughout, FlashUpgrade is never called and no
-                        // error is shown.
+                        // If the device stays busy throughout, FlashUpgrade is never called and an
+                        // error is shown once polling is restored.
                         while (i++ < 10)
                         {
                             if (!_modDevice.IsBusy)
@@ -365,6 +368,7 @@ namespace Selronex.Toolkit.Addins.Feuu
                                 // whatever _FlashType holds. _FlashType only decides where Next
                                 // leads.
                                 _modDevice.FlashUpgrade(selFile, flashType: FlashInverter.NoUpgrade);
+                                started = true;
                                 break;
                             }
                             System.Threading.Thread.Sleep(30); // give port time to close down
@@ -372,6 +376,11 @@ namespace Selronex.Toolkit.Addins.Feuu
 
                         // Restored here so that polling continues while the flash progresses.
                         _ModbusController.ModbusTimerEnabled = true;
+
+                        if (!started)
+                        {
+                            DisplayError("The device is busy, please try again.");
+                        }
                     }
                     else
                     {
@@ -438,7 +447,10 @@ namespace Selronex.Toolkit.Addins.Feuu
 
             UnSubscribeEvents();
 
-            Complete();
+            if (e.Success)
+            {
+                Complete();
+            }
         }
 
         private void ModbusProgress(object sender, ProgressEventArgs e)
@@ -479,7 +491,7 @@ namespace Selronex.Toolkit.Addins.Feuu
         {
             SetWaitingVisibleOrNot(false);
             SetlabelError("Error: " + error);
-            SetWizardButtons(WizardButtons.Next);
+            this.TryInvoke(() => SetWizardButtons(WizardButtons.Next));
             // This flag makes Next go to the completion page instead of the configuration page.
             _error = true;
             // Cores are restored on error here, and on Back in WizardBack.
@@ -493,9 +505,11 @@ namespace Selronex.Toolkit.Addins.Feuu
             // Sometimes the progress bar doesn't finish even when the device is flashed.
             UpdateProgressBar(100, _fileBlockCount, _fileBlockCount, _currentBlockSize);
 
-            Banner.Subtitle = "Upgrade Complete press next to continue.";
-
-            SetWizardButtons(WizardButtons.Next);
+            this.TryInvoke(() =>
+            {
+                Banner.Subtitle = "Upgrade Complete press next to continue.";
+                SetWizardButtons(WizardButtons.Next);
+            });
         }
 
         private void tmrComError_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
