@@ -251,9 +251,9 @@ namespace Selronex.Toolkit.Addins.Feuu
                 FEUUSerialComs.ClosePort();
             }
             catch { }
-            // Going back moves to the page stored in the panel, if one is set. Otherwise it stays
-            // with the wizard's default.
-            if (feuuPanel.BackPage != String.Empty)
+            // Going back moves to the page stored in the panel, if one is set and is not this page.
+            // Otherwise it stays with the wizard's default.
+            if (feuuPanel.BackPage != String.Empty && feuuPanel.BackPage != this.Name)
             {
                 e.NewPage = feuuPanel.BackPage;
             }
@@ -289,6 +289,9 @@ namespace Selronex.Toolkit.Addins.Feuu
             // This overwrites the type read from the panel on the line before, so every upgrade
             // from this page runs as FlashInverter.All.
             _FlashType = FlashInverter.All;
+            _InverterParameterFile = null;
+            _InverterBinFile = null;
+            _InverterDatFile = null;
             if (_SelectedData.InverterParameterInformationID != Guid.Empty)
             {
                 _InverterParameterInformation = InverterParameterInformationBL.GetInverterParameterInformationByID(_SelectedData.InverterParameterInformationID);
@@ -303,6 +306,7 @@ namespace Selronex.Toolkit.Addins.Feuu
             }
 
 
+            _modDevice = null;
             foreach (Selronex.Toolkit.Addins.Feuu.DataObjects.DeviceData dd in _DeviceDataList)
             {
                 if (dd.Checked)
@@ -343,9 +347,13 @@ namespace Selronex.Toolkit.Addins.Feuu
             //get the Support embedded software for details of the parameter set.
             _SupportEmbeddedSoftware = SupportEmbeddedSoftwareBL.GetSupportEmbeddedSoftwareByID(_SelectedData.SupportEmbeddedSoftwareID);
 
-            // If no device matched, the page stays with no buttons and no error is shown.
-            // _modDevice is also not cleared between activations, so a match from an earlier visit
-            // would still be used.
+            // If no device matched, an error is shown.
+            // _modDevice is cleared before the search on each activation, so a match from an
+            // earlier visit is not used.
+            if (_modDevice == null)
+            {
+                DisplayError("Problem with the selected Modbus device.");
+            }
             if (_modDevice != null)
             {
                 // The type name is compared in lower case, so only the exact class name passes,
@@ -390,6 +398,7 @@ namespace Selronex.Toolkit.Addins.Feuu
                             //Wait for the device busy flag to be reset before starting the upgrade.
 
                             int busyRetryCount = 1;
+                            bool upgradeStarted = false;
                             // The controller's polling is turned off around the busy check and the
                             // start call, and on again afterwards, so the upgrade can go on
                             // driving the device while the controller polls.
@@ -397,7 +406,7 @@ namespace Selronex.Toolkit.Addins.Feuu
                             // The count starts at 1 and the post-increment is tested against 10,
                             // so this makes at most 9 checks, about 0.9 s of sleeping on the UI
                             // thread. If the device stays busy the whole time, no upgrade is
-                            // started and no error is shown. In FlashUnit the count starts at 0,
+                            // started and an error is shown. In FlashUnit the count starts at 0,
                             // which gives 10 checks.
                             while (busyRetryCount++ < 10)
                             {
@@ -407,6 +416,7 @@ namespace Selronex.Toolkit.Addins.Feuu
                                     // parameter set and the data file were set on the device
                                     // above. _fileTotalCount is 2, so progress expects two files.
                                     _modDevice.FlashUpgrade(sfi, FlashInverter.Bin);
+                                    upgradeStarted = true;
                                     break;
                                 }
                                 else
@@ -415,6 +425,10 @@ namespace Selronex.Toolkit.Addins.Feuu
                                 }
                             }
                             _ModbusController.ModbusTimerEnabled = true;
+                            if (!upgradeStarted)
+                            {
+                                DisplayError("The device is busy, please try again.");
+                            }
                         }
                         else
                         {
@@ -525,7 +539,10 @@ namespace Selronex.Toolkit.Addins.Feuu
             }
 
             UnSubscribeEvents();
-            Complete();
+            if (e.Success)
+            {
+                Complete();
+            }
 
         }
 
@@ -572,17 +589,18 @@ namespace Selronex.Toolkit.Addins.Feuu
             SetWaitingVisibleOrNot(false);
             SetlabelError(String.Format("Error: {0}", Error));
             ResetEquipment();
-            base.SetWizardButtons(WizardButtons.BackButton);
+            this.TryInvoke(() => base.SetWizardButtons(WizardButtons.BackButton));
         }
 
         private void Complete()
         {
             SetWaitingVisibleOrNot(false);
             UpdateProgressBar(100.0, _fileBlockCount, _fileBlockCount, _currentBlockSize);
-            // This is set directly on the control, not through TryInvoke, while the completion
-            // event calls Complete.
-            this.Banner.Subtitle = "Upgrade Complete press next to continue.";
-            base.SetWizardButtons(WizardButtons.NextButton);
+            this.TryInvoke(() =>
+            {
+                this.Banner.Subtitle = "Upgrade Complete press next to continue.";
+                base.SetWizardButtons(WizardButtons.NextButton);
+            });
         }
 
         private void EnableWizardButtons()
