@@ -277,8 +277,9 @@ namespace Selronex.Toolkit.Addins.Feuu
 			{
 			}
 
-			// If the panel has no back page recorded, the wizard's default target stays in place.
-			if (this.feuuPanel.BackPage != string.Empty)
+			// If the panel has no back page recorded, or names this page, the wizard's default
+			// target stays in place.
+			if (this.feuuPanel.BackPage != string.Empty && this.feuuPanel.BackPage != this.Name)
 			{
 				e.NewPage = this.feuuPanel.BackPage;
 			}
@@ -326,8 +327,11 @@ namespace Selronex.Toolkit.Addins.Feuu
 			this._DualMasterInverter = this.feuuPanel.MasterDualDrive;
 			this._DualBoosterInverter = this.feuuPanel.BoosterDualDrive;
 
-			// An empty ID means nothing was chosen, and the matching file field then keeps its
-			// earlier value.
+			// An empty ID means nothing was chosen, and the matching file field is then left
+			// empty.
+			_InverterParameterFile = null;
+			_InverterBinFile = null;
+			_InverterDatFile = null;
 			if (_SelectedData.InverterParameterInformationID != Guid.Empty)
 			{
 				_InverterParameterInformation = InverterParameterInformationBL.GetInverterParameterInformationByID(this._SelectedData.InverterParameterInformationID);
@@ -343,6 +347,7 @@ namespace Selronex.Toolkit.Addins.Feuu
 			// Only the first checked entry in the list is used. The device must match its slave
 			// address, and unless this is a main-inverter flash, its software code must match as
 			// well.
+			_modDevice = null;
 			foreach (var d in _DeviceDataList)
 			{
 				if (d.Checked == true)
@@ -396,14 +401,14 @@ namespace Selronex.Toolkit.Addins.Feuu
 				{
 					((Gen4Inverter)_modDevice).FlashItems = _FlashType;
 
-					((Gen4Inverter)_modDevice).ParameterSet = _InverterParameterFile.Data;
-					((Gen4Inverter)_modDevice).BinFileData = _InverterBinFile.Data;
-					((Gen4Inverter)_modDevice).DataFileData = _InverterDatFile.Data;
+					((Gen4Inverter)_modDevice).ParameterSet = _InverterParameterFile == null ? null : _InverterParameterFile.Data;
+					((Gen4Inverter)_modDevice).BinFileData = _InverterBinFile == null ? null : _InverterBinFile.Data;
+					((Gen4Inverter)_modDevice).DataFileData = _InverterDatFile == null ? null : _InverterDatFile.Data;
 					((Gen4Inverter)_modDevice).DualMaster = false;
 					
 					_fileTotalCount = 1;
 
-					if (_InverterParameterFile.Data != null && _InverterBinFile.Data != null && _InverterDatFile.Data != null)
+					if (_InverterParameterFile != null && _InverterBinFile != null && _InverterDatFile != null && _InverterParameterFile.Data != null && _InverterBinFile.Data != null && _InverterDatFile.Data != null)
 					{
 						SoftwareFileInfo s = new SoftwareFileInfo();
 						s.DataFromDatabase = true;
@@ -440,17 +445,19 @@ namespace Selronex.Toolkit.Addins.Feuu
 						this.SubscribeEvents();
 
 						int iRetryAttempt = 1;
+						bool bFlashStarted = false;
 						// The controller's own polling timer is held off while the upgrade is
 						// started and switched on again afterwards.
 						this._ModbusController.ModbusTimerEnabled = false;
 						// This waits up to 100 ms between tries while the device is busy. If the
 						// device is still busy after the last try, FlashUpgrade is never called
-						// and no error is shown, so the page just keeps waiting.
+						// and an error is shown.
 						while (iRetryAttempt++ < 10)
 						{
 							if (!_modDevice.IsBusy)
 							{
 								this._modDevice.FlashUpgrade(s, FlashInverter.ParameterFile);
+								bFlashStarted = true;
 								break;
 							}
 							else
@@ -459,6 +466,11 @@ namespace Selronex.Toolkit.Addins.Feuu
 							}
 						}
 						this._ModbusController.ModbusTimerEnabled = true;
+
+						if (!bFlashStarted)
+						{
+							this.DisplayError("The device is busy, please try again.");
+						}
 
 					}
 					else
@@ -471,6 +483,10 @@ namespace Selronex.Toolkit.Addins.Feuu
 					this.DisplayError("Problem with the selected Modbus device.");
 				}
 
+			}
+			else
+			{
+				this.DisplayError("Unable to find the selected Modbus device.");
 			}
 
 		}
@@ -538,8 +554,7 @@ namespace Selronex.Toolkit.Addins.Feuu
 
 		/// <summary>
 		/// The completion handler may be raised off the UI thread. That is why every control update
-		/// goes through the TryInvoke helpers, while the Banner and button calls in Complete do
-		/// not.
+		/// goes through the TryInvoke helpers, including the Banner and button calls in Complete.
 		/// </summary>
 		private void modbusCompleted(object sender, PassFailEventArgs e)
 		{
@@ -571,7 +586,10 @@ namespace Selronex.Toolkit.Addins.Feuu
 
 			UnSubscribeEvents();
 
-			this.Complete();
+			if (e.Success)
+			{
+				this.Complete();
+			}
 		}
 
 		int _currentBlockSize = -1;
@@ -616,7 +634,7 @@ namespace Selronex.Toolkit.Addins.Feuu
 			SetWaitingVisibleOrNot(false);
 
 			SetlabelError((String.Format("Error: {0}", Error)));
-			this.SetWizardButtons(WizardButtons.Next);
+			this.TryInvoke(() => this.SetWizardButtons(WizardButtons.Next));
 			ResetEquipment();
 		}
 
@@ -624,8 +642,11 @@ namespace Selronex.Toolkit.Addins.Feuu
 		{
 			SetWaitingVisibleOrNot(false);
 			UpdateProgressBar(100, _fileBlockCount, _fileBlockCount, _currentBlockSize);
-			this.Banner.Subtitle = "Upgrade Complete press next to continue.";
-			this.SetWizardButtons(WizardButtons.Next);
+			this.TryInvoke(() =>
+			{
+				this.Banner.Subtitle = "Upgrade Complete press next to continue.";
+				this.SetWizardButtons(WizardButtons.Next);
+			});
 		}
 
 		private void EnableWizardButtons()
