@@ -459,7 +459,7 @@ namespace Selronex.Toolkit.Addins.Feuu
 
             // The panel's back page is followed when one is set; otherwise the wizard's default
             // page is kept.
-            if (this.feuuPanel.BackPage != String.Empty)
+            if (this.feuuPanel.BackPage != String.Empty && this.feuuPanel.BackPage != this.Name)
             {
                 e.NewPage = this.feuuPanel.BackPage;
             }
@@ -497,6 +497,8 @@ namespace Selronex.Toolkit.Addins.Feuu
             this._SelectedData = this.feuuPanel.SelectedDeviceInformation;
             this._ModbusController = this.feuuPanel.ModbusController;
             this._FlashType = this.feuuPanel.FlashInverterType;
+            this._error = false;
+            this._modDevice = null;
 
             // Only the first checked device is matched; the outer break stops after it whether or
             // not a controller device with the same slave address and installed software was
@@ -590,19 +592,20 @@ namespace Selronex.Toolkit.Addins.Feuu
                         this.SubscribeEvents();
 
                         int attempts = 1;
+                        bool upgradeStarted = false;
 
                         // Only try the flash 10 times before error
                         this._ModbusController.ModbusTimerEnabled = false;
 
                         // attempts starts at 1 and is tested before incrementing, so FlashUpgrade
                         // is tried on at most 9 passes of about 30 ms each. If the device stays
-                        // busy throughout, nothing is started and no error is shown, and the page
-                        // waits for events that may never come.
+                        // busy throughout, nothing is started and an error is shown.
                         while (attempts++ < 10)
                         {
                             if (!this._modDevice.IsBusy)
                             {
                                 this._modDevice.FlashUpgrade(data, FlashInverter.No);
+                                upgradeStarted = true;
                                 break;
                             }
 
@@ -610,6 +613,11 @@ namespace Selronex.Toolkit.Addins.Feuu
                         }
 
                         this._ModbusController.ModbusTimerEnabled = true;
+
+                        if (!upgradeStarted)
+                        {
+                            this.DisplayError("The device is busy, please try again.");
+                        }
                     }
                     else
                     {
@@ -699,7 +707,10 @@ namespace Selronex.Toolkit.Addins.Feuu
             // Handlers are removed before Complete so a late event from the device cannot change
             // the finished page.
             this.UnSubscribeEvents();
-            this.Complete();
+            if (e.Success)
+            {
+                this.Complete();
+            }
         }
 
         /// <summary>
@@ -766,7 +777,7 @@ namespace Selronex.Toolkit.Addins.Feuu
             // which makes Next go to the wizard end.
             this.SetWaitingVisibleOrNot(false);
             this.SetlabelError(string.Format("Error: {0}", Error));
-            this.SetWizardButtons(WizardButtons.Next);
+            this.TryInvoke(() => this.SetWizardButtons(WizardButtons.Next));
             this._error = true;
 
             // Restore the listening cores
@@ -779,11 +790,12 @@ namespace Selronex.Toolkit.Addins.Feuu
         private void Complete()
         {
             this.SetWaitingVisibleOrNot(false);
-            // Complete repeats the 100 percent update, so the bar reads full after an error as
-            // well as after success.
             this.UpdateProgressBar(100.0, this._fileBlockCount, this._fileBlockCount, this._currentBlockSize);
-            this.Banner.Subtitle = "Upgrade Complete press next to continue.";
-            this.SetWizardButtons(WizardButtons.Next);
+            this.TryInvoke(() =>
+            {
+                this.Banner.Subtitle = "Upgrade Complete press next to continue.";
+                this.SetWizardButtons(WizardButtons.Next);
+            });
         }
 
         /// <summary>
