@@ -174,6 +174,7 @@ namespace Selronex.Toolkit.Addins.Feuu
                 {
                     // A click on a header or empty area gives RowIndex -1, and the indexer throws;
                     // the empty catch makes such clicks do nothing.
+                    this.dataGridViewInverterFiles.CurrentCell = this.dataGridViewInverterFiles.Rows[hitTestInfo.RowIndex].Cells[this.dataGridViewInverterFiles.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index];
                     this.dataGridViewInverterFiles.Rows[hitTestInfo.RowIndex].Selected = true;
                 }
                 catch
