@@ -201,6 +201,10 @@ namespace Selronex.Toolkit.Addins.Feuu
             // Assigning a new list rebinds the grid and can raise SelectionChanged, which updates
             // the selected software ID.
             SoftwareBindingSource1.DataSource = softwareList;
+            if (!softwareList.Any())
+            {
+                selectedData.SupportEmbeddedSoftwareID = Guid.Empty;
+            }
         }
 
         /// <summary>
@@ -245,6 +249,7 @@ namespace Selronex.Toolkit.Addins.Feuu
                 {
                     // A right-click outside any row gives RowIndex -1. The indexer throws for
                     // that, and the empty catch ignores it.
+                    dataGridViewSoftware.CurrentCell = dataGridViewSoftware.Rows[hitTestInfo.RowIndex].Cells[dataGridViewSoftware.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index];
                     dataGridViewSoftware.Rows[hitTestInfo.RowIndex].Selected = true;
                 }
                 catch
