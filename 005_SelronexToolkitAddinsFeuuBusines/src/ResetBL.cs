@@ -4,7 +4,7 @@ using Selronex.Toolkit.Addins.Feuu.DBHelper;
 namespace Selronex.Toolkit.Addins.Feuu.Business
 {
     /// <summary>
-    /// Wipes the whole database. Failures are swallowed, so callers get no signal that the reset
+    /// Wipes the whole database. Failures are passed on to the caller, so callers know when the reset
     /// did not happen.
     /// </summary>
     public class ResetBL
@@ -19,7 +19,7 @@ namespace Selronex.Toolkit.Addins.Feuu.Business
                 DatabaseAPI.DeleteAll();
             }
             catch (Exception)
-            { }
+            { throw; }
         }
     }
 }
