@@ -100,12 +100,14 @@ namespace Selronex.Toolkit.Addins.Feuu.Coms
                         {
                             oRS232.Write(Buffer, 0, Buffer.Length);
                         }
-                        catch { }
+                        catch { return false; }
 
                     }
                 }
-                // A write failure inside the lock is swallowed, and a closed port sends nothing,
-                // yet both still return true.
+                else
+                {
+                    return false;
+                }
                 return true;
 
             }
@@ -123,7 +125,10 @@ namespace Selronex.Toolkit.Addins.Feuu.Coms
                 {
                     oRS232.Write(Buffer);
                 }
-                // A closed port also returns true here without sending anything.
+                else
+                {
+                    return false;
+                }
                 return true;
 
             }
@@ -228,11 +233,18 @@ namespace Selronex.Toolkit.Addins.Feuu.Coms
         {
             bool
             isAvailable = true;
-            // A new SerialPort instance is never open, so this check only reflects that instance
-            // and not whether another handle owns the port.
+            // Opening a new SerialPort instance fails when another handle already owns the port.
             SerialPort oRS232 = new SerialPort() { PortName = comPort };
-            if (oRS232.IsOpen)
+            try
+            {
+                oRS232.Open();
+            }
+            catch
+            {
                 isAvailable = false;
+            }
+            if (oRS232.IsOpen)
+                oRS232.Close();
             return isAvailable;
         }
         public void DiscardInBuffer()
