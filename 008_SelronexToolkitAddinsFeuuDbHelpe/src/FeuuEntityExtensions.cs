@@ -522,9 +522,9 @@ namespace Selronex.Toolkit.Addins.Feuu.DBHelper
         }
 
         /// <summary>
-        /// Only the GeneratedOn property is written back, as it stands. InstalledSoftwareVersion
-        /// and Calibrated are not copied into the entity here, so they reach the stored field only
-        /// if they are already packed into GeneratedOn.
+        /// A GeneratedOn without '|' gets InstalledSoftwareVersion and Calibrated packed back in as
+        /// ToDataObject unpacks them, when either differs from its default; a GeneratedOn that is
+        /// already packed, or empty, is written as it stands.
         /// </summary>
         public static DbHelper.InverterParameterInformation ToEntity(this DataObjects.InverterParameterInformation paramInfo, DbHelper.InverterParameterInformation entity)
         {
@@ -539,7 +539,10 @@ namespace Selronex.Toolkit.Addins.Feuu.DBHelper
                 entity.CompatibleProcessorBoard = paramInfo.CompatibleProcessorBoardListXML;
                 entity.FileDataID = paramInfo.FileDataID;
                 entity.GeneratedBy = paramInfo.GeneratedBy;
-                entity.GeneratedOn = paramInfo.GeneratedOn;
+                entity.GeneratedOn = !string.IsNullOrEmpty(paramInfo.GeneratedOn) && !paramInfo.GeneratedOn.Contains("|")
+                    && (!string.IsNullOrEmpty(paramInfo.InstalledSoftwareVersion) || !paramInfo.Calibrated)
+                    ? paramInfo.GeneratedOn + "|" + paramInfo.InstalledSoftwareVersion + "|" + paramInfo.Calibrated
+                    : paramInfo.GeneratedOn;
                 entity.GenerationNumber = paramInfo.GenerationNumber;
                 entity.ID = paramInfo.ID;
                 entity.MainInverter = paramInfo.MainInverter;

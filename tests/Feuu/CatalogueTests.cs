@@ -45,6 +45,9 @@ namespace Selronex.Toolkit.Tests.Feuu
             Assert.Equal("2020-01-02", parameterRead.GeneratedOn);
             Assert.Equal("v3", parameterRead.InstalledSoftwareVersion);
             Assert.True(parameterRead.Calibrated);
+            Assert.Equal(parameters, InverterParameterInformationBL.UpdateInverterParameterInformationByID(parameterRead));
+            parameterRead = InverterParameterInformationBL.GetInverterParameterInformationListByPartNumber("P-1", 41).Single();
+            Assert.Equal(new object[] { "2020-01-02", "v3", true }, new object[] { parameterRead.GeneratedOn, parameterRead.InstalledSoftwareVersion, parameterRead.Calibrated });
 
             generation.Name = "renamed";
             Assert.Equal(generation.ID, GenerationBL.UpdateGenerationByID(generation));
