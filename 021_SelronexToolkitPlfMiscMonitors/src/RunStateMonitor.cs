@@ -56,6 +56,7 @@ namespace Selronex.Toolkit.Plf.MiscMonitors
             // The device ID list starts empty rather than null, so code reading it before any
             // devices are found sees zero entries.
             this.deviceIdsList = new List<int>();
+            this.deviceIds = new Dictionary<int, RunState>();
         }
 
         #endregion Public Constructors
