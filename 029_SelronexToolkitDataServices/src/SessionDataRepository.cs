@@ -71,6 +71,7 @@ namespace Selronex.Toolkit.Data.Services
        /// <summary>
        /// Size of the entry's content.
        /// </summary>
+       [Column("sz")]
        public int Size { get; set; }
 
        /// <summary>
