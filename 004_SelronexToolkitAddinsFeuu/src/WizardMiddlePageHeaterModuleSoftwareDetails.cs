@@ -84,8 +84,9 @@ namespace Selronex.Toolkit.Addins.Feuu
 
         private void WizardMiddlePageHeaterModuleSoftwareDetails_WizardBack(object sender, WizardPageEventArgs e)
         {
-            // An empty BackPage leaves the wizard's default Back target unchanged.
-            if (feuuPanel.BackPage != string.Empty)
+            // An empty BackPage, or one naming this page, leaves the wizard's default Back target
+            // unchanged.
+            if (feuuPanel.BackPage != string.Empty && feuuPanel.BackPage != Name)
             {
                 e.NewPage = feuuPanel.BackPage;
             }
