@@ -193,6 +193,10 @@ namespace Selronex.Toolkit.Addins.Feuu
             // Replacing the DataSource rebuilds the rows, which can raise SelectionChanged and
             // record a new SupportEmbeddedSoftwareID.
             SoftwareBindingSource1.DataSource = support;
+            if (!support.Any())
+            {
+                selectedData.SupportEmbeddedSoftwareID = Guid.Empty;
+            }
         }
 
         private void GenerationObject(Generation generation)
@@ -237,8 +241,9 @@ namespace Selronex.Toolkit.Addins.Feuu
                  DataGridView.HitTestInfo hit = dataGridViewSoftware.HitTest(e.X, e.Y);                 
                  try
                  {
-                     // Selecting the row under a right-click raises SelectionChanged, so
-                     // right-clicking also records the choice.
+                     // The row under a right-click becomes the current row, so right-clicking
+                     // also records the choice.
+                     dataGridViewSoftware.CurrentCell = dataGridViewSoftware.Rows[hit.RowIndex].Cells[dataGridViewSoftware.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index];
                      dataGridViewSoftware.Rows[hit.RowIndex].Selected = true;
                  }
                  catch
