@@ -215,6 +215,11 @@ namespace Selronex.Toolkit.Addins.Feuu
 
                 SoftwareBindingSource1.DataSource = list;
             }
+
+            if (list.Count == 0)
+            {
+                _SelectedData.SupportEmbeddedSoftwareID = Guid.Empty;
+            }
         }
 
         /// <summary>
@@ -263,6 +268,7 @@ namespace Selronex.Toolkit.Addins.Feuu
                 DataGridView.HitTestInfo hit = dataGridViewSoftware.HitTest(e.X, e.Y);
                 try
                 {
+                    dataGridViewSoftware.CurrentCell = dataGridViewSoftware.Rows[hit.RowIndex].Cells[dataGridViewSoftware.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index];
                     dataGridViewSoftware.Rows[hit.RowIndex].Selected = true;
                 }
                 catch
