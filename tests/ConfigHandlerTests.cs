@@ -348,6 +348,7 @@ namespace Selronex.Toolkit.Tests
                 // and a file made under the form's root (no folder chosen in its tree) leaves the sets.
                 SelectSet(pad, "Acquired");
                 UiWait.Find<ListView>(pad, "setListView").Items.Cast<ListViewItem>().Single(i => i.Text == "SIM-PUMP").Selected = true;
+                Directory.CreateDirectory(ConfigHandlerFileManager.ConfigSetsFolder);
                 Click(pad, "compareButton");
                 Form compare = OpenForm<CompareForm>();
                 string made = Path.Combine(ConfigHandlerFileManager.ConfigSetsFolder, Guid.NewGuid().ToString("N") + ".txt");
