@@ -59,7 +59,7 @@ namespace Selronex.Toolkit.Addins.DataLogger.Engine
         public ParameterLogController(int paramIdNoOffset, int snvt, double deltaData, double deltaPercent)
         {
             // fixes a bug with No Logging and First Update Logged
-            if (deltaData < 0) // See Ticket: #62035 and # 62211
+            if (deltaData < 0)
                 deltaData = 0;
             this.paramIdNoOffset = paramIdNoOffset;
             this.snvt = snvt;
