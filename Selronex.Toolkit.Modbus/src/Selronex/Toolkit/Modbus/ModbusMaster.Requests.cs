@@ -38,31 +38,31 @@ namespace Selronex.Toolkit.Modbus
 		/// <summary>MODBUS function 3 for one register: the reply raises <see cref="GotHoldingRegister"/>.</summary>
 		public void ReadHoldingRegister(bool stopOnFirstReply, byte slave, ushort address)
 		{
-			Send(new e { FunctionCode = 3, SlaveAddress = slave, Address = address, Count = 1, Single = true, StopOnFirstReply = stopOnFirstReply }, Words(address, 1));
+			Send(new ModbusRequest { FunctionCode = 3, SlaveAddress = slave, Address = address, Count = 1, Single = true, StopOnFirstReply = stopOnFirstReply }, Words(address, 1));
 		}
 
 		/// <summary>MODBUS function 3, read holding registers.</summary>
 		public void ReadHoldingRegisters(bool stopOnFirstReply, byte slave, ushort address, ushort count)
 		{
-			Send(new e { FunctionCode = 3, SlaveAddress = slave, Address = address, Count = count, StopOnFirstReply = stopOnFirstReply }, Words(address, count));
+			Send(new ModbusRequest { FunctionCode = 3, SlaveAddress = slave, Address = address, Count = count, StopOnFirstReply = stopOnFirstReply }, Words(address, count));
 		}
 
 		/// <summary>MODBUS function 4, read input registers.</summary>
 		public void ReadInputRegisters(bool stopOnFirstReply, byte slave, ushort address, ushort count)
 		{
-			Send(new e { FunctionCode = 4, SlaveAddress = slave, Address = address, Count = count, StopOnFirstReply = stopOnFirstReply }, Words(address, count));
+			Send(new ModbusRequest { FunctionCode = 4, SlaveAddress = slave, Address = address, Count = count, StopOnFirstReply = stopOnFirstReply }, Words(address, count));
 		}
 
 		/// <summary>MODBUS function 5, write single coil.</summary>
 		public void WriteCoil(bool stopOnFirstReply, byte slave, ushort address, bool value)
 		{
-			Send(new e { FunctionCode = 5, SlaveAddress = slave, Address = address, Count = 1, StopOnFirstReply = stopOnFirstReply }, Words(address, (ushort)(value ? 0xFF00 : 0)));
+			Send(new ModbusRequest { FunctionCode = 5, SlaveAddress = slave, Address = address, Count = 1, StopOnFirstReply = stopOnFirstReply }, Words(address, (ushort)(value ? 0xFF00 : 0)));
 		}
 
 		/// <summary>MODBUS function 6, write single register.</summary>
 		public void WriteHoldingRegister(bool stopOnFirstReply, byte slave, ushort address, ushort value)
 		{
-			Send(new e { FunctionCode = 6, SlaveAddress = slave, Address = address, Count = 1, StopOnFirstReply = stopOnFirstReply }, Words(address, value));
+			Send(new ModbusRequest { FunctionCode = 6, SlaveAddress = slave, Address = address, Count = 1, StopOnFirstReply = stopOnFirstReply }, Words(address, value));
 		}
 
 		/// <summary>MODBUS function 15, write multiple coils.</summary>
@@ -74,7 +74,7 @@ namespace Selronex.Toolkit.Modbus
 			Array.Copy(Words(address, (ushort)values.Count), body, 4);
 			body[4] = (byte)packed.Length;
 			Array.Copy(packed, 0, body, 5, packed.Length);
-			Send(new e { FunctionCode = 15, SlaveAddress = slave, Address = address, Count = (ushort)values.Count, Bits = values, StopOnFirstReply = stopOnFirstReply }, body);
+			Send(new ModbusRequest { FunctionCode = 15, SlaveAddress = slave, Address = address, Count = (ushort)values.Count, Bits = values, StopOnFirstReply = stopOnFirstReply }, body);
 		}
 
 		/// <summary>MODBUS function 16, write multiple registers.</summary>
@@ -84,13 +84,13 @@ namespace Selronex.Toolkit.Modbus
 			Array.Copy(Words(address, (ushort)values.Length), body, 4);
 			body[4] = (byte)(values.Length * 2);
 			Array.Copy(Words(values), 0, body, 5, values.Length * 2);
-			Send(new e { FunctionCode = 16, SlaveAddress = slave, Address = address, Count = (ushort)values.Length, Values = values, StopOnFirstReply = stopOnFirstReply }, body);
+			Send(new ModbusRequest { FunctionCode = 16, SlaveAddress = slave, Address = address, Count = (ushort)values.Length, Values = values, StopOnFirstReply = stopOnFirstReply }, body);
 		}
 
 		/// <summary>MODBUS function 17, report slave ID.</summary>
 		public void ReportSlaveID(bool stopOnFirstReply, byte slave)
 		{
-			Send(new e { FunctionCode = 17, SlaveAddress = slave, StopOnFirstReply = stopOnFirstReply }, new byte[0]);
+			Send(new ModbusRequest { FunctionCode = 17, SlaveAddress = slave, StopOnFirstReply = stopOnFirstReply }, new byte[0]);
 		}
 
 		/// <summary>MODBUS function 20, read file records (as many words of each as its Values holds).</summary>
@@ -103,7 +103,7 @@ namespace Selronex.Toolkit.Modbus
 				body[1 + i * 7] = 6;
 				Array.Copy(Words(records[i].FileNumber, records[i].RecordNumber, (ushort)records[i].Values.Length), 0, body, 2 + i * 7, 6);
 			}
-			Send(new e { FunctionCode = 20, SlaveAddress = slave, Records = records, StopOnFirstReply = stopOnFirstReply }, body);
+			Send(new ModbusRequest { FunctionCode = 20, SlaveAddress = slave, Records = records, StopOnFirstReply = stopOnFirstReply }, body);
 		}
 
 		/// <summary>MODBUS function 21, write file records. A reply that does not echo the request raises <see cref="FileWriteError"/>.</summary>
@@ -123,7 +123,7 @@ namespace Selronex.Toolkit.Modbus
 				Array.Copy(Words(record.Values), 0, body, at + 7, record.Values.Length * 2);
 				at += 7 + record.Values.Length * 2;
 			}
-			Send(new e { FunctionCode = 21, SlaveAddress = slave, Records = records, StopOnFirstReply = stopOnFirstReply }, body);
+			Send(new ModbusRequest { FunctionCode = 21, SlaveAddress = slave, Records = records, StopOnFirstReply = stopOnFirstReply }, body);
 		}
 
 		/// <summary>
@@ -147,7 +147,7 @@ namespace Selronex.Toolkit.Modbus
 			}
 		}
 
-		private void Send(e request, byte[] body)
+		private void Send(ModbusRequest request, byte[] body)
 		{
 			if (IsBusy)
 				throw new InvalidOperationException("The Modbus master is busy with another request.");
@@ -221,7 +221,7 @@ namespace Selronex.Toolkit.Modbus
 
 		private void OnGotMessage(object sender, GotMessageEventArgs args)
 		{
-			e request = masterRequest;
+			ModbusRequest request = masterRequest;
 			byte[] body = args.MessageBody;
 			if (args.SlaveAddress != request.SlaveAddress)
 				return;

@@ -312,7 +312,7 @@ namespace Selronex.Toolkit.Modbus
 		private byte slaveAddress;
 		private byte[] bufferTx;
 		private ModbusTransport unitOfDataBuilder;
-		private e masterRequest;
+		private ModbusRequest masterRequest;
 		#endregion
 	}
 

@@ -107,7 +107,7 @@ namespace Selronex.Toolkit.Modbus.Protocol
 	/// <summary>
 	/// The request the master is waiting on a reply to.
 	/// </summary>
-	internal class e
+	internal class ModbusRequest
 	{
 		public byte SlaveAddress;
 		public byte FunctionCode;
