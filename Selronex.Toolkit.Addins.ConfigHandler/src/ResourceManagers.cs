@@ -19,7 +19,7 @@ internal static class ResourceManagers
     /// <summary>
     /// Gets the string of the add-in's resources with the given name.
     /// </summary>
-    internal static string bps(string name)
+    internal static string GetString(string name)
     {
         return Selronex.Toolkit.Addins.ConfigHandler.Strings.ResourceManager.GetString(name);
     }

@@ -188,15 +188,15 @@ namespace Selronex.Toolkit.Addins.ConfigHandler
             switch (result)
             {
                 case CompareResult.AllNull:
-                    return ResourceManagers.bps("Result.AllNull");
+                    return ResourceManagers.GetString("Result.AllNull");
                 case CompareResult.Different:
-                    return ResourceManagers.bps("Result.Different");
+                    return ResourceManagers.GetString("Result.Different");
                 case CompareResult.Identical:
-                    return ResourceManagers.bps("Result.Identical");
+                    return ResourceManagers.GetString("Result.Identical");
                 case CompareResult.NotInAll:
-                    return ResourceManagers.bps("Result.NotInAll");
+                    return ResourceManagers.GetString("Result.NotInAll");
                 default:
-                    return ResourceManagers.bps("Result.Unknown");
+                    return ResourceManagers.GetString("Result.Unknown");
             }
         }
     }
