@@ -155,8 +155,7 @@ namespace Selronex.Toolkit.Addins.DataLogger.Delete
 
         private void EnableButtons()
         {
-            this.buttonDelete.Enabled = this.currentLogMode == LogMode.Normal;
-            this.buttonDeleteAll.Enabled = this.currentLogMode == LogMode.Normal;
+            this.SetAllowedUserActionsState();
             this.buttonSelectAll.Enabled = true;
             this.buttonSelectNone.Enabled = true;
         }
