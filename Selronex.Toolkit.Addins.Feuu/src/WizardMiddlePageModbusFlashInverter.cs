@@ -347,13 +347,8 @@ namespace Selronex.Toolkit.Addins.Feuu
             //get the Support embedded software for details of the parameter set.
             _SupportEmbeddedSoftware = SupportEmbeddedSoftwareBL.GetSupportEmbeddedSoftwareByID(_SelectedData.SupportEmbeddedSoftwareID);
 
-            // If no device matched, an error is shown.
             // _modDevice is cleared before the search on each activation, so a match from an
-            // earlier visit is not used.
-            if (_modDevice == null)
-            {
-                DisplayError("Problem with the selected Modbus device.");
-            }
+            // earlier visit is not used; if no device matched, an error is shown.
             if (_modDevice != null)
             {
                 // The type name is compared in lower case, so only the exact class name passes,
@@ -449,6 +444,10 @@ namespace Selronex.Toolkit.Addins.Feuu
 
 
 
+            }
+            else
+            {
+                DisplayError("Problem with the selected Modbus device.");
             }
 
         }
