@@ -205,7 +205,7 @@ namespace Selronex.Toolkit.Addins.Feuu
                 return;
             }
 
-            ftpUploader = new FtpUploader(targetIp, new NetworkCredential("<FTP_USER>", "<FTP_PASSWORD>"), loggingService);
+            ftpUploader = new FtpUploader(targetIp, new NetworkCredential(SystemConfigProvider.Instance.Get("FlashFtpUser"), SystemConfigProvider.Instance.Get("FlashFtpPassword")), loggingService);
 
             // Events are attached before the task starts so the Starting and early Progress events
             // are not lost.

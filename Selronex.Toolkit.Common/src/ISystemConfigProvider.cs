@@ -10,6 +10,9 @@ namespace Selronex.Toolkit.Common
 
         bool IsDeveloperMode { get; }
 
+        /// <summary>Gets a setting by name, or null.</summary>
+        string Get(string name);
+
         /// <summary>Gets the end points of the named sync service (e.g. "xml").</summary>
         Config.IEndPointProvider SyncEndPoint(string key);
 

@@ -30,10 +30,11 @@ namespace Selronex.Toolkit.Tests.Feuu
             return image;
         }
 
-        /// <summary>Starts the program with a TCP/IP core on endPoint (and the settings given) and waits for the pump there.</summary>
+        /// <summary>Starts the program with a TCP/IP core on endPoint (the FTP accounts of the shipped settings, and the settings given) and waits for the pump there.</summary>
         public static Workbench StartWithPump(string endPoint, params string[] settings)
         {
-            Workbench workbench = TestProgram.Start(settings.Concat(new[] { "CommsCores=TCP/IP|" + endPoint }).ToArray());
+            string[] ftpAccounts = { "DeviceFtpUser=root", "DeviceFtpPassword=<device-ftp-password>", "FlashFtpUser=<FTP_USER>", "FlashFtpPassword=<FTP_PASSWORD>" };
+            Workbench workbench = TestProgram.Start(settings.Concat(ftpAccounts).Concat(new[] { "CommsCores=TCP/IP|" + endPoint }).ToArray());
             workbench.Show();
             UiWait.Until(() => DeviceSelector.SelectedCore != null && DeviceSelector.SelectedCore.Name == endPoint && DeviceSelector.SelectedDevice != null, 20, "the simulated pump");
             return workbench;

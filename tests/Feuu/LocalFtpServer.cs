@@ -8,7 +8,7 @@ namespace Selronex.Toolkit.Tests.Feuu
 
     /// <summary>
     /// Debian's python3-pyftpdlib serving a new temporary folder on 127.0.0.1:21 (where the FTP jobs
-    /// reach the core's address), with the accounts the code logs in with; the 230 reply reads as
+    /// reach the core's address), with the accounts of the shipped settings; the 230 reply reads as
     /// the devices' does.
     /// </summary>
     public sealed class LocalFtpServer : IDisposable

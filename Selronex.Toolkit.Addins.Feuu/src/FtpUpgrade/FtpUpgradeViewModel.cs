@@ -1,5 +1,6 @@
 using Selronex.Toolkit.Addins.Feuu.Business;
 using Selronex.Toolkit.Addins.Feuu.DataObjects;
+using Selronex.Toolkit.Common;
 using Selronex.Toolkit.Plf.CommsCore;
 using Selronex.Toolkit.Plf.DeviceIdentifier;
 using Selronex.Toolkit.Plf.TcpIp.CommsCore;
@@ -177,7 +178,7 @@ namespace Selronex.Toolkit.Addins.Feuu.FtpUpgrade
                 // The callback is subscribed before sending, so a completion raised during
                 // SendFile still reaches it.
                 client.OnUploaded += uploadCallback;
-                client.Connect(address.ToString(), "root", "<device-ftp-password>");
+                client.Connect(address.ToString(), SystemConfigProvider.Instance.Get("DeviceFtpUser"), SystemConfigProvider.Instance.Get("DeviceFtpPassword"));
                 Running = true;
                 client.SendFile(data.FileName, data.Data, delay);
                 SelectedFile = data.FileName;
