@@ -152,6 +152,18 @@ namespace Selronex.Toolkit.Tests
         }
 
         [Fact]
+        public void VacuumLayoutGivesBoostersAndChambersTheirOwnCells()
+        {
+            using (var view = new VacuumLayoutView())
+            {
+                view.Settings = new LayoutProperties(1, 0, 2, 1, 0, null) { PortsOnController = 8 };
+
+                Assert.Equal(new[] { VacImageType.ImageProximtyBooster, VacImageType.ImageProximtyBooster }, view.BoosterCells.Select(c => c.VacPumpType).ToArray());
+                Assert.Equal(new[] { VacImageType.ImageDrypumpEquasys }, view.ChamberCells.Select(c => c.VacPumpType).ToArray());
+            }
+        }
+
+        [Fact]
         public void LayoutCellsShowTheWorstLiveAlertOfTheirCore()
         {
             var counter = new ParameterAlertCounter(null);

@@ -135,7 +135,7 @@ namespace Selronex.Toolkit.Addins.ForelineDisplay {
 		}
 
 		internal ReadOnlyCollection<AlertStatusPanel> PumpCells => Array.AsReadOnly(_chamberPumps);
-		internal ReadOnlyCollection<AlertStatusPanel> BoosterCells => Array.AsReadOnly(_equasysPumps);
-		internal ReadOnlyCollection<AlertStatusPanel> ChamberCells => Array.AsReadOnly(_proximityBoosters);
+		internal ReadOnlyCollection<AlertStatusPanel> BoosterCells => Array.AsReadOnly(_proximityBoosters);
+		internal ReadOnlyCollection<AlertStatusPanel> ChamberCells => Array.AsReadOnly(_equasysPumps);
 	}
 }
