@@ -57,6 +57,19 @@ namespace Selronex.Toolkit.Tests
         }
 
         [Fact]
+        public void ReadsInRtuModeWhenTheModeIsNotSet()
+        {
+            var fresh = new ModbusMaster(master.RS232Port) { TimeoutMillisecs = 300 };
+            fresh.GotInputRegisters += (s, e) => got = e;
+            fresh.ReadInputRegisters(true, 5, 30001, 16);
+            while (fresh.IsBusy)
+                Thread.Sleep(2);
+
+            Assert.Equal(Mode.RTU, fresh.Mode);
+            Assert.Equal(16, got.RegValues.Length);
+        }
+
+        [Fact]
         public void ReportsAReplyWithAWrongCrcAsAnError()
         {
             slave.CorruptNextReply = true;

@@ -207,6 +207,7 @@ namespace Selronex.Toolkit.Modbus
 				logger = loggerFactory.CreateLogger();
 
 			this.serialPort = port;
+			unitOfDataBuilder = new ModRTU(logger);
 			Log(LogLevel.Debug, "ModBus master created on port " + port.PortName);
 		}
 
