@@ -197,7 +197,7 @@ namespace Selronex.Toolkit.Addins.Audit.Business
 
         public void Update(AuditDataSystem instance)
         {
-            AuditSystemBl.UpdateSystem(instance);
+            AuditSystemBl.UpdateSystemByID(instance);
         }
     }
 }

@@ -59,6 +59,7 @@ namespace Selronex.Toolkit.Tests.Audit
             Assert.ThrowsAny<Exception>(() => AuditBL.CreateAudit(Guid.NewGuid(), DateTime.Now, "c", "d"));
             Assert.ThrowsAny<Exception>(() => AuditDataBL.DeleteAuditDataByID(Guid.NewGuid()));
             Assert.ThrowsAny<Exception>(() => AuditSystemBl.DeleteSystemByID(Guid.NewGuid()));
+            Assert.ThrowsAny<Exception>(() => new AuditRepositoryFactory().AuditSystemRepository.Update(new AuditDataSystem("SN-100")));
         }
     }
 }
