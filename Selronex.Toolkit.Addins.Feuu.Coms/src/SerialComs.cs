@@ -80,8 +80,11 @@ namespace Selronex.Toolkit.Addins.Feuu.Coms
             if (oRS232.Read(bytes, 0, bytes.Length) > 0)
             {
                 // The event runs on a port worker thread while callers may read or replace
-                // IncomingBuffer, and no lock guards this list.
-                IncomingBuffer.AddRange(bytes);
+                // IncomingBuffer, so the list is changed under its own lock.
+                lock (IncomingBuffer)
+                {
+                    IncomingBuffer.AddRange(bytes);
+                }
             }
         }
         private void oRS232_ErrorReceived(object sender, SerialErrorReceivedEventArgs e)
@@ -210,7 +213,10 @@ namespace Selronex.Toolkit.Addins.Feuu.Coms
             {
                     // Unlike ResetPort, this clears the list in place, so existing references to
                     // it become empty too.
-                    IncomingBuffer.Clear();
+                    lock (IncomingBuffer)
+                    {
+                        IncomingBuffer.Clear();
+                    }
                     oRS232.Close();
                     Thread.Sleep(300);
                     oRS232.PortName = oRS232.PortName;
