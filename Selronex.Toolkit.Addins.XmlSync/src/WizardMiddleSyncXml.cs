@@ -88,14 +88,13 @@ namespace Selronex.Toolkit.Addins.XmlSync
                 return;
             }
 
-            this.UpdateFileInfo(e.FileInfo);
-
-            // BeginInvoke needs a window handle, so the subtitle is skipped before the handle
-            // exists or after disposal.
+            // BeginInvoke needs a window handle, so the row and the subtitle are skipped before
+            // the handle exists or after disposal; the grid's list changes on the UI thread only.
             if (this.IsHandleCreated && !IsDisposed)
             {
                 this.BeginInvoke(new MethodInvoker(() =>
                 {
+                    this.UpdateFileInfo(e.FileInfo);
                     this.Banner.Subtitle = string.Format("Please wait...processed {0}", e.FileInfo.FileName);
                 }));
             }
