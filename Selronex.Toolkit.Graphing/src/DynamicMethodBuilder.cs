@@ -108,7 +108,7 @@ internal sealed class DynamicMethodBuilder
                 {
                     binaryWriter.Write((byte)1);
                     binaryWriter.Write(
-                        (byte)(clauses.Length * 12 + 2));
+                        (byte)(clauses.Length * 12 + 4));
                     binaryWriter.Write(new byte[2]);
                     ao[] array = clauses;
                     for (int i = 0; i < array.Length; i++)
