@@ -207,7 +207,7 @@ namespace Selronex.Toolkit.Modbus
 				logger = loggerFactory.CreateLogger();
 
 			this.serialPort = port;
-			unitOfDataBuilder = new ModRTU(logger);
+			Mode = Mode.RTU;
 			Log(LogLevel.Debug, "ModBus master created on port " + port.PortName);
 		}
 
